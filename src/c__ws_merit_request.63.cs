@@ -9,7 +9,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 	[PBFunctionAttribute("ws_rpt_merit_view")]
 	public virtual c__rpt_mview ws_rpt_merit_view(PBString user_id, PBString password, PBLong report_no, PBDate date_from, PBDate date_to)
 	{
-		PBLong ls_status = new PBLong();
+		PBLong ll_status = new PBLong();
 		PBLong vsort = new PBLong();
 		PBString vretmessage = new PBString();
 		PBBoolean lb_validated = new PBBoolean();
@@ -18,7 +18,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 		c__nvo_merit_view nvo_merit_view;
 		rec_logres = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_validated = rec_logres.validated;
-		ls_status = rec_logres.ws_status;
+		ll_status = rec_logres.ws_status;
 		vretmessage = rec_logres.ws_message;
 		bool bRtn0 = !(bool)(lb_validated == new PBBoolean(false));
 		// A failed login returns the status and message from the login check, and no report is
@@ -26,7 +26,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 		if (!bRtn0)
 		{
 			ds_rpt_mview.ws_message = vretmessage;
-			ds_rpt_mview.ws_status = ls_status;
+			ds_rpt_mview.ws_status = ll_status;
 		}
 		else
 		{
@@ -49,7 +49,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 	public virtual c__request_creation ws_clone_request(PBString user_id, PBString password, PBLong request_id, PBString new_service_code, PBString new_request_code, PBString new_function_code, PBString clone_request_ind, PBString request_details)
 	{
 		PBLong lreq_id = new PBLong();
-		PBLong ls_status = new PBLong();
+		PBLong ll_status = new PBLong();
 		PBLong vsort = new PBLong();
 		PBString reqdet = new PBString();
 		PBString OverrideAllow = new PBString();
@@ -65,14 +65,14 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 		c__request_creation rec_creation = (c__request_creation)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__request_creation));
 		rec_logres = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_validated = rec_logres.validated;
-		ls_status = rec_logres.ws_status;
+		ll_status = rec_logres.ws_status;
 		vretmessage = rec_logres.ws_message;
 		bool bRtn0 = !(bool)(lb_validated == new PBBoolean(false));
 		// A failed login returns at once with the login status and message, before any lookup or
 		// clone.
 		if (!bRtn0)
 		{
-			rec_creation.ws_status = ls_status;
+			rec_creation.ws_status = ll_status;
 			rec_creation.ws_message = vretmessage;
 			return rec_creation;
 		}
@@ -108,7 +108,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 			bRtn0 = !(bool)(PBSystemFunctions.IsNull(new_service_code) | new_service_code == new PBString(""));
 			if (!bRtn0)
 			{
-				ls_status = new PBInt(-1);
+				ll_status = new PBInt(-1);
 				vretmessage = new PBString("Error - Please select a Service");
 				lberror = new PBBoolean(true);
 			}
@@ -120,7 +120,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				bRtn0 = !(bool)(PBSystemFunctions.IsNull(new_request_code) | new_request_code == new PBString(""));
 				if (!bRtn0)
 				{
-					ls_status = new PBInt(-1);
+					ll_status = new PBInt(-1);
 					vretmessage = new PBString("Error - Please select a Request");
 					lberror = new PBBoolean(true);
 				}
@@ -146,7 +146,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					bRtn0 = !(bool)(reqFnc == new PBString("Y"));
 					if (!bRtn0)
 					{
-						ls_status = new PBInt(-1);
+						ll_status = new PBInt(-1);
 						vretmessage = new PBString("Error - Please select a function");
 						lberror = new PBBoolean(true);
 					}
@@ -204,7 +204,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 			// only request_id is set.
 			if ((bool)lberror)
 			{
-				rec_creation.ws_status = ls_status;
+				rec_creation.ws_status = ll_status;
 				rec_creation.ws_message = vretmessage;
 			}
 			// This uses the same "database" test as the report method. Note that vretmessage may
