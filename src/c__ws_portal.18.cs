@@ -22,7 +22,7 @@ public partial class c__ws_portal : PBNonVisualObject
 		PBString ls_property_no = PBString.DefaultValue;
 		PBString ls_link_desc = PBString.DefaultValue;
 		PBString ls_portal_id = PBString.DefaultValue;
-		PBBoolean ls_validated = PBBoolean.DefaultValue;
+		PBBoolean lb_validated = PBBoolean.DefaultValue;
 		c__portal_login lo_portal_user = (c__portal_login)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__portal_login));
 		c__portal_property_list lo_portal_property_list = (c__portal_property_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__portal_property_list));
 		c__pr_assoc_details_list lo_assoc_det_list = (c__pr_assoc_details_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__pr_assoc_details_list));
@@ -31,12 +31,12 @@ public partial class c__ws_portal : PBNonVisualObject
 		Sybase.PowerBuilder.PBTransaction lsqlca = null;
 		DBCursor lds_organise_link = null;
 		lo_portal_user = PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
-		ls_validated = lo_portal_user.s_validated;
+		lb_validated = lo_portal_user.s_validated;
 		li_status = lo_portal_user.ws_status;
 		ls_message = lo_portal_user.ws_message;
 		ls_uuser_type = lo_portal_user.s_user_type;
 		ls_portal_id = lo_portal_user.s_portal_id;
-		if( !((ls_validated == (PBBoolean)true)) )
+		if( !((lb_validated == (PBBoolean)true)) )
 		{
 			lo_portal_property_list.ws_status = li_status;
 			lo_portal_property_list.ws_message = ls_message;
@@ -160,18 +160,18 @@ public partial class c__ws_portal : PBNonVisualObject
 		PBString ls_mode = PBString.DefaultValue;
 		PBString ls_cdstatus = PBString.DefaultValue;
 		PBString ls_cd_status = PBString.DefaultValue;
-		PBBoolean ls_validated = PBBoolean.DefaultValue;
+		PBBoolean lb_validated = PBBoolean.DefaultValue;
 		c__portal_login lo_portal_user = (c__portal_login)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__portal_login));
 		c__com_directory_details lo_con_list = (c__com_directory_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__com_directory_details));
 		c__nvo_community_directory luo_cdetails = null;
 		lo_portal_user = PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
-		ls_validated = lo_portal_user.s_validated;
+		lb_validated = lo_portal_user.s_validated;
 		li_status = lo_portal_user.ws_status;
 		ls_message = lo_portal_user.ws_message;
 		ls_uuser_type = lo_portal_user.s_user_type;
 		ls_portal_id = lo_portal_user.s_portal_id;
 		ll_org_id = (PBLong)lo_portal_user.s_name_id;
-		if( (ls_validated == (PBBoolean)false) )
+		if( (lb_validated == (PBBoolean)false) )
 		{
 			lo_con_list.ws_message = ls_message;
 			lo_con_list.ws_status = li_status;
