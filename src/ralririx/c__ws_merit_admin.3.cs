@@ -13,16 +13,16 @@ using Sybase.PowerBuilder.Web;
             PBString ls_fax_no = PBString.DefaultValue, ls_level_no = PBString.DefaultValue, ls_div_code = PBString.DefaultValue, ls_dep_code = PBString.DefaultValue, ls_def_prntr = PBString.DefaultValue, ls_mobile_no = PBString.DefaultValue, ls_location = PBString.DefaultValue, ls_office_type = PBString.DefaultValue, ls_SrvPro_No = PBString.DefaultValue;
             PBString ls_comments = PBString.DefaultValue, ls_profile_name = PBString.DefaultValue, ls_profile_pwd = PBString.DefaultValue, ls_mail_client = PBString.DefaultValue, ls_calendar_code = PBString.DefaultValue, ls_user_profile = PBString.DefaultValue, ls_security_group = PBString.DefaultValue, ls_case_mgr = PBString.DefaultValue;
             PBString ls_extended_txt = PBString.DefaultValue;
-            PBBoolean ll_valid_arg = PBBoolean.DefaultValue;
+            PBBoolean lb_validated = PBBoolean.DefaultValue;
             c__officers_list lstr_merit_officer_details = (c__officers_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__officers_list));
             c__officer_details lstr_merit_officer = (c__officer_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__officer_details));
             c__login_result lstr_loginvalid = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
             DBCursor declare_cs_1 = null;
             lstr_loginvalid = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
-            ll_valid_arg = lstr_loginvalid.validated;
+            lb_validated = lstr_loginvalid.validated;
             ll_count = lstr_loginvalid.ws_status;
             ls_extended_txt = lstr_loginvalid.ws_message;
-            if ((bool)(ll_valid_arg == false)) {
+            if ((bool)(lb_validated == false)) {
                 lstr_merit_officer_details.ws_status = ll_count;
                 lstr_merit_officer_details.ws_message = ls_extended_txt;
             }
@@ -161,14 +161,14 @@ using Sybase.PowerBuilder.Web;
         {
             PBLong ll_count = PBLong.DefaultValue, ll_data_pos = PBLong.DefaultValue;
             PBString ls_extended_txt = PBString.DefaultValue, ls_overrd = PBString.DefaultValue;
-            PBBoolean ll_valid_arg = PBBoolean.DefaultValue;
+            PBBoolean lb_validated = PBBoolean.DefaultValue;
             c__srf_override lstr_dataoverride = (c__srf_override)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__srf_override));
             c__login_result lstr_loginvalid = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
             lstr_loginvalid = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
-            ll_valid_arg = lstr_loginvalid.validated;
+            lb_validated = lstr_loginvalid.validated;
             ll_count = lstr_loginvalid.ws_status;
             ls_extended_txt = lstr_loginvalid.ws_message;
-            if ((bool)(ll_valid_arg == false)) {
+            if ((bool)(lb_validated == false)) {
                 lstr_dataoverride.ws_status = ll_count;
                 lstr_dataoverride.ws_message = ls_extended_txt;
             }
