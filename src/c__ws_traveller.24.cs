@@ -57,7 +57,7 @@ public virtual c__officer_action_sum ws_get_officer_actions (PBString user_id, P
 	PBString ls_funct_name = PBString.DefaultValue;
 	PBString ls_surname = PBString.DefaultValue;
 	PBString ls_given = PBString.DefaultValue;
-	PBBoolean ll_validated = PBBoolean.DefaultValue;
+	PBBoolean lb_validated = PBBoolean.DefaultValue;
 	PBDate ld_date = PBDate.DefaultValue;
 	PBTime lt_time = PBTime.DefaultValue;
 	PBDateTime ldt_key_date = PBDateTime.DefaultValue;
@@ -75,12 +75,12 @@ public virtual c__officer_action_sum ws_get_officer_actions (PBString user_id, P
 					// The login result is cloned so later changes to it do not reach whatever
 					// f_check_login returned.
 					lc_login_result =PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
-					ll_validated = lc_login_result.validated;
+					lb_validated = lc_login_result.validated;
 					ll_status = lc_login_result.ws_status;
 					ls_message = lc_login_result.ws_message;
 					// A rejected login passes its status and message straight back, and no
 					// database work is done here.
-					if ((bool) (ll_validated == new PBBoolean(false))) 
+					if ((bool) (lb_validated == new PBBoolean(false))) 
 					{ 
 					  ls_action_sum.ws_status = ll_status;
 					  ls_action_sum.ws_message = ls_message;
