@@ -30,7 +30,7 @@ public partial class c__ws_traveller: PBNonVisualObject
 
         PBString ls_std_note_text = PBString.DefaultValue;
 
-        PBBoolean is_validated = PBBoolean.DefaultValue;
+        PBBoolean lb_validated = PBBoolean.DefaultValue;
 
         // The result object is created through the session, so it is a live PowerBuilder instance
         // that can be returned to the web caller.
@@ -43,12 +43,12 @@ public partial class c__ws_traveller: PBNonVisualObject
 
 
         stc_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
-        is_validated = stc_login_result.validated;
+        lb_validated = stc_login_result.validated;
         ws_status = stc_login_result.ws_status;
         ls_message = stc_login_result.ws_message;
         // A failed login returns the status and message from f_check_login as they are, without
         // any database query.
-        if ((bool)(is_validated == new PBBoolean(false)))
+        if ((bool)(lb_validated == new PBBoolean(false)))
         {
             stc_ws_result.ws_status = ws_status;
             stc_ws_result.ws_message = ls_message;
