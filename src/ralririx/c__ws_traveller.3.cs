@@ -9,7 +9,7 @@ using Sybase.PowerBuilder.Web;
         public virtual c__address_lookup_result ws_address_search(PBString user_id, PBString password, c__address_search a_addr_srch)
         {
             // Declaration of local variables
-            PBLong ls_ws_status = PBLong.DefaultValue;
+            PBLong ll_ws_status = PBLong.DefaultValue;
             PBLong ll_pos = PBLong.DefaultValue;
             PBString ls_ws_message = PBString.DefaultValue;
             PBString ls_security = PBString.DefaultValue;
@@ -24,13 +24,13 @@ using Sybase.PowerBuilder.Web;
             // The clone replaces the instance created just above.
             lnv_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
             lb_validation = lnv_login.validated;
-            ls_ws_status = lnv_login.ws_status;
+            ll_ws_status = lnv_login.ws_status;
             ls_ws_message = lnv_login.ws_message;
             // After a failed login no query or search runs; the caller gets only the login status
             // and message.
             if (lb_validation == false)
             {
-                ds_lookup.ws_status = ls_ws_status;
+                ds_lookup.ws_status = ll_ws_status;
                 ds_lookup.ws_message = ls_ws_message;
             }
             else
