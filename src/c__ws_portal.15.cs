@@ -12,7 +12,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 	public virtual c__ws_result ws_maint_reminder(PBString user_id, PBString password, c__remind_input remind_inp, PBString mode) {
 		#region Local variable declaration and default value assignments
 
-		PBLong lb_status = PBLong.DefaultValue;
+		PBLong ll_status = PBLong.DefaultValue;
 		PBLong l_pos = PBLong.DefaultValue;
 		PBLong l_other_no = PBLong.DefaultValue;
 		PBLong l_repeat_days = PBLong.DefaultValue;
@@ -46,7 +46,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 		// The login result is cloned, so the fields read below come from this copy.
 		lds_portal_login = PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
 		lb_validated = lds_portal_login.s_validated;
-		lb_status = lds_portal_login.ws_status;
+		ll_status = lds_portal_login.ws_status;
 		ls_message = lds_portal_login.ws_message;
 		ls_user_type = lds_portal_login.s_user_type;
 		ls_portal_id = lds_portal_login.s_portal_id;
@@ -56,7 +56,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 		if ((bool)(lb_validated == false))
 		{
 			lds_result.ws_message = ls_message;
-			lds_result.ws_status = lb_status;
+			lds_result.ws_status = ll_status;
 		}
 		else
 		{
