@@ -16,54 +16,54 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 	[Sybase.PowerBuilder.PBFunctionAttribute("ws_get_name_address_notes", global::Sybase.PowerBuilder.PBModifier.None, global::Sybase.PowerBuilder.PBFunctionType.Other)]
 	public virtual c__notes_list ws_get_name_address_notes(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBString note_type, Sybase.PowerBuilder.PBLong a_id)
 	{
-		Sybase.PowerBuilder.PBLong PBl_status = Sybase.PowerBuilder.PBLong.DefaultValue;
-		Sybase.PowerBuilder.PBLong PBl_counter = Sybase.PowerBuilder.PBLong.DefaultValue;
-		Sybase.PowerBuilder.PBLong PBl_note_id = Sybase.PowerBuilder.PBLong.DefaultValue;
-		Sybase.PowerBuilder.PBString PBs_set_by = Sybase.PowerBuilder.PBString.DefaultValue;
-		Sybase.PowerBuilder.PBString PBs_active_ind = Sybase.PowerBuilder.PBString.DefaultValue;
-		Sybase.PowerBuilder.PBString PBs_surname = Sybase.PowerBuilder.PBString.DefaultValue;
-		Sybase.PowerBuilder.PBString PBs_given_names = Sybase.PowerBuilder.PBString.DefaultValue;
-		Sybase.PowerBuilder.PBString PBs_pref_title = Sybase.PowerBuilder.PBString.DefaultValue;
-		Sybase.PowerBuilder.PBString PBs_street_name = Sybase.PowerBuilder.PBString.DefaultValue;
-		Sybase.PowerBuilder.PBString PBs_type_name = Sybase.PowerBuilder.PBString.DefaultValue;
-		Sybase.PowerBuilder.PBString PBs_locality_name = Sybase.PowerBuilder.PBString.DefaultValue;
-		Sybase.PowerBuilder.PBString PBs_house_number = Sybase.PowerBuilder.PBString.DefaultValue;
-		Sybase.PowerBuilder.PBString PBs_house_no_suffix = Sybase.PowerBuilder.PBString.DefaultValue;
-		Sybase.PowerBuilder.PBString PBs_postcode = Sybase.PowerBuilder.PBString.DefaultValue;
-		Sybase.PowerBuilder.PBString PBs_street = Sybase.PowerBuilder.PBString.DefaultValue;
-		Sybase.PowerBuilder.PBString PBs_locality = Sybase.PowerBuilder.PBString.DefaultValue;
-		Sybase.PowerBuilder.PBString PBs_name = Sybase.PowerBuilder.PBString.DefaultValue;
-		Sybase.PowerBuilder.PBBoolean PBb_validated = Sybase.PowerBuilder.PBBoolean.DefaultValue;
-		Sybase.PowerBuilder.PBDateTime PBd_set_time = Sybase.PowerBuilder.PBDateTime.DefaultValue;
-		Sybase.PowerBuilder.PBDateTime PBd_from_time = Sybase.PowerBuilder.PBDateTime.DefaultValue;
-		Sybase.PowerBuilder.PBDateTime PBd_to_time = Sybase.PowerBuilder.PBDateTime.DefaultValue;
+		Sybase.PowerBuilder.PBLong l_status = Sybase.PowerBuilder.PBLong.DefaultValue;
+		Sybase.PowerBuilder.PBLong l_counter = Sybase.PowerBuilder.PBLong.DefaultValue;
+		Sybase.PowerBuilder.PBLong l_note_id = Sybase.PowerBuilder.PBLong.DefaultValue;
+		Sybase.PowerBuilder.PBString s_set_by = Sybase.PowerBuilder.PBString.DefaultValue;
+		Sybase.PowerBuilder.PBString s_active_ind = Sybase.PowerBuilder.PBString.DefaultValue;
+		Sybase.PowerBuilder.PBString s_surname = Sybase.PowerBuilder.PBString.DefaultValue;
+		Sybase.PowerBuilder.PBString s_given_names = Sybase.PowerBuilder.PBString.DefaultValue;
+		Sybase.PowerBuilder.PBString s_pref_title = Sybase.PowerBuilder.PBString.DefaultValue;
+		Sybase.PowerBuilder.PBString s_street_name = Sybase.PowerBuilder.PBString.DefaultValue;
+		Sybase.PowerBuilder.PBString s_type_name = Sybase.PowerBuilder.PBString.DefaultValue;
+		Sybase.PowerBuilder.PBString s_locality_name = Sybase.PowerBuilder.PBString.DefaultValue;
+		Sybase.PowerBuilder.PBString s_house_number = Sybase.PowerBuilder.PBString.DefaultValue;
+		Sybase.PowerBuilder.PBString s_house_no_suffix = Sybase.PowerBuilder.PBString.DefaultValue;
+		Sybase.PowerBuilder.PBString s_postcode = Sybase.PowerBuilder.PBString.DefaultValue;
+		Sybase.PowerBuilder.PBString s_street = Sybase.PowerBuilder.PBString.DefaultValue;
+		Sybase.PowerBuilder.PBString s_locality = Sybase.PowerBuilder.PBString.DefaultValue;
+		Sybase.PowerBuilder.PBString s_name = Sybase.PowerBuilder.PBString.DefaultValue;
+		Sybase.PowerBuilder.PBBoolean b_validated = Sybase.PowerBuilder.PBBoolean.DefaultValue;
+		Sybase.PowerBuilder.PBDateTime d_set_time = Sybase.PowerBuilder.PBDateTime.DefaultValue;
+		Sybase.PowerBuilder.PBDateTime d_from_time = Sybase.PowerBuilder.PBDateTime.DefaultValue;
+		Sybase.PowerBuilder.PBDateTime d_to_time = Sybase.PowerBuilder.PBDateTime.DefaultValue;
 		Sybase.PowerBuilder.PBTransaction SQLCA;
-		c__notes_list PBl_notes_list;
-		c__login_result PBl_login_result;
+		c__notes_list l_notes_list;
+		c__login_result l_login_result;
 		Sybase.PowerBuilder.DB.DBCursor DYNAMIC_2;
 		Sybase.PowerBuilder.DB.DBCursor DYNAMIC_3;
 		Sybase.PowerBuilder.DB.DBCursor DYNAMIC_1;
-		Sybase.PowerBuilder.IPBValue[] PBfetch_values;
-		Sybase.PowerBuilder.IPBValue[] PBselect_values;
-		PBl_notes_list = (c__notes_list)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__notes_list));
-		PBl_login_result = (c__login_result)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
+		Sybase.PowerBuilder.IPBValue[] fetch_values;
+		Sybase.PowerBuilder.IPBValue[] select_values;
+		l_notes_list = (c__notes_list)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__notes_list));
+		l_login_result = (c__login_result)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 		DYNAMIC_2 = null;
 		DYNAMIC_3 = null;
 		DYNAMIC_1 = null;
 		// The login result is cloned, so changes to the local copy cannot reach whatever
 		// f_check_login returned.
-		PBl_login_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
-		PBb_validated = PBl_login_result.validated;
-		PBl_status = PBl_login_result.ws_status;
-		// PBs_set_by holds the login message here. Once a cursor runs it is reused for the fetched
+		l_login_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		b_validated = l_login_result.validated;
+		l_status = l_login_result.ws_status;
+		// s_set_by holds the login message here. Once a cursor runs it is reused for the fetched
 		// responsible_code, so this value is only good on the failed-login path.
-		PBs_set_by = PBl_login_result.ws_message;
+		s_set_by = l_login_result.ws_message;
 		// A failed login returns right away with the login status and message. No database
 		// connection is made and no notes are read.
-		if (PBb_validated == new Sybase.PowerBuilder.PBBoolean(false))
+		if (b_validated == new Sybase.PowerBuilder.PBBoolean(false))
 		{
-			PBl_notes_list.ws_status = PBl_status;
-			PBl_notes_list.ws_message = PBs_set_by;
+			l_notes_list.ws_status = l_status;
+			l_notes_list.ws_message = s_set_by;
 		}
 		else
 		{
@@ -84,7 +84,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 				// One counter covers both the address cursor and the street cursor. Street notes
 				// are therefore appended after the address notes in the same array. For example, 2
 				// address rows and 3 street rows give entries 1 to 5.
-				PBl_counter = new Sybase.PowerBuilder.PBInt(0);
+				l_counter = new Sybase.PowerBuilder.PBInt(0);
 				DYNAMIC_2 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c3", new string[] {"select link_id,set_time,responsible_code,active_ind,from_time,to_time " + "   from sr_address_spec " + "   where address_id = ", " "}, new Sybase.PowerBuilder.IPBValue[] {a_id}, SQLCA);
 				if (DYNAMIC_2 == null)
 				{
@@ -96,14 +96,14 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 					// The fetch array is rebuilt on every pass so it wraps the current variables.
 					// The values read are then copied back out by index, in the same order as the
 					// select's column list.
-					PBfetch_values = new Sybase.PowerBuilder.IPBValue[] {PBl_note_id, PBd_set_time, PBs_set_by, PBs_active_ind, PBd_from_time, PBd_to_time};
-					Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DYNAMIC_2, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime}, PBfetch_values);
-					PBl_note_id = (Sybase.PowerBuilder.PBLong)PBfetch_values[0];
-					PBd_set_time = (Sybase.PowerBuilder.PBDateTime)PBfetch_values[1];
-					PBs_set_by = (Sybase.PowerBuilder.PBString)PBfetch_values[2];
-					PBs_active_ind = (Sybase.PowerBuilder.PBString)PBfetch_values[3];
-					PBd_from_time = (Sybase.PowerBuilder.PBDateTime)PBfetch_values[4];
-					PBd_to_time = (Sybase.PowerBuilder.PBDateTime)PBfetch_values[5];
+					fetch_values = new Sybase.PowerBuilder.IPBValue[] {l_note_id, d_set_time, s_set_by, s_active_ind, d_from_time, d_to_time};
+					Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DYNAMIC_2, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime}, fetch_values);
+					l_note_id = (Sybase.PowerBuilder.PBLong)fetch_values[0];
+					d_set_time = (Sybase.PowerBuilder.PBDateTime)fetch_values[1];
+					s_set_by = (Sybase.PowerBuilder.PBString)fetch_values[2];
+					s_active_ind = (Sybase.PowerBuilder.PBString)fetch_values[3];
+					d_from_time = (Sybase.PowerBuilder.PBDateTime)fetch_values[4];
+					d_to_time = (Sybase.PowerBuilder.PBDateTime)fetch_values[5];
 					// Only a successful fetch appends an entry. A nonzero SQLCode means end of
 					// rows (100) or an error (-1), and the loop below stops on either.
 					if (SQLCA.SQLCode == new Sybase.PowerBuilder.PBInt(0))
@@ -111,24 +111,24 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 						// Extend grows the array to the counter's value. Upper() then points at
 						// the element just added, so every following assignment writes to that new
 						// note.
-						PBl_counter = PBl_counter + new Sybase.PowerBuilder.PBInt(1);
-						((c__notes_details)((Sybase.PowerBuilder.PBArray)PBl_notes_list.notes_dets)[PBl_notes_list.notes_dets.Extend((int)PBl_counter)]).note_type = new Sybase.PowerBuilder.PBString("Address");
-						((c__notes_details)((Sybase.PowerBuilder.PBArray)PBl_notes_list.notes_dets)[PBl_notes_list.notes_dets.Upper()]).set_date = PBd_set_time;
-						((c__notes_details)((Sybase.PowerBuilder.PBArray)PBl_notes_list.notes_dets)[PBl_notes_list.notes_dets.Upper()]).from_date = PBd_from_time;
-						((c__notes_details)((Sybase.PowerBuilder.PBArray)PBl_notes_list.notes_dets)[PBl_notes_list.notes_dets.Upper()]).to_date = PBd_to_time;
-						((c__notes_details)((Sybase.PowerBuilder.PBArray)PBl_notes_list.notes_dets)[PBl_notes_list.notes_dets.Upper()]).active_ind = PBs_active_ind;
-						((c__notes_details)((Sybase.PowerBuilder.PBArray)PBl_notes_list.notes_dets)[PBl_notes_list.notes_dets.Upper()]).note_id = PBl_note_id;
+						l_counter = l_counter + new Sybase.PowerBuilder.PBInt(1);
+						((c__notes_details)((Sybase.PowerBuilder.PBArray)l_notes_list.notes_dets)[l_notes_list.notes_dets.Extend((int)l_counter)]).note_type = new Sybase.PowerBuilder.PBString("Address");
+						((c__notes_details)((Sybase.PowerBuilder.PBArray)l_notes_list.notes_dets)[l_notes_list.notes_dets.Upper()]).set_date = d_set_time;
+						((c__notes_details)((Sybase.PowerBuilder.PBArray)l_notes_list.notes_dets)[l_notes_list.notes_dets.Upper()]).from_date = d_from_time;
+						((c__notes_details)((Sybase.PowerBuilder.PBArray)l_notes_list.notes_dets)[l_notes_list.notes_dets.Upper()]).to_date = d_to_time;
+						((c__notes_details)((Sybase.PowerBuilder.PBArray)l_notes_list.notes_dets)[l_notes_list.notes_dets.Upper()]).active_ind = s_active_ind;
+						((c__notes_details)((Sybase.PowerBuilder.PBArray)l_notes_list.notes_dets)[l_notes_list.notes_dets.Upper()]).note_id = l_note_id;
 						// The officer name is looked up only when a responsible code is present.
 						// Otherwise set_by keeps its default.
-						if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(PBs_set_by) || PBs_set_by == new Sybase.PowerBuilder.PBString("")))
+						if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(s_set_by) || s_set_by == new Sybase.PowerBuilder.PBString("")))
 						{
-							((c__notes_details)((Sybase.PowerBuilder.PBArray)PBl_notes_list.notes_dets)[PBl_notes_list.notes_dets.Upper()]).set_by = c__f_rs_get_officer_name.f_rs_get_officer_name(PBs_set_by);
+							((c__notes_details)((Sybase.PowerBuilder.PBArray)l_notes_list.notes_dets)[l_notes_list.notes_dets.Upper()]).set_by = c__f_rs_get_officer_name.f_rs_get_officer_name(s_set_by);
 						}
 						// Note text is looked up only for a real link id. A null or zero id leaves
 						// notes at its default.
-						if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(PBl_note_id) || PBl_note_id == new Sybase.PowerBuilder.PBInt(0)))
+						if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(l_note_id) || l_note_id == new Sybase.PowerBuilder.PBInt(0)))
 						{
-							((c__notes_details)((Sybase.PowerBuilder.PBArray)PBl_notes_list.notes_dets)[PBl_notes_list.notes_dets.Upper()]).notes = c__f_rs_get_addr_text.f_rs_get_addr_text(PBl_note_id);
+							((c__notes_details)((Sybase.PowerBuilder.PBArray)l_notes_list.notes_dets)[l_notes_list.notes_dets.Upper()]).notes = c__f_rs_get_addr_text.f_rs_get_addr_text(l_note_id);
 						}
 					}
 				} while (!(SQLCA.SQLCode != new Sybase.PowerBuilder.PBInt(0)));
@@ -136,48 +136,48 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 				Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DYNAMIC_2);
 				// Reads the address parts used to find the whole-street notes below and to build the
 				// two address lines returned with the notes.
-				PBselect_values = new Sybase.PowerBuilder.IPBValue[] {PBs_house_number, PBs_house_no_suffix, PBs_street_name, PBs_type_name, PBs_locality_name, PBs_postcode};
-				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode " + "    from sr_new_address " + "   where address_id = ", " "}, new Sybase.PowerBuilder.IPBValue[] {a_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {a_id}, PBselect_values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-				PBs_house_number = (Sybase.PowerBuilder.PBString)PBselect_values[0];
-				PBs_house_no_suffix = (Sybase.PowerBuilder.PBString)PBselect_values[1];
-				PBs_street_name = (Sybase.PowerBuilder.PBString)PBselect_values[2];
-				PBs_type_name = (Sybase.PowerBuilder.PBString)PBselect_values[3];
-				PBs_locality_name = (Sybase.PowerBuilder.PBString)PBselect_values[4];
-				PBs_postcode = (Sybase.PowerBuilder.PBString)PBselect_values[5];
-				DYNAMIC_3 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c4", new string[] {"select link_id,set_time,responsible_code,active_ind,from_time,to_time " + "   from sr_address_gen " + "   where street_name = ", "    and type_name = ", "    and locality_name = ", " "}, new Sybase.PowerBuilder.IPBValue[] {PBs_street_name, PBs_type_name, PBs_locality_name}, SQLCA);
+				select_values = new Sybase.PowerBuilder.IPBValue[] {s_house_number, s_house_no_suffix, s_street_name, s_type_name, s_locality_name, s_postcode};
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode " + "    from sr_new_address " + "   where address_id = ", " "}, new Sybase.PowerBuilder.IPBValue[] {a_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {a_id}, select_values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				s_house_number = (Sybase.PowerBuilder.PBString)select_values[0];
+				s_house_no_suffix = (Sybase.PowerBuilder.PBString)select_values[1];
+				s_street_name = (Sybase.PowerBuilder.PBString)select_values[2];
+				s_type_name = (Sybase.PowerBuilder.PBString)select_values[3];
+				s_locality_name = (Sybase.PowerBuilder.PBString)select_values[4];
+				s_postcode = (Sybase.PowerBuilder.PBString)select_values[5];
+				DYNAMIC_3 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c4", new string[] {"select link_id,set_time,responsible_code,active_ind,from_time,to_time " + "   from sr_address_gen " + "   where street_name = ", "    and type_name = ", "    and locality_name = ", " "}, new Sybase.PowerBuilder.IPBValue[] {s_street_name, s_type_name, s_locality_name}, SQLCA);
 				if (DYNAMIC_3 == null)
 				{
-					DYNAMIC_3 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c4", new string[] {"select link_id,set_time,responsible_code,active_ind,from_time,to_time " + "   from sr_address_gen " + "   where street_name = ", "    and type_name = ", "    and locality_name = ", " "}, new Sybase.PowerBuilder.IPBValue[] {PBs_street_name, PBs_type_name, PBs_locality_name}, SQLCA);
+					DYNAMIC_3 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c4", new string[] {"select link_id,set_time,responsible_code,active_ind,from_time,to_time " + "   from sr_address_gen " + "   where street_name = ", "    and type_name = ", "    and locality_name = ", " "}, new Sybase.PowerBuilder.IPBValue[] {s_street_name, s_type_name, s_locality_name}, SQLCA);
 				}
 				Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DYNAMIC_3);
 				do
 				{
-					PBfetch_values = new Sybase.PowerBuilder.IPBValue[] {PBl_note_id, PBd_set_time, PBs_set_by, PBs_active_ind, PBd_from_time, PBd_to_time};
-					Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DYNAMIC_3, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime}, PBfetch_values);
-					PBl_note_id = (Sybase.PowerBuilder.PBLong)PBfetch_values[0];
-					PBd_set_time = (Sybase.PowerBuilder.PBDateTime)PBfetch_values[1];
-					PBs_set_by = (Sybase.PowerBuilder.PBString)PBfetch_values[2];
-					PBs_active_ind = (Sybase.PowerBuilder.PBString)PBfetch_values[3];
-					PBd_from_time = (Sybase.PowerBuilder.PBDateTime)PBfetch_values[4];
-					PBd_to_time = (Sybase.PowerBuilder.PBDateTime)PBfetch_values[5];
+					fetch_values = new Sybase.PowerBuilder.IPBValue[] {l_note_id, d_set_time, s_set_by, s_active_ind, d_from_time, d_to_time};
+					Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DYNAMIC_3, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime}, fetch_values);
+					l_note_id = (Sybase.PowerBuilder.PBLong)fetch_values[0];
+					d_set_time = (Sybase.PowerBuilder.PBDateTime)fetch_values[1];
+					s_set_by = (Sybase.PowerBuilder.PBString)fetch_values[2];
+					s_active_ind = (Sybase.PowerBuilder.PBString)fetch_values[3];
+					d_from_time = (Sybase.PowerBuilder.PBDateTime)fetch_values[4];
+					d_to_time = (Sybase.PowerBuilder.PBDateTime)fetch_values[5];
 					if (SQLCA.SQLCode == new Sybase.PowerBuilder.PBInt(0))
 					{
 						// The counter continues from the address loop, so these street entries
 						// follow the address entries without overwriting them.
-						PBl_counter = PBl_counter + new Sybase.PowerBuilder.PBInt(1);
-						((c__notes_details)((Sybase.PowerBuilder.PBArray)PBl_notes_list.notes_dets)[PBl_notes_list.notes_dets.Extend((int)PBl_counter)]).note_type = new Sybase.PowerBuilder.PBString("Street");
-						((c__notes_details)((Sybase.PowerBuilder.PBArray)PBl_notes_list.notes_dets)[PBl_notes_list.notes_dets.Upper()]).set_date = PBd_set_time;
-						((c__notes_details)((Sybase.PowerBuilder.PBArray)PBl_notes_list.notes_dets)[PBl_notes_list.notes_dets.Upper()]).from_date = PBd_from_time;
-						((c__notes_details)((Sybase.PowerBuilder.PBArray)PBl_notes_list.notes_dets)[PBl_notes_list.notes_dets.Upper()]).to_date = PBd_to_time;
-						((c__notes_details)((Sybase.PowerBuilder.PBArray)PBl_notes_list.notes_dets)[PBl_notes_list.notes_dets.Upper()]).active_ind = PBs_active_ind;
-						((c__notes_details)((Sybase.PowerBuilder.PBArray)PBl_notes_list.notes_dets)[PBl_notes_list.notes_dets.Upper()]).note_id = PBl_note_id;
-						if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(PBs_set_by) || PBs_set_by == new Sybase.PowerBuilder.PBString("")))
+						l_counter = l_counter + new Sybase.PowerBuilder.PBInt(1);
+						((c__notes_details)((Sybase.PowerBuilder.PBArray)l_notes_list.notes_dets)[l_notes_list.notes_dets.Extend((int)l_counter)]).note_type = new Sybase.PowerBuilder.PBString("Street");
+						((c__notes_details)((Sybase.PowerBuilder.PBArray)l_notes_list.notes_dets)[l_notes_list.notes_dets.Upper()]).set_date = d_set_time;
+						((c__notes_details)((Sybase.PowerBuilder.PBArray)l_notes_list.notes_dets)[l_notes_list.notes_dets.Upper()]).from_date = d_from_time;
+						((c__notes_details)((Sybase.PowerBuilder.PBArray)l_notes_list.notes_dets)[l_notes_list.notes_dets.Upper()]).to_date = d_to_time;
+						((c__notes_details)((Sybase.PowerBuilder.PBArray)l_notes_list.notes_dets)[l_notes_list.notes_dets.Upper()]).active_ind = s_active_ind;
+						((c__notes_details)((Sybase.PowerBuilder.PBArray)l_notes_list.notes_dets)[l_notes_list.notes_dets.Upper()]).note_id = l_note_id;
+						if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(s_set_by) || s_set_by == new Sybase.PowerBuilder.PBString("")))
 						{
-							((c__notes_details)((Sybase.PowerBuilder.PBArray)PBl_notes_list.notes_dets)[PBl_notes_list.notes_dets.Upper()]).set_by = c__f_rs_get_officer_name.f_rs_get_officer_name(PBs_set_by);
+							((c__notes_details)((Sybase.PowerBuilder.PBArray)l_notes_list.notes_dets)[l_notes_list.notes_dets.Upper()]).set_by = c__f_rs_get_officer_name.f_rs_get_officer_name(s_set_by);
 						}
-						if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(PBl_note_id) || PBl_note_id == new Sybase.PowerBuilder.PBInt(0)))
+						if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(l_note_id) || l_note_id == new Sybase.PowerBuilder.PBInt(0)))
 						{
-							((c__notes_details)((Sybase.PowerBuilder.PBArray)PBl_notes_list.notes_dets)[PBl_notes_list.notes_dets.Upper()]).notes = c__f_rs_get_addr_text.f_rs_get_addr_text(PBl_note_id);
+							((c__notes_details)((Sybase.PowerBuilder.PBArray)l_notes_list.notes_dets)[l_notes_list.notes_dets.Upper()]).notes = c__f_rs_get_addr_text.f_rs_get_addr_text(l_note_id);
 						}
 					}
 				} while (!(SQLCA.SQLCode != new Sybase.PowerBuilder.PBInt(0)));
@@ -185,43 +185,43 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 				// Null parts are turned into empty strings before they are joined. In
 				// PowerBuilder, a null operand makes the whole concatenation null, which would
 				// blank the entire address line.
-				if (Sybase.PowerBuilder.PBSystemFunctions.IsNull(PBs_house_number))
+				if (Sybase.PowerBuilder.PBSystemFunctions.IsNull(s_house_number))
 				{
-					PBs_house_number = new Sybase.PowerBuilder.PBString("");
+					s_house_number = new Sybase.PowerBuilder.PBString("");
 				}
-				if (Sybase.PowerBuilder.PBSystemFunctions.IsNull(PBs_house_no_suffix))
+				if (Sybase.PowerBuilder.PBSystemFunctions.IsNull(s_house_no_suffix))
 				{
-					PBs_house_no_suffix = new Sybase.PowerBuilder.PBString("");
+					s_house_no_suffix = new Sybase.PowerBuilder.PBString("");
 				}
-				if (Sybase.PowerBuilder.PBSystemFunctions.IsNull(PBs_street_name))
+				if (Sybase.PowerBuilder.PBSystemFunctions.IsNull(s_street_name))
 				{
-					PBs_street_name = new Sybase.PowerBuilder.PBString("");
+					s_street_name = new Sybase.PowerBuilder.PBString("");
 				}
-				if (Sybase.PowerBuilder.PBSystemFunctions.IsNull(PBs_type_name))
+				if (Sybase.PowerBuilder.PBSystemFunctions.IsNull(s_type_name))
 				{
-					PBs_type_name = new Sybase.PowerBuilder.PBString("");
+					s_type_name = new Sybase.PowerBuilder.PBString("");
 				}
-				if (Sybase.PowerBuilder.PBSystemFunctions.IsNull(PBs_locality_name))
+				if (Sybase.PowerBuilder.PBSystemFunctions.IsNull(s_locality_name))
 				{
-					PBs_locality_name = new Sybase.PowerBuilder.PBString("");
+					s_locality_name = new Sybase.PowerBuilder.PBString("");
 				}
-				if (Sybase.PowerBuilder.PBSystemFunctions.IsNull(PBs_postcode))
+				if (Sybase.PowerBuilder.PBSystemFunctions.IsNull(s_postcode))
 				{
-					PBs_postcode = new Sybase.PowerBuilder.PBString("");
+					s_postcode = new Sybase.PowerBuilder.PBString("");
 				}
-				if (PBs_house_number == PBs_house_no_suffix)
+				if (s_house_number == s_house_no_suffix)
 				{
-					PBs_house_number = PBs_house_no_suffix;
+					s_house_number = s_house_no_suffix;
 				}
 				// Joins the house number, street name and street type, then trims the result. For
 				// example, "12", "Main", "St" gives "12 Main St". An empty house number gives "
 				// Main St", which trims to "Main St".
-				PBs_street = Sybase.PowerBuilder.PBSystemFunctions.Trim(PBs_house_number + new Sybase.PowerBuilder.PBString(" ") + PBs_street_name + new Sybase.PowerBuilder.PBString(" ") + PBs_type_name);
+				s_street = Sybase.PowerBuilder.PBSystemFunctions.Trim(s_house_number + new Sybase.PowerBuilder.PBString(" ") + s_street_name + new Sybase.PowerBuilder.PBString(" ") + s_type_name);
 				// The second line is the locality followed by the postcode. An empty postcode
 				// leaves a trailing space, which Trim removes.
-				PBs_locality = Sybase.PowerBuilder.PBSystemFunctions.Trim(PBs_locality_name + new Sybase.PowerBuilder.PBString(" ") + PBs_postcode);
-				PBl_notes_list.addr_line_1 = PBs_street;
-				PBl_notes_list.addr_line_2 = PBs_locality;
+				s_locality = Sybase.PowerBuilder.PBSystemFunctions.Trim(s_locality_name + new Sybase.PowerBuilder.PBString(" ") + s_postcode);
+				l_notes_list.addr_line_1 = s_street;
+				l_notes_list.addr_line_2 = s_locality;
 			}
 			else
 			{
@@ -230,7 +230,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 				if (Sybase.PowerBuilder.PBSystemFunctions.Upper(note_type) == new Sybase.PowerBuilder.PBString("NAME"))
 				{
 					// Name notes use their own counter, starting at 1.
-					PBl_counter = new Sybase.PowerBuilder.PBInt(0);
+					l_counter = new Sybase.PowerBuilder.PBInt(0);
 					DYNAMIC_1 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] {"select link_id,set_time,responsible_code,active_ind,from_time,to_time " + "   from sr_name_spec " + "   where name_id = ", " "}, new Sybase.PowerBuilder.IPBValue[] {a_id}, SQLCA);
 					if (DYNAMIC_1 == null)
 					{
@@ -239,32 +239,32 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 					Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DYNAMIC_1);
 					do
 					{
-						PBfetch_values = new Sybase.PowerBuilder.IPBValue[] {PBl_note_id, PBd_set_time, PBs_set_by, PBs_active_ind, PBd_from_time, PBd_to_time};
-						Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DYNAMIC_1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime}, PBfetch_values);
-						PBl_note_id = (Sybase.PowerBuilder.PBLong)PBfetch_values[0];
-						PBd_set_time = (Sybase.PowerBuilder.PBDateTime)PBfetch_values[1];
-						PBs_set_by = (Sybase.PowerBuilder.PBString)PBfetch_values[2];
-						PBs_active_ind = (Sybase.PowerBuilder.PBString)PBfetch_values[3];
-						PBd_from_time = (Sybase.PowerBuilder.PBDateTime)PBfetch_values[4];
-						PBd_to_time = (Sybase.PowerBuilder.PBDateTime)PBfetch_values[5];
+						fetch_values = new Sybase.PowerBuilder.IPBValue[] {l_note_id, d_set_time, s_set_by, s_active_ind, d_from_time, d_to_time};
+						Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DYNAMIC_1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime}, fetch_values);
+						l_note_id = (Sybase.PowerBuilder.PBLong)fetch_values[0];
+						d_set_time = (Sybase.PowerBuilder.PBDateTime)fetch_values[1];
+						s_set_by = (Sybase.PowerBuilder.PBString)fetch_values[2];
+						s_active_ind = (Sybase.PowerBuilder.PBString)fetch_values[3];
+						d_from_time = (Sybase.PowerBuilder.PBDateTime)fetch_values[4];
+						d_to_time = (Sybase.PowerBuilder.PBDateTime)fetch_values[5];
 						// As in the address loops, only SQLCode 0 adds a note. The do-while stops
 						// at the first nonzero code.
 						if (SQLCA.SQLCode == new Sybase.PowerBuilder.PBInt(0))
 						{
-							PBl_counter = PBl_counter + new Sybase.PowerBuilder.PBInt(1);
-							((c__notes_details)((Sybase.PowerBuilder.PBArray)PBl_notes_list.notes_dets)[PBl_notes_list.notes_dets.Extend((int)PBl_counter)]).note_type = new Sybase.PowerBuilder.PBString("Name");
-							((c__notes_details)((Sybase.PowerBuilder.PBArray)PBl_notes_list.notes_dets)[PBl_notes_list.notes_dets.Upper()]).set_date = PBd_set_time;
-							((c__notes_details)((Sybase.PowerBuilder.PBArray)PBl_notes_list.notes_dets)[PBl_notes_list.notes_dets.Upper()]).from_date = PBd_from_time;
-							((c__notes_details)((Sybase.PowerBuilder.PBArray)PBl_notes_list.notes_dets)[PBl_notes_list.notes_dets.Upper()]).to_date = PBd_to_time;
-							((c__notes_details)((Sybase.PowerBuilder.PBArray)PBl_notes_list.notes_dets)[PBl_notes_list.notes_dets.Upper()]).active_ind = PBs_active_ind;
-							((c__notes_details)((Sybase.PowerBuilder.PBArray)PBl_notes_list.notes_dets)[PBl_notes_list.notes_dets.Upper()]).note_id = PBl_note_id;
-							if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(PBs_set_by) || PBs_set_by == new Sybase.PowerBuilder.PBString("")))
+							l_counter = l_counter + new Sybase.PowerBuilder.PBInt(1);
+							((c__notes_details)((Sybase.PowerBuilder.PBArray)l_notes_list.notes_dets)[l_notes_list.notes_dets.Extend((int)l_counter)]).note_type = new Sybase.PowerBuilder.PBString("Name");
+							((c__notes_details)((Sybase.PowerBuilder.PBArray)l_notes_list.notes_dets)[l_notes_list.notes_dets.Upper()]).set_date = d_set_time;
+							((c__notes_details)((Sybase.PowerBuilder.PBArray)l_notes_list.notes_dets)[l_notes_list.notes_dets.Upper()]).from_date = d_from_time;
+							((c__notes_details)((Sybase.PowerBuilder.PBArray)l_notes_list.notes_dets)[l_notes_list.notes_dets.Upper()]).to_date = d_to_time;
+							((c__notes_details)((Sybase.PowerBuilder.PBArray)l_notes_list.notes_dets)[l_notes_list.notes_dets.Upper()]).active_ind = s_active_ind;
+							((c__notes_details)((Sybase.PowerBuilder.PBArray)l_notes_list.notes_dets)[l_notes_list.notes_dets.Upper()]).note_id = l_note_id;
+							if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(s_set_by) || s_set_by == new Sybase.PowerBuilder.PBString("")))
 							{
-								((c__notes_details)((Sybase.PowerBuilder.PBArray)PBl_notes_list.notes_dets)[PBl_notes_list.notes_dets.Upper()]).set_by = c__f_rs_get_officer_name.f_rs_get_officer_name(PBs_set_by);
+								((c__notes_details)((Sybase.PowerBuilder.PBArray)l_notes_list.notes_dets)[l_notes_list.notes_dets.Upper()]).set_by = c__f_rs_get_officer_name.f_rs_get_officer_name(s_set_by);
 							}
-							if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(PBl_note_id) || PBl_note_id == new Sybase.PowerBuilder.PBInt(0)))
+							if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(l_note_id) || l_note_id == new Sybase.PowerBuilder.PBInt(0)))
 							{
-								((c__notes_details)((Sybase.PowerBuilder.PBArray)PBl_notes_list.notes_dets)[PBl_notes_list.notes_dets.Upper()]).notes = c__f_rs_get_addr_text.f_rs_get_addr_text(PBl_note_id);
+								((c__notes_details)((Sybase.PowerBuilder.PBArray)l_notes_list.notes_dets)[l_notes_list.notes_dets.Upper()]).notes = c__f_rs_get_addr_text.f_rs_get_addr_text(l_note_id);
 							}
 						}
 					} while (!(SQLCA.SQLCode != new Sybase.PowerBuilder.PBInt(0)));
@@ -273,37 +273,37 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 					Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DYNAMIC_1);
 					// The name is fetched only when at least one name note was found. With no
 					// notes, name_txt keeps its default.
-					if (Sybase.PowerBuilder.PBSystemFunctions.UpperBound(PBl_notes_list.notes_dets) > new Sybase.PowerBuilder.PBInt(0))
+					if (Sybase.PowerBuilder.PBSystemFunctions.UpperBound(l_notes_list.notes_dets) > new Sybase.PowerBuilder.PBInt(0))
 					{
-						PBselect_values = new Sybase.PowerBuilder.IPBValue[] {PBs_surname, PBs_given_names, PBs_pref_title};
-						Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select surname,given_names,pref_title " + "    from sr_new_name " + "   where name_id = ", " "}, new Sybase.PowerBuilder.IPBValue[] {a_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {a_id}, PBselect_values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-						PBs_surname = (Sybase.PowerBuilder.PBString)PBselect_values[0];
-						PBs_given_names = (Sybase.PowerBuilder.PBString)PBselect_values[1];
-						PBs_pref_title = (Sybase.PowerBuilder.PBString)PBselect_values[2];
+						select_values = new Sybase.PowerBuilder.IPBValue[] {s_surname, s_given_names, s_pref_title};
+						Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select surname,given_names,pref_title " + "    from sr_new_name " + "   where name_id = ", " "}, new Sybase.PowerBuilder.IPBValue[] {a_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {a_id}, select_values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+						s_surname = (Sybase.PowerBuilder.PBString)select_values[0];
+						s_given_names = (Sybase.PowerBuilder.PBString)select_values[1];
+						s_pref_title = (Sybase.PowerBuilder.PBString)select_values[2];
 						// Nulls become empty strings so that one missing part does not null the
 						// whole joined name.
-						if (Sybase.PowerBuilder.PBSystemFunctions.IsNull(PBs_surname))
+						if (Sybase.PowerBuilder.PBSystemFunctions.IsNull(s_surname))
 						{
-							PBs_surname = new Sybase.PowerBuilder.PBString("");
+							s_surname = new Sybase.PowerBuilder.PBString("");
 						}
-						if (Sybase.PowerBuilder.PBSystemFunctions.IsNull(PBs_given_names))
+						if (Sybase.PowerBuilder.PBSystemFunctions.IsNull(s_given_names))
 						{
-							PBs_given_names = new Sybase.PowerBuilder.PBString("");
+							s_given_names = new Sybase.PowerBuilder.PBString("");
 						}
-						if (Sybase.PowerBuilder.PBSystemFunctions.IsNull(PBs_pref_title))
+						if (Sybase.PowerBuilder.PBSystemFunctions.IsNull(s_pref_title))
 						{
-							PBs_pref_title = new Sybase.PowerBuilder.PBString("");
+							s_pref_title = new Sybase.PowerBuilder.PBString("");
 						}
 						// The surname comes before the given names. For example, "Smith" and "Ann"
 						// give "Smith Ann". An empty given name leaves "Smith" after trimming.
-						PBs_name = Sybase.PowerBuilder.PBSystemFunctions.Trim(PBs_surname + new Sybase.PowerBuilder.PBString(" ") + PBs_given_names);
+						s_name = Sybase.PowerBuilder.PBSystemFunctions.Trim(s_surname + new Sybase.PowerBuilder.PBString(" ") + s_given_names);
 						// The title is prefixed only when one is present, so "Dr" gives "Dr Smith
 						// Ann". An empty title adds no leading space.
-						if (PBs_pref_title != new Sybase.PowerBuilder.PBString(""))
+						if (s_pref_title != new Sybase.PowerBuilder.PBString(""))
 						{
-							PBs_name = PBs_pref_title + new Sybase.PowerBuilder.PBString(" ") + PBs_name;
+							s_name = s_pref_title + new Sybase.PowerBuilder.PBString(" ") + s_name;
 						}
-						PBl_notes_list.name_txt = PBs_name;
+						l_notes_list.name_txt = s_name;
 					}
 				}
 			}
@@ -311,6 +311,6 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 		}
 		// Every path returns the same list object. When the login fails it carries only the status
 		// and message.
-		return PBl_notes_list;
+		return l_notes_list;
 	}
 }
