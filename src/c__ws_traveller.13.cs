@@ -14,35 +14,35 @@ public partial class c__ws_traveller : PBNonVisualObject {
     /// </summary>
     [PBFunction("ws_get_addr_assocs", PBModifier.None, PBFunctionType.Function)]
     virtual public c__assoc_sum_list ws_get_addr_assocs(PBString user_id, PBString password, PBLong address_id, PBString history_ind) {
-        PBLong local_loop_cnt = PBLong.DefaultValue;
-        PBLong local_assoc_cnt = PBLong.DefaultValue;
-        PBLong local_ws_status = PBLong.DefaultValue;
-        PBLong local_address_ctr = PBLong.DefaultValue;
-        PBLong local_type_cnt = PBLong.DefaultValue;
-        PBLong local_rowcount = PBLong.DefaultValue;
-        PBLong local_o_1 = PBLong.DefaultValue;
-        PBString local_ws_message = PBString.DefaultValue;
-        PBString local_type_txt = PBString.DefaultValue;
-        PBString local_type_desc = PBString.DefaultValue;
-        PBString local_type_key = PBString.DefaultValue;
-        PBString local_form_name = PBString.DefaultValue;
-        PBString local_key_name = PBString.DefaultValue;
-        PBString local_acode = PBString.DefaultValue;
-        PBString local_responsible_code = PBString.DefaultValue;
-        PBString local_property_no = PBString.DefaultValue;
-        PBString local_address_id_str = PBString.DefaultValue;
-        PBDate local_as_at_date = PBDate.DefaultValue;
-        PBBoolean local_validated = PBBoolean.DefaultValue;
-        PBBoolean local_o_2 = PBBoolean.DefaultValue;
-        PBTransaction local_l_addr_transobj = null;
-        c__assoc_sum_list local_assoc_sum_list = (c__assoc_sum_list)(((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__assoc_sum_list)));
-        c__assoc_sum_details local_assoc_sum_details = (c__assoc_sum_details)(((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__assoc_sum_details)));
-        c__login_result local_login_result = (c__login_result)(((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result)));
-        c__db_connection_result local_db_connection_result = (c__db_connection_result)(((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__db_connection_result)));
-        DBCursor local_dbc_addr_sum4_cnt = null;
-        DBCursor local_dbc_addr_sum4_cnt_history = null;
-        DBCursor local_dbc_addr_sum4_cnt_history2 = null;
-        DBCursor local_dbc_addr_sum4_cnt_history3 = null;
+        PBLong loop_cnt = PBLong.DefaultValue;
+        PBLong assoc_cnt = PBLong.DefaultValue;
+        PBLong ws_status = PBLong.DefaultValue;
+        PBLong address_ctr = PBLong.DefaultValue;
+        PBLong type_cnt = PBLong.DefaultValue;
+        PBLong rowcount = PBLong.DefaultValue;
+        PBLong ll_pos = PBLong.DefaultValue;
+        PBString ws_message = PBString.DefaultValue;
+        PBString type_txt = PBString.DefaultValue;
+        PBString type_desc = PBString.DefaultValue;
+        PBString type_key = PBString.DefaultValue;
+        PBString form_name = PBString.DefaultValue;
+        PBString key_name = PBString.DefaultValue;
+        PBString acode = PBString.DefaultValue;
+        PBString responsible_code = PBString.DefaultValue;
+        PBString property_no = PBString.DefaultValue;
+        PBString address_id_str = PBString.DefaultValue;
+        PBDate as_at_date = PBDate.DefaultValue;
+        PBBoolean validated = PBBoolean.DefaultValue;
+        PBBoolean lb_allowed = PBBoolean.DefaultValue;
+        PBTransaction l_addr_transobj = null;
+        c__assoc_sum_list assoc_sum_list = (c__assoc_sum_list)(((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__assoc_sum_list)));
+        c__assoc_sum_details assoc_sum_details = (c__assoc_sum_details)(((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__assoc_sum_details)));
+        c__login_result login_result = (c__login_result)(((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result)));
+        c__db_connection_result db_connection_result = (c__db_connection_result)(((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__db_connection_result)));
+        DBCursor dbc_addr_sum4_cnt = null;
+        DBCursor dbc_addr_sum4_cnt_history = null;
+        DBCursor dbc_addr_sum4_cnt_history2 = null;
+        DBCursor dbc_addr_sum4_cnt_history3 = null;
 
         // !==================================================================!
         // | METHOD    : ws_get_addr_assocs  (public)                         |
@@ -63,32 +63,32 @@ public partial class c__ws_traveller : PBNonVisualObject {
 
         // Variable          | Datatype | Description
         // ------------------+----------+-----------------------------------------
-        // local_loop_cnt      long       General counter
-        // local_assoc_cnt     long       Counter for associations.
-        // local_ws_status     long       As returned by function.
-        // local_address_ctr   long       address_ctr from sr_new_address.
-        // local_type_cnt      long       no of associations of each type.
-        // local_rowcount      long       SQLCode of the last fetch.
-        // local_o_1           long       Returned from function call.
-        // local_ws_message    string     error msg from function call.
-        // local_type_txt      string       "
-        // local_type_desc     string       "
-        // local_type_key      string       "
-        // local_form_name     string       "
-        // local_key_name      string       "
-        // local_acode         string     security group of the user.
-        // local_responsible_code string  responsible code.
-        // local_property_no   string     property no from sr_new_address
-        // local_address_id_str string    converted version of address_id
-        // local_as_at_date    date       As at date (NULL or today()).
-        // local_validated     boolean    As returned by function.
-        // local_o_2           boolean    As returned by function.
-        // local_l_addr_transobj transaction local trans object.
+        // loop_cnt            long       General counter
+        // assoc_cnt           long       Counter for associations.
+        // ws_status           long       As returned by function.
+        // address_ctr         long       address_ctr from sr_new_address.
+        // type_cnt            long       no of associations of each type.
+        // rowcount            long       SQLCode of the last fetch.
+        // ll_pos              long       Returned from function call.
+        // ws_message          string     error msg from function call.
+        // type_txt            string       "
+        // type_desc           string       "
+        // type_key            string       "
+        // form_name           string       "
+        // key_name            string       "
+        // acode               string     security group of the user.
+        // responsible_code    string     responsible code.
+        // property_no         string     property no from sr_new_address
+        // address_id_str      string     converted version of address_id
+        // as_at_date          date       As at date (NULL or today()).
+        // validated           boolean    As returned by function.
+        // lb_allowed          boolean    As returned by function.
+        // l_addr_transobj     transaction local trans object.
         //
-        // local_assoc_sum_list c__assoc_sum_list object.
-        // local_assoc_sum_details c__assoc_sum_details object.
-        // local_login_result  c__login_result object.
-        // local_db_connection_result c__db_connection_result object.
+        // assoc_sum_list      c__assoc_sum_list object.
+        // assoc_sum_details   c__assoc_sum_details object.
+        // login_result        c__login_result object.
+        // db_connection_result c__db_connection_result object.
         //
         // dbc_addr_sum4_cnt   dbcursor    count of each association type
         //                                 current associations only
@@ -97,39 +97,39 @@ public partial class c__ws_traveller : PBNonVisualObject {
         // dbc_addr_sum4_cnt_history2 dbcursor count of each association type
         // dbc_addr_sum4_cnt_history3 dbcursor count of each association type
 
-         local_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+         login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 
         // Set values returned from function call.
-        local_validated = local_login_result.validated;
+        validated = login_result.validated;
         // This status and message come from the login check. The later disconnect test reads this
         // message, not the one from the connection result.
-        local_ws_status = local_login_result.ws_status;
-        local_ws_message = local_login_result.ws_message;
+        ws_status = login_result.ws_status;
+        ws_message = login_result.ws_message;
         // Set value(s) in c__assoc_sum_list
-        local_assoc_sum_list.address_id = address_id;
+        assoc_sum_list.address_id = address_id;
 
         // A failed login returns at once. The list holds only address_id plus the login status and
         // message, and no query is run.
-        if ((bool)(local_validated == new PBBoolean(false))) {
+        if ((bool)(validated == new PBBoolean(false))) {
             // Login not validated, so return it.
-            local_assoc_sum_list.ws_status = local_ws_status;
-            local_assoc_sum_list.ws_message = local_ws_message;
+            assoc_sum_list.ws_status = ws_status;
+            assoc_sum_list.ws_message = ws_message;
         } else {
             // Build connection string for (potentially) another database.
-            local_l_addr_transobj = (PBTransaction)(base.CreateInstance(typeof(PBTransaction)));
+            l_addr_transobj = (PBTransaction)(base.CreateInstance(typeof(PBTransaction)));
             // The transaction copies the connection settings of sqlca, so it reaches the same
             // DBMS, database and server with the same DBParm.
-            local_l_addr_transobj.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
-            local_l_addr_transobj.Database = c__traveller.GetCurrentApplication().sqlca.Database;
-            local_l_addr_transobj.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
-            local_l_addr_transobj.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
+            l_addr_transobj.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
+            l_addr_transobj.Database = c__traveller.GetCurrentApplication().sqlca.Database;
+            l_addr_transobj.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
+            l_addr_transobj.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 
             // The connect is made on the copied transaction. The two selects that follow are
             // issued against sqlca.
-            PBSQL.Start(PBSession.CurrentSession.rtthis, local_l_addr_transobj, c__traveller.GetCurrentApplication().FreeDBLibraries);
-            IPBValue[] local_select_values = new IPBValue[] {
-        local_acode, 
-        local_responsible_code};
+            PBSQL.Start(PBSession.CurrentSession.rtthis, l_addr_transobj, c__traveller.GetCurrentApplication().FreeDBLibraries);
+            IPBValue[] select_values = new IPBValue[] {
+        acode, 
+        responsible_code};
             // The user id is matched case-insensitively on both sides, so "abc" and "ABC" find the
             // same sr_responsible row. If no row matches, acode and responsible_code keep their
             // default values.
@@ -141,22 +141,22 @@ public partial class c__ws_traveller : PBNonVisualObject {
         new DBOutputVarInfo[] {
         new DBOutputVarInfo(false), 
         new DBOutputVarInfo(false)}), new IPBValue[] {
-        user_id}, local_select_values, new PBDataType[] {
+        user_id}, select_values, new PBDataType[] {
         PBDataType.String, 
         PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-        local_acode = (PBString)local_select_values[0];
-        local_responsible_code = (PBString)local_select_values[1];
-        local_address_id_str = PBSystemFunctions.String((PBAny)(address_id));
+        acode = (PBString)select_values[0];
+        responsible_code = (PBString)select_values[1];
+        address_id_str = PBSystemFunctions.String((PBAny)(address_id));
 
         // Rights check for the ADDRESS / ADDRSUM4 / ASSOC action against the user's security
         // group. When it is not true, the list is returned with no details, and the status from
         // the login check is not copied onto it.
-        local_o_2 = c__f_rs_chk_if_able.f_rs_chk_if_able(new PBString("ADDRESS"), new PBString("ADDRSUM4"), new PBString("ASSOC"), local_acode);
+        lb_allowed = c__f_rs_chk_if_able.f_rs_chk_if_able(new PBString("ADDRESS"), new PBString("ADDRSUM4"), new PBString("ASSOC"), acode);
 
-        if ((bool)(local_o_2 == new PBBoolean(true))) {
-            IPBValue[] local_address_values = new IPBValue[] {
-        local_property_no, 
-        local_address_ctr};
+        if ((bool)(lb_allowed == new PBBoolean(true))) {
+            IPBValue[] address_values = new IPBValue[] {
+        property_no, 
+        address_ctr};
             // The address gives two keys. property_no matches associations whose control table is
             // 'Pr', and address_ctr matches those whose control table is 'Addr'. Both are bound
             // into every cursor below.
@@ -168,19 +168,19 @@ public partial class c__ws_traveller : PBNonVisualObject {
         new DBOutputVarInfo[] {
         new DBOutputVarInfo(false), 
         new DBOutputVarInfo(false)}), new IPBValue[] {
-        address_id}, local_address_values, new PBDataType[] {
+        address_id}, address_values, new PBDataType[] {
         PBDataType.String, 
         PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
-            local_property_no = (PBString)local_address_values[0];
-            local_address_ctr = (PBLong)local_address_values[1];
+            property_no = (PBString)address_values[0];
+            address_ctr = (PBLong)address_values[1];
             // The cursors below run on proptransobj, not on the transaction opened above.
-            local_db_connection_result = PBSystemFunctions.PBClone(ws_connect_prop_sys());
+            db_connection_result = PBSystemFunctions.PBClone(ws_connect_prop_sys());
 
             // Set values returned from function call.
-            local_ws_status = local_db_connection_result.ws_status;
+            ws_status = db_connection_result.ws_status;
             // Status 0 means the property system connection succeeded. Any other value is copied
             // to the list in the else branch.
-            if ((bool)(local_ws_status == (PBLong)(new PBInt(0)))) {
+            if ((bool)(ws_status == (PBLong)(new PBInt(0)))) {
                 // Counts are gathered only for property system "P". For any other value the list
                 // goes back with no details and no error status.
                 if ((bool)(istr_property_sys == new PBString("P"))) {
@@ -188,56 +188,56 @@ public partial class c__ws_traveller : PBNonVisualObject {
                         // A null as-at date makes the "? is null" term in the current-association
                         // cursors true for every row, so ended associations are counted too.
                         // Example: with "Y", an association ended last year is still counted.
-                        local_as_at_date.SetNull();
+                        as_at_date.SetNull();
                     } else {
                         // With today's date only associations not yet ended, or ending after
                         // today, are counted. Example: one that ended yesterday is left out, and
                         // one that ends tomorrow is kept.
-                        local_as_at_date = PBSystemFunctions.Today();
+                        as_at_date = PBSystemFunctions.Today();
                     }
                     // This counter is the running index into assoc_sum_det across all four
                     // cursors. Entries from cursor 2 follow those from cursor 1, and so on, so no
                     // index is reused.
-                    local_assoc_cnt = (PBLong)(new PBInt(0));
-                    local_loop_cnt = (PBLong)(new PBInt(0));
+                    assoc_cnt = (PBLong)(new PBInt(0));
+                    loop_cnt = (PBLong)(new PBInt(0));
                     // This cursor covers the current associations where the address is the first
                     // party (key1). as_at_date is bound twice because the date filter names the
                     // same value twice.
-                    local_dbc_addr_sum4_cnt = new DBCursor("__DBVARPrefix_c1", new string[] {
+                    dbc_addr_sum4_cnt = new DBCursor("__DBVARPrefix_c1", new string[] {
         @"   Select nucAssociation.association_type,nucAssociationControl.identity1_description,Count (*),nucAssociationControl.related_table2,   nucAssociationControl.identity2_form,nucAssociationControl.identity2_keyname    From nucAssociation,nucAssociationControl    Where nucAssociation.association_type = nucAssociationControl.association_type    and ((nucAssociationControl.related_table1 = 'Pr' and nucAssociation.key1 = " ,     @")or    (nucAssociationControl.related_table1 = 'Addr' and nucAssociation.key1 = " ,     @"))   and (nucAssociation.date_ended is null or nucAssociation.date_ended > " ,     @" or " ,     @" is null)   GROUP BY nucAssociationControl.related_table2,nucAssociation.association_type,nucAssociationControl.identity1_description,   nucAssociationControl.identity2_form,nucAssociationControl.identity2_keyname    ORDER BY nucAssociationControl.identity1_description    "}        , 
         new IPBValue[] {
-        local_property_no, 
-        local_address_ctr, 
-        local_as_at_date, 
-        local_as_at_date}, proptransobj);
+        property_no, 
+        address_ctr, 
+        as_at_date, 
+        as_at_date}, proptransobj);
 
                     // If the cursor object was not created, construction is attempted once more
                     // with the same statement and bindings before it is opened.
-                    if (!(local_dbc_addr_sum4_cnt != null)) {
-                        local_dbc_addr_sum4_cnt = new DBCursor("__DBVARPrefix_c1", new string[] {
+                    if (!(dbc_addr_sum4_cnt != null)) {
+                        dbc_addr_sum4_cnt = new DBCursor("__DBVARPrefix_c1", new string[] {
         @"   Select nucAssociation.association_type,nucAssociationControl.identity1_description,Count (*),nucAssociationControl.related_table2,   nucAssociationControl.identity2_form,nucAssociationControl.identity2_keyname    From nucAssociation,nucAssociationControl    Where nucAssociation.association_type = nucAssociationControl.association_type    and ((nucAssociationControl.related_table1 = 'Pr' and nucAssociation.key1 = " ,     @")or    (nucAssociationControl.related_table1 = 'Addr' and nucAssociation.key1 = " ,     @"))   and (nucAssociation.date_ended is null or nucAssociation.date_ended > " ,     @" or " ,     @" is null)   GROUP BY nucAssociationControl.related_table2,nucAssociation.association_type,nucAssociationControl.identity1_description,   nucAssociationControl.identity2_form,nucAssociationControl.identity2_keyname    ORDER BY nucAssociationControl.identity1_description    "}        , 
         new IPBValue[] {
-        local_property_no, 
-        local_address_ctr, 
-        local_as_at_date, 
-        local_as_at_date}, proptransobj);
+        property_no, 
+        address_ctr, 
+        as_at_date, 
+        as_at_date}, proptransobj);
                     }
 
                     // The loop runs while SQLCode is 0. The not-found code ends it after the last
                     // row, and so does any error code. An empty result adds nothing.
-                    PBSQL.Open(PBSession.CurrentSession.rtthis, local_dbc_addr_sum4_cnt);
-                    local_rowcount = (PBLong)(new PBInt(0));
+                    PBSQL.Open(PBSession.CurrentSession.rtthis, dbc_addr_sum4_cnt);
+                    rowcount = (PBLong)(new PBInt(0));
                     // rowcount is reset to 0 before each loop so the first fetch is always
                     // attempted.
-                    while ((bool)(local_rowcount == (PBLong)(new PBInt(0)))) {
-                        IPBValue[] local_fetch_values = new IPBValue[] {
-        local_type_txt, 
-        local_type_desc, 
-        local_type_cnt, 
-        local_type_key, 
-        local_form_name, 
-        local_key_name};
-                        PBSQL.Fetch(PBSession.CurrentSession.rtthis, local_dbc_addr_sum4_cnt, new DBStatement(new DBOutputVarInfo[] {
+                    while ((bool)(rowcount == (PBLong)(new PBInt(0)))) {
+                        IPBValue[] fetch_values = new IPBValue[] {
+        type_txt, 
+        type_desc, 
+        type_cnt, 
+        type_key, 
+        form_name, 
+        key_name};
+                        PBSQL.Fetch(PBSession.CurrentSession.rtthis, dbc_addr_sum4_cnt, new DBStatement(new DBOutputVarInfo[] {
         new DBOutputVarInfo(false), 
         new DBOutputVarInfo(false), 
         new DBOutputVarInfo(false), 
@@ -249,64 +249,64 @@ public partial class c__ws_traveller : PBNonVisualObject {
         PBDataType.Long, 
         PBDataType.String, 
         PBDataType.String, 
-        PBDataType.String}, local_fetch_values);
-                        local_type_txt = (PBString)local_fetch_values[0];
-                        local_type_desc = (PBString)local_fetch_values[1];
-                        local_type_cnt = (PBLong)local_fetch_values[2];
-                        local_type_key = (PBString)local_fetch_values[3];
-                        local_form_name = (PBString)local_fetch_values[4];
-                        local_key_name = (PBString)local_fetch_values[5];
+        PBDataType.String}, fetch_values);
+                        type_txt = (PBString)fetch_values[0];
+                        type_desc = (PBString)fetch_values[1];
+                        type_cnt = (PBLong)fetch_values[2];
+                        type_key = (PBString)fetch_values[3];
+                        form_name = (PBString)fetch_values[4];
+                        key_name = (PBString)fetch_values[5];
                         // SQLCode is read from proptransobj because the cursor was declared on
                         // that transaction.
-                        local_rowcount = proptransobj.SQLCode;
+                        rowcount = proptransobj.SQLCode;
                         // The fields are copied only on a successful fetch. The values left from
                         // the last good row are never added a second time at end of data.
-                        if ((bool)(local_rowcount == (PBLong)(new PBInt(0)))) {
-                            local_assoc_sum_details.type_txt = local_type_txt;
-                            local_assoc_sum_details.type_desc = local_type_desc;
-                            local_assoc_sum_details.type_cnt = local_type_cnt;
-                            local_assoc_sum_details.type_key = local_type_key;
+                        if ((bool)(rowcount == (PBLong)(new PBInt(0)))) {
+                            assoc_sum_details.type_txt = type_txt;
+                            assoc_sum_details.type_desc = type_desc;
+                            assoc_sum_details.type_cnt = type_cnt;
+                            assoc_sum_details.type_key = type_key;
                             // An empty status_ind marks a current association. type_code 1 marks
                             // the address as the first party.
-                            local_assoc_sum_details.status_ind = new PBString("");
-                            local_assoc_sum_details.type_code = (PBLong)(new PBInt(1));
-                            local_assoc_sum_details.form_name = local_form_name;
-                            local_assoc_sum_details.key_name = local_key_name;
+                            assoc_sum_details.status_ind = new PBString("");
+                            assoc_sum_details.type_code = (PBLong)(new PBInt(1));
+                            assoc_sum_details.form_name = form_name;
+                            assoc_sum_details.key_name = key_name;
                             // Extend grows the array to the new count and yields that index.
                             // Example: the third row found overall goes to element 3.
-                            local_assoc_cnt = local_assoc_cnt + (PBLong)(new PBInt(1));
-                            ((PBArray)local_assoc_sum_list.assoc_sum_det)[local_assoc_sum_list.assoc_sum_det.Extend((int)local_assoc_cnt)] = PBSystemFunctions.PBClone(local_assoc_sum_details);
+                            assoc_cnt = assoc_cnt + (PBLong)(new PBInt(1));
+                            ((PBArray)assoc_sum_list.assoc_sum_det)[assoc_sum_list.assoc_sum_det.Extend((int)assoc_cnt)] = PBSystemFunctions.PBClone(assoc_sum_details);
                         }
                     }
-                    PBSQL.Close(PBSession.CurrentSession.rtthis, local_dbc_addr_sum4_cnt);
+                    PBSQL.Close(PBSession.CurrentSession.rtthis, dbc_addr_sum4_cnt);
                     // Get the counts for each association type - future
-                    local_dbc_addr_sum4_cnt_history = new DBCursor("__DBVARPrefix_c2", new string[] {
+                    dbc_addr_sum4_cnt_history = new DBCursor("__DBVARPrefix_c2", new string[] {
         @"   Select nucAssociation.association_type,nucAssociationControl.identity1_description,Count (*),nucAssociationControl.related_table2,   nucAssociationControl.identity2_form,nucAssociationControl.identity2_keyname From nucAssociation,nucAssociationControl    Where nucAssociation.association_type = nucAssociationControl.association_type    and ((nucAssociationControl.related_table1 = 'Pr' and nucAssociation.key1 = " ,     @")or    (nucAssociationControl.related_table1 = 'Addr' and nucAssociation.key1 = " ,     @"))   and nucAssociation.date_effective > getdate ()   GROUP BY nucAssociationControl.related_table2,nucAssociation.association_type,nucAssociationControl.identity1_description,   nucAssociationControl.identity2_form,nucAssociationControl.identity2_keyname    ORDER BY nucAssociationControl.identity1_description    "}        , 
         new IPBValue[] {
-        local_property_no, 
-        local_address_ctr}, proptransobj);
+        property_no, 
+        address_ctr}, proptransobj);
 
                     // If the cursor object was not created, construction is attempted once more
                     // before it is opened.
-                    if (!(local_dbc_addr_sum4_cnt_history != null)) {
-                        local_dbc_addr_sum4_cnt_history = new DBCursor("__DBVARPrefix_c2", new string[] {
+                    if (!(dbc_addr_sum4_cnt_history != null)) {
+                        dbc_addr_sum4_cnt_history = new DBCursor("__DBVARPrefix_c2", new string[] {
         @"   Select nucAssociation.association_type,nucAssociationControl.identity1_description,Count (*),nucAssociationControl.related_table2,   nucAssociationControl.identity2_form,nucAssociationControl.identity2_keyname From nucAssociation,nucAssociationControl    Where nucAssociation.association_type = nucAssociationControl.association_type    and ((nucAssociationControl.related_table1 = 'Pr' and nucAssociation.key1 = " ,     @")or    (nucAssociationControl.related_table1 = 'Addr' and nucAssociation.key1 = " ,     @"))   and nucAssociation.date_effective > getdate ()   GROUP BY nucAssociationControl.related_table2,nucAssociation.association_type,nucAssociationControl.identity1_description,   nucAssociationControl.identity2_form,nucAssociationControl.identity2_keyname    ORDER BY nucAssociationControl.identity1_description    "}        , 
         new IPBValue[] {
-        local_property_no, 
-        local_address_ctr}, proptransobj);
+        property_no, 
+        address_ctr}, proptransobj);
                     }
 
-                    PBSQL.Open(PBSession.CurrentSession.rtthis, local_dbc_addr_sum4_cnt_history);
-                    local_rowcount = (PBLong)(new PBInt(0));
-                    while ((bool)(local_rowcount == (PBLong)(new PBInt(0)))) {
-                        IPBValue[] local_fetch_values = new IPBValue[] {
-        local_type_txt, 
-        local_type_desc, 
-        local_type_cnt, 
-        local_type_key, 
-        local_form_name, 
-        local_key_name};
-                        PBSQL.Fetch(PBSession.CurrentSession.rtthis, local_dbc_addr_sum4_cnt_history, new DBStatement(new DBOutputVarInfo[] {
+                    PBSQL.Open(PBSession.CurrentSession.rtthis, dbc_addr_sum4_cnt_history);
+                    rowcount = (PBLong)(new PBInt(0));
+                    while ((bool)(rowcount == (PBLong)(new PBInt(0)))) {
+                        IPBValue[] fetch_values = new IPBValue[] {
+        type_txt, 
+        type_desc, 
+        type_cnt, 
+        type_key, 
+        form_name, 
+        key_name};
+                        PBSQL.Fetch(PBSession.CurrentSession.rtthis, dbc_addr_sum4_cnt_history, new DBStatement(new DBOutputVarInfo[] {
         new DBOutputVarInfo(false), 
         new DBOutputVarInfo(false), 
         new DBOutputVarInfo(false), 
@@ -318,64 +318,64 @@ public partial class c__ws_traveller : PBNonVisualObject {
         PBDataType.Long, 
         PBDataType.String, 
         PBDataType.String, 
-        PBDataType.String}, local_fetch_values);
-                        local_type_txt = (PBString)local_fetch_values[0];
-                        local_type_desc = (PBString)local_fetch_values[1];
-                        local_type_cnt = (PBLong)local_fetch_values[2];
-                        local_type_key = (PBString)local_fetch_values[3];
-                        local_form_name = (PBString)local_fetch_values[4];
-                        local_key_name = (PBString)local_fetch_values[5];
-                        local_rowcount = proptransobj.SQLCode;
-                        if ((bool)(local_rowcount == (PBLong)(new PBInt(0)))) {
-                            local_assoc_sum_details.type_txt = local_type_txt;
-                            local_assoc_sum_details.type_desc = local_type_desc;
-                            local_assoc_sum_details.type_cnt = local_type_cnt;
-                            local_assoc_sum_details.type_key = local_type_key;
+        PBDataType.String}, fetch_values);
+                        type_txt = (PBString)fetch_values[0];
+                        type_desc = (PBString)fetch_values[1];
+                        type_cnt = (PBLong)fetch_values[2];
+                        type_key = (PBString)fetch_values[3];
+                        form_name = (PBString)fetch_values[4];
+                        key_name = (PBString)fetch_values[5];
+                        rowcount = proptransobj.SQLCode;
+                        if ((bool)(rowcount == (PBLong)(new PBInt(0)))) {
+                            assoc_sum_details.type_txt = type_txt;
+                            assoc_sum_details.type_desc = type_desc;
+                            assoc_sum_details.type_cnt = type_cnt;
+                            assoc_sum_details.type_key = type_key;
                             // Future rows are marked with status_ind "Future" and type_code 2.
-                            local_assoc_sum_details.status_ind = new PBString("Future");
-                            local_assoc_sum_details.type_code = (PBLong)(new PBInt(2));
-                            local_assoc_sum_details.form_name = local_form_name;
-                            local_assoc_sum_details.key_name = local_key_name;
-                            local_assoc_cnt = local_assoc_cnt + (PBLong)(new PBInt(1));
-                            ((PBArray)local_assoc_sum_list.assoc_sum_det)[local_assoc_sum_list.assoc_sum_det.Extend((int)local_assoc_cnt)] = PBSystemFunctions.PBClone(local_assoc_sum_details);
+                            assoc_sum_details.status_ind = new PBString("Future");
+                            assoc_sum_details.type_code = (PBLong)(new PBInt(2));
+                            assoc_sum_details.form_name = form_name;
+                            assoc_sum_details.key_name = key_name;
+                            assoc_cnt = assoc_cnt + (PBLong)(new PBInt(1));
+                            ((PBArray)assoc_sum_list.assoc_sum_det)[assoc_sum_list.assoc_sum_det.Extend((int)assoc_cnt)] = PBSystemFunctions.PBClone(assoc_sum_details);
                         }
                     }
                     // Each cursor is closed before the next is declared, so only one is open at a
                     // time on proptransobj.
-                    PBSQL.Close(PBSession.CurrentSession.rtthis, local_dbc_addr_sum4_cnt_history);
+                    PBSQL.Close(PBSession.CurrentSession.rtthis, dbc_addr_sum4_cnt_history);
                     // Get the counts for each association type i.e. CONTRA,INCOMP etc. where
                     // the address is the related entity
-                    local_dbc_addr_sum4_cnt_history2 = new DBCursor("__DBVARPrefix_c3", new string[] {
+                    dbc_addr_sum4_cnt_history2 = new DBCursor("__DBVARPrefix_c3", new string[] {
         @"   Select nucAssociation.association_type,nucAssociationControl.identity2_description,Count (*),nucAssociationControl.related_table1,   nucAssociationControl.identity1_form,nucAssociationControl.identity1_keyname    From nucAssociation,nucAssociationControl    Where nucAssociation.association_type = nucAssociationControl.association_type    and ((nucAssociationControl.related_table2 = 'Pr' and nucAssociation.key2 = " ,     @")or    (nucAssociationControl.related_table2 = 'Addr' and nucAssociation.key2 = " ,     @"))   and (nucAssociation.date_ended is null or nucAssociation.date_ended > " ,     @" or " ,     @" is null)   GROUP BY nucAssociationControl.related_table1,nucAssociation.association_type,nucAssociationControl.identity2_description,   nucAssociationControl.identity1_form,nucAssociationControl.identity1_keyname    ORDER BY nucAssociationControl.identity2_description    "}        , 
         new IPBValue[] {
-        local_property_no, 
-        local_address_ctr, 
-        local_as_at_date, 
-        local_as_at_date}, proptransobj);
+        property_no, 
+        address_ctr, 
+        as_at_date, 
+        as_at_date}, proptransobj);
 
                     // If the cursor object was not created, construction is attempted once more
                     // before it is opened.
-                    if (!(local_dbc_addr_sum4_cnt_history2 != null)) {
-                        local_dbc_addr_sum4_cnt_history2 = new DBCursor("__DBVARPrefix_c3", new string[] {
+                    if (!(dbc_addr_sum4_cnt_history2 != null)) {
+                        dbc_addr_sum4_cnt_history2 = new DBCursor("__DBVARPrefix_c3", new string[] {
         @"   Select nucAssociation.association_type,nucAssociationControl.identity2_description,Count (*),nucAssociationControl.related_table1,   nucAssociationControl.identity1_form,nucAssociationControl.identity1_keyname    From nucAssociation,nucAssociationControl    Where nucAssociation.association_type = nucAssociationControl.association_type    and ((nucAssociationControl.related_table2 = 'Pr' and nucAssociation.key2 = " ,     @")or    (nucAssociationControl.related_table2 = 'Addr' and nucAssociation.key2 = " ,     @"))   and (nucAssociation.date_ended is null or nucAssociation.date_ended > " ,     @" or " ,     @" is null)   GROUP BY nucAssociationControl.related_table1,nucAssociation.association_type,nucAssociationControl.identity2_description,   nucAssociationControl.identity1_form,nucAssociationControl.identity1_keyname    ORDER BY nucAssociationControl.identity2_description    "}        , 
         new IPBValue[] {
-        local_property_no, 
-        local_address_ctr, 
-        local_as_at_date, 
-        local_as_at_date}, proptransobj);
+        property_no, 
+        address_ctr, 
+        as_at_date, 
+        as_at_date}, proptransobj);
                     }
 
-                    PBSQL.Open(PBSession.CurrentSession.rtthis, local_dbc_addr_sum4_cnt_history2);
-                    local_rowcount = (PBLong)(new PBInt(0));
-                    while ((bool)(local_rowcount == (PBLong)(new PBInt(0)))) {
-                        IPBValue[] local_fetch_values = new IPBValue[] {
-        local_type_txt, 
-        local_type_desc, 
-        local_type_cnt, 
-        local_type_key, 
-        local_form_name, 
-        local_key_name};
-                        PBSQL.Fetch(PBSession.CurrentSession.rtthis, local_dbc_addr_sum4_cnt_history2, new DBStatement(new DBOutputVarInfo[] {
+                    PBSQL.Open(PBSession.CurrentSession.rtthis, dbc_addr_sum4_cnt_history2);
+                    rowcount = (PBLong)(new PBInt(0));
+                    while ((bool)(rowcount == (PBLong)(new PBInt(0)))) {
+                        IPBValue[] fetch_values = new IPBValue[] {
+        type_txt, 
+        type_desc, 
+        type_cnt, 
+        type_key, 
+        form_name, 
+        key_name};
+                        PBSQL.Fetch(PBSession.CurrentSession.rtthis, dbc_addr_sum4_cnt_history2, new DBStatement(new DBOutputVarInfo[] {
         new DBOutputVarInfo(false), 
         new DBOutputVarInfo(false), 
         new DBOutputVarInfo(false), 
@@ -387,59 +387,59 @@ public partial class c__ws_traveller : PBNonVisualObject {
         PBDataType.Long, 
         PBDataType.String, 
         PBDataType.String, 
-        PBDataType.String}, local_fetch_values);
-                        local_type_txt = (PBString)local_fetch_values[0];
-                        local_type_desc = (PBString)local_fetch_values[1];
-                        local_type_cnt = (PBLong)local_fetch_values[2];
-                        local_type_key = (PBString)local_fetch_values[3];
-                        local_form_name = (PBString)local_fetch_values[4];
-                        local_key_name = (PBString)local_fetch_values[5];
-                        local_rowcount = proptransobj.SQLCode;
-                        if ((bool)(local_rowcount == (PBLong)(new PBInt(0)))) {
-                            local_assoc_sum_details.type_txt = local_type_txt;
-                            local_assoc_sum_details.type_desc = local_type_desc;
-                            local_assoc_sum_details.type_cnt = local_type_cnt;
-                            local_assoc_sum_details.type_key = local_type_key;
-                            local_assoc_sum_details.status_ind = new PBString("");
+        PBDataType.String}, fetch_values);
+                        type_txt = (PBString)fetch_values[0];
+                        type_desc = (PBString)fetch_values[1];
+                        type_cnt = (PBLong)fetch_values[2];
+                        type_key = (PBString)fetch_values[3];
+                        form_name = (PBString)fetch_values[4];
+                        key_name = (PBString)fetch_values[5];
+                        rowcount = proptransobj.SQLCode;
+                        if ((bool)(rowcount == (PBLong)(new PBInt(0)))) {
+                            assoc_sum_details.type_txt = type_txt;
+                            assoc_sum_details.type_desc = type_desc;
+                            assoc_sum_details.type_cnt = type_cnt;
+                            assoc_sum_details.type_key = type_key;
+                            assoc_sum_details.status_ind = new PBString("");
                             // type_code 3 marks a current association where the address is the
                             // second party.
-                            local_assoc_sum_details.type_code = (PBLong)(new PBInt(3));
-                            local_assoc_sum_details.form_name = local_form_name;
-                            local_assoc_sum_details.key_name = local_key_name;
-                            local_assoc_cnt = local_assoc_cnt + (PBLong)(new PBInt(1));
-                            ((PBArray)local_assoc_sum_list.assoc_sum_det)[local_assoc_sum_list.assoc_sum_det.Extend((int)local_assoc_cnt)] = PBSystemFunctions.PBClone(local_assoc_sum_details);
+                            assoc_sum_details.type_code = (PBLong)(new PBInt(3));
+                            assoc_sum_details.form_name = form_name;
+                            assoc_sum_details.key_name = key_name;
+                            assoc_cnt = assoc_cnt + (PBLong)(new PBInt(1));
+                            ((PBArray)assoc_sum_list.assoc_sum_det)[assoc_sum_list.assoc_sum_det.Extend((int)assoc_cnt)] = PBSystemFunctions.PBClone(assoc_sum_details);
                         }
                     }
-                    PBSQL.Close(PBSession.CurrentSession.rtthis, local_dbc_addr_sum4_cnt_history2);
+                    PBSQL.Close(PBSession.CurrentSession.rtthis, dbc_addr_sum4_cnt_history2);
                     // Get the counts for each association type i.e. CONTRA,INCOMP etc. where
                     // the address is the related entity - future
-                    local_dbc_addr_sum4_cnt_history3 = new DBCursor("__DBVARPrefix_c4", new string[] {
+                    dbc_addr_sum4_cnt_history3 = new DBCursor("__DBVARPrefix_c4", new string[] {
         @"   Select nucAssociation.association_type,nucAssociationControl.identity2_description,Count (*),nucAssociationControl.related_table1,   nucAssociationControl.identity1_form,nucAssociationControl.identity1_keyname    From nucAssociation,nucAssociationControl    Where nucAssociation.association_type = nucAssociationControl.association_type    and ((nucAssociationControl.related_table2 = 'Pr' and nucAssociation.key2 = " ,     @")or    (nucAssociationControl.related_table2 = 'Addr' and nucAssociation.key2 = " ,     @"))   and nucAssociation.date_effective > getdate ()   GROUP BY nucAssociationControl.related_table1,nucAssociation.association_type,nucAssociationControl.identity2_description,   nucAssociationControl.identity1_form,nucAssociationControl.identity1_keyname    ORDER BY nucAssociationControl.identity2_description    "}        , 
         new IPBValue[] {
-        local_property_no, 
-        local_address_ctr}, proptransobj);
+        property_no, 
+        address_ctr}, proptransobj);
 
                     // If the cursor object was not created, construction is attempted once more
                     // before it is opened.
-                    if (!(local_dbc_addr_sum4_cnt_history3 != null)) {
-                        local_dbc_addr_sum4_cnt_history3 = new DBCursor("__DBVARPrefix_c4", new string[] {
+                    if (!(dbc_addr_sum4_cnt_history3 != null)) {
+                        dbc_addr_sum4_cnt_history3 = new DBCursor("__DBVARPrefix_c4", new string[] {
         @"   Select nucAssociation.association_type,nucAssociationControl.identity2_description,Count (*),nucAssociationControl.related_table1,   nucAssociationControl.identity1_form,nucAssociationControl.identity1_keyname    From nucAssociation,nucAssociationControl    Where nucAssociation.association_type = nucAssociationControl.association_type    and ((nucAssociationControl.related_table2 = 'Pr' and nucAssociation.key2 = " ,     @")or    (nucAssociationControl.related_table2 = 'Addr' and nucAssociation.key2 = " ,     @"))   and nucAssociation.date_effective > getdate ()   GROUP BY nucAssociationControl.related_table1,nucAssociation.association_type,nucAssociationControl.identity2_description,   nucAssociationControl.identity1_form,nucAssociationControl.identity1_keyname    ORDER BY nucAssociationControl.identity2_description    "}        , 
         new IPBValue[] {
-        local_property_no, 
-        local_address_ctr}, proptransobj);
+        property_no, 
+        address_ctr}, proptransobj);
                     }
 
-                    PBSQL.Open(PBSession.CurrentSession.rtthis, local_dbc_addr_sum4_cnt_history3);
-                    local_rowcount = (PBLong)(new PBInt(0));
-                    while ((bool)(local_rowcount == (PBLong)(new PBInt(0)))) {
-                        IPBValue[] local_fetch_values = new IPBValue[] {
-        local_type_txt, 
-        local_type_desc, 
-        local_type_cnt, 
-        local_type_key, 
-        local_form_name, 
-        local_key_name};
-                        PBSQL.Fetch(PBSession.CurrentSession.rtthis, local_dbc_addr_sum4_cnt_history3, new DBStatement(new DBOutputVarInfo[] {
+                    PBSQL.Open(PBSession.CurrentSession.rtthis, dbc_addr_sum4_cnt_history3);
+                    rowcount = (PBLong)(new PBInt(0));
+                    while ((bool)(rowcount == (PBLong)(new PBInt(0)))) {
+                        IPBValue[] fetch_values = new IPBValue[] {
+        type_txt, 
+        type_desc, 
+        type_cnt, 
+        type_key, 
+        form_name, 
+        key_name};
+                        PBSQL.Fetch(PBSession.CurrentSession.rtthis, dbc_addr_sum4_cnt_history3, new DBStatement(new DBOutputVarInfo[] {
         new DBOutputVarInfo(false), 
         new DBOutputVarInfo(false), 
         new DBOutputVarInfo(false), 
@@ -451,51 +451,51 @@ public partial class c__ws_traveller : PBNonVisualObject {
         PBDataType.Long, 
         PBDataType.String, 
         PBDataType.String, 
-        PBDataType.String}, local_fetch_values);
-                        local_type_txt = (PBString)local_fetch_values[0];
-                        local_type_desc = (PBString)local_fetch_values[1];
-                        local_type_cnt = (PBLong)local_fetch_values[2];
-                        local_type_key = (PBString)local_fetch_values[3];
-                        local_form_name = (PBString)local_fetch_values[4];
-                        local_key_name = (PBString)local_fetch_values[5];
-                        local_rowcount = proptransobj.SQLCode;
-                        if ((bool)(local_rowcount == (PBLong)(new PBInt(0)))) {
-                            local_assoc_sum_details.type_txt = local_type_txt;
-                            local_assoc_sum_details.type_desc = local_type_desc;
-                            local_assoc_sum_details.type_cnt = local_type_cnt;
-                            local_assoc_sum_details.type_key = local_type_key;
-                            local_assoc_sum_details.status_ind = new PBString("Future");
+        PBDataType.String}, fetch_values);
+                        type_txt = (PBString)fetch_values[0];
+                        type_desc = (PBString)fetch_values[1];
+                        type_cnt = (PBLong)fetch_values[2];
+                        type_key = (PBString)fetch_values[3];
+                        form_name = (PBString)fetch_values[4];
+                        key_name = (PBString)fetch_values[5];
+                        rowcount = proptransobj.SQLCode;
+                        if ((bool)(rowcount == (PBLong)(new PBInt(0)))) {
+                            assoc_sum_details.type_txt = type_txt;
+                            assoc_sum_details.type_desc = type_desc;
+                            assoc_sum_details.type_cnt = type_cnt;
+                            assoc_sum_details.type_key = type_key;
+                            assoc_sum_details.status_ind = new PBString("Future");
                             // type_code 4 marks a future association where the address is the
                             // second party. Together, codes 1 to 4 tell callers which cursor
                             // produced each entry.
-                            local_assoc_sum_details.type_code = (PBLong)(new PBInt(4));
-                            local_assoc_sum_details.form_name = local_form_name;
-                            local_assoc_sum_details.key_name = local_key_name;
-                            local_assoc_cnt = local_assoc_cnt + (PBLong)(new PBInt(1));
-                            ((PBArray)local_assoc_sum_list.assoc_sum_det)[local_assoc_sum_list.assoc_sum_det.Extend((int)local_assoc_cnt)] = PBSystemFunctions.PBClone(local_assoc_sum_details);
+                            assoc_sum_details.type_code = (PBLong)(new PBInt(4));
+                            assoc_sum_details.form_name = form_name;
+                            assoc_sum_details.key_name = key_name;
+                            assoc_cnt = assoc_cnt + (PBLong)(new PBInt(1));
+                            ((PBArray)assoc_sum_list.assoc_sum_det)[assoc_sum_list.assoc_sum_det.Extend((int)assoc_cnt)] = PBSystemFunctions.PBClone(assoc_sum_details);
                         }
                     }
-                    PBSQL.Close(PBSession.CurrentSession.rtthis, local_dbc_addr_sum4_cnt_history3);
+                    PBSQL.Close(PBSession.CurrentSession.rtthis, dbc_addr_sum4_cnt_history3);
                 }
             } else {
                 // A failed property-system connection returns its own status and message with no
                 // details.
-                local_assoc_sum_list.ws_status = local_db_connection_result.ws_status;
-                local_assoc_sum_list.ws_message = local_db_connection_result.ws_message;
+                assoc_sum_list.ws_status = db_connection_result.ws_status;
+                assoc_sum_list.ws_message = db_connection_result.ws_message;
             }
         }
         // Disconnect from database
-        local_o_1 = PBSystemFunctions.Pos(local_ws_message, new PBString("database"));
+        ll_pos = PBSystemFunctions.Pos(ws_message, new PBString("database"));
         // Pos returns 0 when "database" does not occur in the login message, and only then is
         // sqlca stopped. For example, a login message that mentions "database" leaves the
         // connection in place.
-        if ((bool)(local_o_1 == (PBLong)(new PBInt(0)))) {
+        if ((bool)(ll_pos == (PBLong)(new PBInt(0)))) {
             PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
-        PBSQL.Stop(PBSession.CurrentSession.rtthis, local_l_addr_transobj);
+        PBSQL.Stop(PBSession.CurrentSession.rtthis, l_addr_transobj);
         }
         // The list is returned on every path. Callers tell success from failure by ws_status and
         // by whether assoc_sum_det has any entries.
-        return local_assoc_sum_list;
+        return assoc_sum_list;
     }
 }
