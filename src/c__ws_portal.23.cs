@@ -12,40 +12,40 @@ public partial class c__ws_portal : PBNonVisualObject
 	public virtual c__ws_result ws_maint_business_directory(PBString user_id, PBString password, c__bus_dir_input bus_dir_input, PBString mode, PBString act_type, c__business_details bus_dets)
 
 	{
-		PBLong local__ws_status;
-		PBLong local__posloc;
-		PBLong local__nameid;
-		PBString local__portalstat;
-		PBString local__message;
-		PBString local__type;
-		PBString local__id;
-		PBBoolean local__valid;
-		c__portal_login local__login = (c__portal_login)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__portal_login));
-		c__ws_result local__result = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
-		c__nvo_business_directory local__portalnvo;
-		local__login = PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
-		local__valid = local__login.s_validated;
-		local__ws_status = local__login.ws_status;
-		local__message = local__login.ws_message;
-		local__type = local__login.s_user_type;
-		local__id = local__login.s_portal_id;
-		local__nameid = (PBLong)local__login.s_name_id;
+		PBLong ws_status;
+		PBLong ll_pos;
+		PBLong ll_name_id;
+		PBString ls_portal_status;
+		PBString ws_message;
+		PBString ls_user_type;
+		PBString ls_portal_id;
+		PBBoolean lb_validated;
+		c__portal_login lstr_login = (c__portal_login)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__portal_login));
+		c__ws_result lstr_result = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
+		c__nvo_business_directory lnv_bus_directory;
+		lstr_login = PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
+		lb_validated = lstr_login.s_validated;
+		ws_status = lstr_login.ws_status;
+		ws_message = lstr_login.ws_message;
+		ls_user_type = lstr_login.s_user_type;
+		ls_portal_id = lstr_login.s_portal_id;
+		ll_name_id = (PBLong)lstr_login.s_name_id;
 		// On a failed login the result carries the login's own status and message, and no
 		// directory object is created.
-		if (local__valid == false)
+		if (lb_validated == false)
 		{
-			local__result.ws_message = local__message;
-			local__result.ws_status = local__ws_status;
+			lstr_result.ws_message = ws_message;
+			lstr_result.ws_status = ws_status;
 		}
 		else
 		{
 			// new directory entry maintennace
-			local__portalnvo = (c__nvo_business_directory)this.CreateInstance(typeof(c__nvo_business_directory));
+			lnv_bus_directory = (c__nvo_business_directory)this.CreateInstance(typeof(c__nvo_business_directory));
 			// act_type is upper-cased before comparing, so "new", "New" and "NEW" all match. Any
 			// value other than NEW or UPDATE leaves the result at its defaults.
 			if (PBSystemFunctions.Upper(act_type) == "NEW")
 			{
-				local__result = PBSystemFunctions.PBClone(local__portalnvo.uo_new_bus_directory(bus_dir_input, local__id, local__nameid, mode));
+				lstr_result = PBSystemFunctions.PBClone(lnv_bus_directory.uo_new_bus_directory(bus_dir_input, ls_portal_id, ll_name_id, mode));
 			}
 
 			// update existing directory entry
@@ -55,7 +55,7 @@ public partial class c__ws_portal : PBNonVisualObject
 				// place of the supplied one.
 				bus_dets.user_id = user_id;
 				bus_dets.password = "PASSWORD"; 
-				local__result = PBSystemFunctions.PBClone(local__portalnvo.uo_modify_bus_directory(bus_dets, "SUBMIT"));
+				lstr_result = PBSystemFunctions.PBClone(lnv_bus_directory.uo_modify_bus_directory(bus_dets, "SUBMIT"));
 			}
 			else if (PBSystemFunctions.Upper(act_type) == "MODIFY")
 			{
@@ -66,13 +66,13 @@ public partial class c__ws_portal : PBNonVisualObject
 		// Checks only the login message, not the directory result's message. Pos returns 0 when
 		// "database" is absent, so any nonzero position stops the application's transaction
 		// object.
-		local__posloc = PBSystemFunctions.Pos(local__message, "database");
-		if (local__posloc != 0)
+		ll_pos = PBSystemFunctions.Pos(ws_message, "database");
+		if (ll_pos != 0)
 		{
 			Sybase.PowerBuilder.DB.PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 
-		return local__result;
+		return lstr_result;
 	}
 
 	[PBEventAttribute("create")]
