@@ -93,12 +93,7 @@ public partial class c__ws_portal : PBNonVisualObject
 				{
 					if( (service_id == (PBString)"COMMUNITY") )
 					{
-						string V__15 = @"__DBVARPrefix_c2";
-						string V__3 = @"select link_key from sr_portal_link where service_name = 'COMMUNITY' and active_ind = 'Y' and portal_id = ";
-						string V__34 = @" ";
-						IPBValue[] V__43 = new IPBValue[1] { ls_portal_id }
-						;
-						lds_organise_link = new DBCursor(V__15, new string[2] { V__3,V__34 }, V__43, c__traveller.GetCurrentApplication().sqlca);
+						lds_organise_link = new DBCursor(@"__DBVARPrefix_c2", new string[2] { @"select link_key from sr_portal_link where service_name = 'COMMUNITY' and active_ind = 'Y' and portal_id = ",@" " }, new IPBValue[1] { ls_portal_id }, c__traveller.GetCurrentApplication().sqlca);
 						PBSQL.Open(PBSession.CurrentSession.rtthis, lds_organise_link);
 						while( true )
 						{
