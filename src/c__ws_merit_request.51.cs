@@ -50,11 +50,9 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		c__login_result login_info = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 		c__booking_list booking_list = (c__booking_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__booking_list));
 		DBCursor curs_booking_info = null;
-		c__login_result login_info_local;
 		// The login result is cloned before its fields are read. A failed check returns status -1
 		// with the login message, and no booking days are listed.
-		login_info_local = (c__login_result)PBSystemFunctions.PBClone((PBPowerObject)c__f_check_login.f_check_login(user_id, password));
-		login_info = login_info_local;
+		login_info = (c__login_result)PBSystemFunctions.PBClone((PBPowerObject)c__f_check_login.f_check_login(user_id, password));
 		validated = login_info.validated;
 		ws_status = login_info.ws_status;
 		msg = login_info.ws_message;
