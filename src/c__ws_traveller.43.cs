@@ -656,29 +656,18 @@ public partial class c__ws_traveller : PBNonVisualObject
 					ll_pos = ( ll_pos + 1 );
 					// Extend to the same ll_pos returns the same element each time, so every field
 					// below lands on one entry.
-					c__report_details p_report = (c__report_details)report_list.report_dets[report_list.report_dets.Extend((int)ll_pos)];
 					// view_id was fetched as a string and is converted to a number here.
-					p_report.report_no = PBSystemFunctions.Long(ds_report_list.Object[new PBString("report_no"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row}), new PBBoolean(true)]);
-					c__report_details p_report2 = (c__report_details)report_list.report_dets[report_list.report_dets.Extend((int)ll_pos)];
-					p_report2.report_name = (PBString)ds_report_list.Object[new PBString("report_name"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row}), new PBBoolean(true)];
-					c__report_details p_report3 = (c__report_details)report_list.report_dets[report_list.report_dets.Extend((int)ll_pos)];
-					p_report3.report_type = (PBString)ds_report_list.Object[new PBString("report_type"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row}), new PBBoolean(true)];
-					c__report_details p_report4 = (c__report_details)report_list.report_dets[report_list.report_dets.Extend((int)ll_pos)];
-					p_report4.report_type_code = (PBString)ds_report_list.Object[new PBString("report_type_code"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row}), new PBBoolean(true)];
-					c__report_details p_report5 = (c__report_details)report_list.report_dets[report_list.report_dets.Extend((int)ll_pos)];
-					p_report5.access_type = (PBString)ds_report_list.Object[new PBString("access_type"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row}), new PBBoolean(true)];
-					c__report_details p_report6 = (c__report_details)report_list.report_dets[report_list.report_dets.Extend((int)ll_pos)];
-					p_report6.next_scheduled_report = (PBString)ds_report_list.Object[new PBString("next_scheduled_report"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row}), new PBBoolean(true)];
-					c__report_details p_report7 = (c__report_details)report_list.report_dets[report_list.report_dets.Extend((int)ll_pos)];
-					p_report7.report_data = (PBString)ds_report_list.Object[new PBString("report_data"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row}), new PBBoolean(true)];
-					c__report_details p_report8 = (c__report_details)report_list.report_dets[report_list.report_dets.Extend((int)ll_pos)];
-					p_report8.description = (PBString)ds_report_list.Object[new PBString("description"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row}), new PBBoolean(true)];
-					c__report_details p_report9 = (c__report_details)report_list.report_dets[report_list.report_dets.Extend((int)ll_pos)];
-					p_report9.date_range_type = (PBString)ds_report_list.Object[new PBString("date_range_type"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row}), new PBBoolean(true)];
-					c__report_details p_report10 = (c__report_details)report_list.report_dets[report_list.report_dets.Extend((int)ll_pos)];
-					p_report10.date_range_name = (PBString)ds_report_list.Object[new PBString("date_range_name"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row}), new PBBoolean(true)];
-					c__report_details p_report11 = (c__report_details)report_list.report_dets[report_list.report_dets.Extend((int)ll_pos)];
-					p_report11.access_for = (PBString)ds_report_list.Object[new PBString("access_for"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row}), new PBBoolean(true)];
+					((c__report_details)report_list.report_dets[report_list.report_dets.Extend((int)ll_pos)]).report_no = PBSystemFunctions.Long(ds_report_list.Object[new PBString("report_no"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row}), new PBBoolean(true)]);
+					((c__report_details)report_list.report_dets[report_list.report_dets.Extend((int)ll_pos)]).report_name = (PBString)ds_report_list.Object[new PBString("report_name"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row}), new PBBoolean(true)];
+					((c__report_details)report_list.report_dets[report_list.report_dets.Extend((int)ll_pos)]).report_type = (PBString)ds_report_list.Object[new PBString("report_type"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row}), new PBBoolean(true)];
+					((c__report_details)report_list.report_dets[report_list.report_dets.Extend((int)ll_pos)]).report_type_code = (PBString)ds_report_list.Object[new PBString("report_type_code"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row}), new PBBoolean(true)];
+					((c__report_details)report_list.report_dets[report_list.report_dets.Extend((int)ll_pos)]).access_type = (PBString)ds_report_list.Object[new PBString("access_type"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row}), new PBBoolean(true)];
+					((c__report_details)report_list.report_dets[report_list.report_dets.Extend((int)ll_pos)]).next_scheduled_report = (PBString)ds_report_list.Object[new PBString("next_scheduled_report"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row}), new PBBoolean(true)];
+					((c__report_details)report_list.report_dets[report_list.report_dets.Extend((int)ll_pos)]).report_data = (PBString)ds_report_list.Object[new PBString("report_data"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row}), new PBBoolean(true)];
+					((c__report_details)report_list.report_dets[report_list.report_dets.Extend((int)ll_pos)]).description = (PBString)ds_report_list.Object[new PBString("description"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row}), new PBBoolean(true)];
+					((c__report_details)report_list.report_dets[report_list.report_dets.Extend((int)ll_pos)]).date_range_type = (PBString)ds_report_list.Object[new PBString("date_range_type"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row}), new PBBoolean(true)];
+					((c__report_details)report_list.report_dets[report_list.report_dets.Extend((int)ll_pos)]).date_range_name = (PBString)ds_report_list.Object[new PBString("date_range_name"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row}), new PBBoolean(true)];
+					((c__report_details)report_list.report_dets[report_list.report_dets.Extend((int)ll_pos)]).access_for = (PBString)ds_report_list.Object[new PBString("access_for"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row}), new PBBoolean(true)];
 				}
 			}
 			// The application connection is stopped only when the login message mentions
