@@ -51,9 +51,8 @@ public class c__f_get_next_act_position_no : PBFunction_Object {
             temp6[0] = new DBOutputVarInfo(false);
             DBStatement temp7 = new DBStatement(temp5, temp6);
             IPBValue[] temp8 = new IPBValue[1] { request_id };
-            IPBValue[] temp9 = temp0;
             PBDataType[] temp10 = new PBDataType[1] { PBDataType.Long };
-            PBSQL.Select(temp1, temp7, temp8, temp9, temp10, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(temp1, temp7, temp8, temp0, temp10, c__traveller.GetCurrentApplication().sqlca);
             // The select writes its result into temp0, not into l_m_max, so the value has to be
             // read back from the array.
             l_m_max = (PBLong)(temp0[0]);
@@ -73,9 +72,8 @@ public class c__f_get_next_act_position_no : PBFunction_Object {
             temp17[0] = new DBOutputVarInfo(false);
             DBStatement temp18 = new DBStatement(temp16, temp17);
             IPBValue[] temp19 = new IPBValue[1] { request_id };
-            IPBValue[] temp20 = temp11;
             PBDataType[] temp21 = new PBDataType[1] { PBDataType.Long };
-            PBSQL.Select(temp12, temp18, temp19, temp20, temp21, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(temp12, temp18, temp19, temp11, temp21, c__traveller.GetCurrentApplication().sqlca);
             l_p_max = (PBLong)(temp11[0]);
         }
         l_rcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -94,18 +92,13 @@ public class c__f_get_next_act_position_no : PBFunction_Object {
                 IPBValue[] temp22 = new IPBValue[1] { l_prof_max };
                 nint temp23 = PBSession.CurrentSession.rtthis;
                 string[] temp24 = new string[3] { "select Max (position_no)    from sr_req_profile    where service_code = ", "    and request_code = ", "    and (function_code is null or function_code = '' or function_code = ' ')   and position_no < 900 " };
-                PBString temp25 = service_code;
-                PBString temp26 = request_code;
-                DBStatement temp27 = new DBStatement(temp24, new IPBValue[2] { temp25, temp26 });
+                DBStatement temp27 = new DBStatement(temp24, new IPBValue[2] { service_code, request_code });
                 DBOutputVarInfo[] temp28 = new DBOutputVarInfo[1];
                 temp28[0] = new DBOutputVarInfo(false);
                 DBStatement temp29 = new DBStatement(temp27, temp28);
-                PBString temp30 = service_code;
-                PBString temp31 = request_code;
-                IPBValue[] temp32 = new IPBValue[2] { temp30, temp31 };
-                IPBValue[] temp33 = temp22;
+                IPBValue[] temp32 = new IPBValue[2] { service_code, request_code };
                 PBDataType[] temp34 = new PBDataType[1] { PBDataType.Long };
-                PBSQL.Select(temp23, temp29, temp32, temp33, temp34, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(temp23, temp29, temp32, temp22, temp34, c__traveller.GetCurrentApplication().sqlca);
                 l_prof_max = (PBLong)(temp22[0]);
             }
         } else {
@@ -113,20 +106,13 @@ public class c__f_get_next_act_position_no : PBFunction_Object {
                 IPBValue[] temp35 = new IPBValue[1] { l_prof_max };
                 nint temp36 = PBSession.CurrentSession.rtthis;
                 string[] temp37 = new string[4] { "select Max (position_no)    from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no < 900 " };
-                PBString temp38 = service_code;
-                PBString temp39 = request_code;
-                PBString temp40 = function_code;
-                DBStatement temp41 = new DBStatement(temp37, new IPBValue[3] { temp38, temp39, temp40 });
+                DBStatement temp41 = new DBStatement(temp37, new IPBValue[3] { service_code, request_code, function_code });
                 DBOutputVarInfo[] temp42 = new DBOutputVarInfo[1];
                 temp42[0] = new DBOutputVarInfo(false);
                 DBStatement temp43 = new DBStatement(temp41, temp42);
-                PBString temp44 = service_code;
-                PBString temp45 = request_code;
-                PBString temp46 = function_code;
-                IPBValue[] temp47 = new IPBValue[3] { temp44, temp45, temp46 };
-                IPBValue[] temp48 = temp35;
+                IPBValue[] temp47 = new IPBValue[3] { service_code, request_code, function_code };
                 PBDataType[] temp49 = new PBDataType[1] { PBDataType.Long };
-                PBSQL.Select(temp36, temp43, temp47, temp48, temp49, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(temp36, temp43, temp47, temp35, temp49, c__traveller.GetCurrentApplication().sqlca);
                 l_prof_max = (PBLong)(temp35[0]);
             }
         }
@@ -183,9 +169,8 @@ public class c__f_get_next_act_position_no : PBFunction_Object {
             temp56[0] = new DBOutputVarInfo(false);
             DBStatement temp57 = new DBStatement(temp55, temp56);
             IPBValue[] temp58 = new IPBValue[1] { request_id };
-            IPBValue[] temp59 = temp50;
             PBDataType[] temp60 = new PBDataType[1] { PBDataType.Long };
-            PBSQL.Select(temp51, temp57, temp58, temp59, temp60, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(temp51, temp57, temp58, temp50, temp60, c__traveller.GetCurrentApplication().sqlca);
             l_m_max = (PBLong)(temp50[0]);
         }
         l_rcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -202,9 +187,8 @@ public class c__f_get_next_act_position_no : PBFunction_Object {
             temp67[0] = new DBOutputVarInfo(false);
             DBStatement temp68 = new DBStatement(temp66, temp67);
             IPBValue[] temp69 = new IPBValue[1] { request_id };
-            IPBValue[] temp70 = temp61;
             PBDataType[] temp71 = new PBDataType[1] { PBDataType.Long };
-            PBSQL.Select(temp62, temp68, temp69, temp70, temp71, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(temp62, temp68, temp69, temp61, temp71, c__traveller.GetCurrentApplication().sqlca);
             l_p_max = (PBLong)(temp61[0]);
         }
         l_rcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -221,18 +205,13 @@ public class c__f_get_next_act_position_no : PBFunction_Object {
                 IPBValue[] temp72 = new IPBValue[1] { l_prof_max };
                 nint temp73 = PBSession.CurrentSession.rtthis;
                 string[] temp74 = new string[3] { "select Max (position_no)    from sr_req_profile    where service_code = ", "    and request_code = ", "    and (function_code is null or function_code = '' or function_code = ' ')   and position_no < 900 " };
-                PBString temp75 = service_code;
-                PBString temp76 = request_code;
-                DBStatement temp77 = new DBStatement(temp74, new IPBValue[2] { temp75, temp76 });
+                DBStatement temp77 = new DBStatement(temp74, new IPBValue[2] { service_code, request_code });
                 DBOutputVarInfo[] temp78 = new DBOutputVarInfo[1];
                 temp78[0] = new DBOutputVarInfo(false);
                 DBStatement temp79 = new DBStatement(temp77, temp78);
-                PBString temp80 = service_code;
-                PBString temp81 = request_code;
-                IPBValue[] temp82 = new IPBValue[2] { temp80, temp81 };
-                IPBValue[] temp83 = temp72;
+                IPBValue[] temp82 = new IPBValue[2] { service_code, request_code };
                 PBDataType[] temp84 = new PBDataType[1] { PBDataType.Long };
-                PBSQL.Select(temp73, temp79, temp82, temp83, temp84, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(temp73, temp79, temp82, temp72, temp84, c__traveller.GetCurrentApplication().sqlca);
                 l_prof_max = (PBLong)(temp72[0]);
             }
         } else {
@@ -240,20 +219,13 @@ public class c__f_get_next_act_position_no : PBFunction_Object {
                 IPBValue[] temp85 = new IPBValue[1] { l_prof_max };
                 nint temp86 = PBSession.CurrentSession.rtthis;
                 string[] temp87 = new string[4] { "select Max (position_no)    from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no < 900 " };
-                PBString temp88 = service_code;
-                PBString temp89 = request_code;
-                PBString temp90 = function_code;
-                DBStatement temp91 = new DBStatement(temp87, new IPBValue[3] { temp88, temp89, temp90 });
+                DBStatement temp91 = new DBStatement(temp87, new IPBValue[3] { service_code, request_code, function_code });
                 DBOutputVarInfo[] temp92 = new DBOutputVarInfo[1];
                 temp92[0] = new DBOutputVarInfo(false);
                 DBStatement temp93 = new DBStatement(temp91, temp92);
-                PBString temp94 = service_code;
-                PBString temp95 = request_code;
-                PBString temp96 = function_code;
-                IPBValue[] temp97 = new IPBValue[3] { temp94, temp95, temp96 };
-                IPBValue[] temp98 = temp85;
+                IPBValue[] temp97 = new IPBValue[3] { service_code, request_code, function_code };
                 PBDataType[] temp99 = new PBDataType[1] { PBDataType.Long };
-                PBSQL.Select(temp86, temp93, temp97, temp98, temp99, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(temp86, temp93, temp97, temp85, temp99, c__traveller.GetCurrentApplication().sqlca);
                 l_prof_max = (PBLong)(temp85[0]);
             }
         }
