@@ -165,10 +165,9 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                 // if they've sent us a suffix, then lets try a lookup with the suffix
                 if ((bool)(house_suffix != new Sybase.PowerBuilder.PBString("") & !Sybase.PowerBuilder.PBSystemFunctions.IsNumber(house_suffix)))
                 {
-                    string _DBVARPrefix__c2 = "__DBVARPrefix_c2";
                     // The suffix search matches on the suffix, street, type and locality only, not
                     // the house number. Rows are newest first.
-                    rtsqlcddbcursor2 = new Sybase.PowerBuilder.DB.DBCursor(_DBVARPrefix__c2, new string[5]
+                    rtsqlcddbcursor2 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c2", new string[5]
                     {
                         "select address_id,property_no,house_no_suffix,postcode,road_resp_code,road_type_code from sr_new_address    where house_no_suffix = ",
                         "    and upper (street_name)= upper (",
@@ -187,8 +186,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                     // the same as above.
                     if (rtsqlcddbcursor2 == null)
                     {
-                        string _DBVARPrefix__c2_1 = "__DBVARPrefix_c2";
-                        rtsqlcddbcursor2 = new Sybase.PowerBuilder.DB.DBCursor(_DBVARPrefix__c2_1, new string[5]
+                        rtsqlcddbcursor2 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c2", new string[5]
                         {
                             "select address_id,property_no,house_no_suffix,postcode,road_resp_code,road_type_code from sr_new_address    where house_no_suffix = ",
                             "    and upper (street_name)= upper (",
@@ -256,10 +254,9 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                 else
                 {
                     // no suffix has been provided so let's look it up without the suffix
-                    string _DBVARPrefix__c1 = "__DBVARPrefix_c1";
                     // This cursor matches on the house number, street, type and locality, with the
                     // newest rows first.
-                    rtsqlcddbcursor1 = new Sybase.PowerBuilder.DB.DBCursor(_DBVARPrefix__c1, new string[5]
+                    rtsqlcddbcursor1 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[5]
                     {
                         "select address_id,property_no,house_no_suffix,postcode,road_resp_code,road_type_code from sr_new_address    where house_number = ",
                         "    and upper (street_name)= upper (",
@@ -276,8 +273,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 
                     if (rtsqlcddbcursor1 == null)
                     {
-                        string _DBVARPrefix__c1_1 = "__DBVARPrefix_c1";
-                        rtsqlcddbcursor1 = new Sybase.PowerBuilder.DB.DBCursor(_DBVARPrefix__c1_1, new string[5]
+                        rtsqlcddbcursor1 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[5]
                         {
                             "select address_id,property_no,house_no_suffix,postcode,road_resp_code,road_type_code from sr_new_address    where house_number = ",
                             "    and upper (street_name)= upper (",
