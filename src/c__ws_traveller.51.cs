@@ -89,12 +89,10 @@ public partial class c__ws_traveller
                 }
                 else if ((udf_class_code == new Sybase.PowerBuilder.PBString("F")))
                 {
-                    string __DBVARPrefix_curs_0 = "__DBVARPrefix_c1";;
-                    curs = new Sybase.PowerBuilder.DB.DBCursor(__DBVARPrefix_curs_0, new string[] {@"select facility_id from sr_req_facilities where request_id = ", @" "}, new Sybase.PowerBuilder.IPBValue[] {((Sybase.PowerBuilder.PBAny) request_id)}, c__traveller.GetCurrentApplication().sqlca);;
+                    curs = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] {@"select facility_id from sr_req_facilities where request_id = ", @" "}, new Sybase.PowerBuilder.IPBValue[] {((Sybase.PowerBuilder.PBAny) request_id)}, c__traveller.GetCurrentApplication().sqlca);;
                     if ((Sybase.PowerBuilder.PBBoolean)(curs == null))
                     {
-                        string __DBVARPrefix_curs_1 = "__DBVARPrefix_c1";;
-                        curs = new Sybase.PowerBuilder.DB.DBCursor(__DBVARPrefix_curs_1, new string[] {@"select facility_id from sr_req_facilities where request_id = ", @" "}, new Sybase.PowerBuilder.IPBValue[] {((Sybase.PowerBuilder.PBAny) request_id)}, c__traveller.GetCurrentApplication().sqlca);;
+                        curs = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] {@"select facility_id from sr_req_facilities where request_id = ", @" "}, new Sybase.PowerBuilder.IPBValue[] {((Sybase.PowerBuilder.PBAny) request_id)}, c__traveller.GetCurrentApplication().sqlca);;
                     }
                     Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curs);;
                     Sybase.PowerBuilder.IPBValue[] __DBVARROW___0 = new Sybase.PowerBuilder.IPBValue[1] {((Sybase.PowerBuilder.PBAny) i_int_id)};;
