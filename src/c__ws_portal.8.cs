@@ -103,8 +103,7 @@ public partial class c__ws_portal : PBNonVisualObject
 
 			if ((bool)!(PBSystemFunctions.IsNull((PBAny)ls_service_code) | ls_service_code == new PBString("")))
 			{
-				string ls_cd_cid = "__DBVARPrefix_c1";
-				cu_portal_cfg = new DBCursor(ls_cd_cid, new string[] {"select resp_officer,task_reqd,time_reqd from sr_portal_srf where trigger_type = 'COMMENT' and entry_type = 'T' and active_ind = 'Y' "}, null, c__traveller.GetCurrentApplication().sqlca);
+				cu_portal_cfg = new DBCursor("__DBVARPrefix_c1", new string[] {"select resp_officer,task_reqd,time_reqd from sr_portal_srf where trigger_type = 'COMMENT' and entry_type = 'T' and active_ind = 'Y' "}, null, c__traveller.GetCurrentApplication().sqlca);
 
 				PBSQL.Open(PBSession.CurrentSession.rtthis, cu_portal_cfg);
 				IPBValue[] tempC = new IPBValue[] {l_return_to, ls_comment_type, l_timelimit};
