@@ -304,8 +304,7 @@ using Sybase.PowerBuilder;
 					__ptr_objs_[2] = ldt_from_time;
 					__ptr_objs_[3] = ldt_to_time;
 					nint __db_3 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-					Sybase.PowerBuilder.DB.DBCursor __dc_2 = ldc_cur_sdate;
-					Sybase.PowerBuilder.DB.PBSQL.Fetch(__db_3, __dc_2, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[4] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
+					Sybase.PowerBuilder.DB.PBSQL.Fetch(__db_3, ldc_cur_sdate, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[4] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 							}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[] {
 							PBDataType.Date, PBDataType.String, PBDataType.Date, PBDataType.Date}, __ptr_objs_);
 					ldt_date = (PBDateTime)__ptr_objs_[0];
