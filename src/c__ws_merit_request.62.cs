@@ -467,21 +467,19 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					where_buff = (PBString)"";
 					// Mapping of the input indicator: "I" keeps in-time requests, "O" keeps
 					// overdue ones and "E" keeps escalated ones. Any other value adds no test.
-					PBString operator_switch7 = f_request_input_ind;
-					if ((bool)(operator_switch7 == new PBString("I"))) {
+					if ((bool)(f_request_input_ind == new PBString("I"))) {
 						in_time = (PBString)"Y";
-					} else if ((bool)(operator_switch7 == new PBString("O"))) {
+					} else if ((bool)(f_request_input_ind == new PBString("O"))) {
 						in_time = (PBString)"N";
-					} else if ((bool)(operator_switch7 == new PBString("E"))) {
+					} else if ((bool)(f_request_input_ind == new PBString("E"))) {
 						escalate = (PBString)"Y";
 					} else {
 						in_time = (PBString)"";
 						escalate = (PBString)"";
 					}
-					PBString operator_switch8 = f_completed_only;
-					if ((bool)(operator_switch8 == new PBString("Y"))) {
+					if ((bool)(f_completed_only == new PBString("Y"))) {
 						completed = (PBString)"Y";
-					} else if ((bool)(operator_switch8 == new PBString("N"))) {
+					} else if ((bool)(f_completed_only == new PBString("N"))) {
 						completed = (PBString)"N";
 					} else {
 						completed = (PBString)"";
