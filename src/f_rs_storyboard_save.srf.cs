@@ -51,10 +51,9 @@ public class c__f_rs_storyboard_save:PBFunction_Object {
 		// value in ini file (Objective / Dataworks / Infovision)
 		lc_doc_mgmt_system= c__f_rs_get_ini_value.f_rs_get_ini_value((new PBString("DocMgmt")) , (new PBString("System")) , (new PBString("None"))) ;
 {
-			PBString switchto_lc_doc_mgmt_system = lc_doc_mgmt_system;
 			// Any other system value, including the "None" default, falls through and nothing is
 			// recorded.
-			if( switchto_lc_doc_mgmt_system == new PBString("Infovision") || switchto_lc_doc_mgmt_system == new PBString("TrimContext6") || switchto_lc_doc_mgmt_system == new PBString("Dataworks") || switchto_lc_doc_mgmt_system == new PBString("Objective") || switchto_lc_doc_mgmt_system == new PBString("DorsaRix") ) {
+			if( lc_doc_mgmt_system == new PBString("Infovision") || lc_doc_mgmt_system == new PBString("TrimContext6") || lc_doc_mgmt_system == new PBString("Dataworks") || lc_doc_mgmt_system == new PBString("Objective") || lc_doc_mgmt_system == new PBString("DorsaRix") ) {
 				// Both empty and single-space function codes count as no function, so the override
 				// lookup is skipped and the request-level row is used.
 				if( !( lc_function_code == new PBString("")  || lc_function_code == new PBString(" ")) ) {
