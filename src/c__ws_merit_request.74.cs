@@ -10,7 +10,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		Sybase.PowerBuilder.PBLong db_pos = PBLong.DefaultValue;
 		Sybase.PowerBuilder.PBLong i = PBLong.DefaultValue;
 		Sybase.PowerBuilder.PBLong req_id = PBLong.DefaultValue;
-		Sybase.PowerBuilder.PBLong xfd = PBLong.DefaultValue;
+		Sybase.PowerBuilder.PBLong ll_attach_idx = PBLong.DefaultValue;
 		Sybase.PowerBuilder.PBLong ret = PBLong.DefaultValue;
 		Sybase.PowerBuilder.PBString ws_message = PBString.DefaultValue;
 		Sybase.PowerBuilder.PBString category = PBString.DefaultValue;
@@ -32,17 +32,17 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		Sybase.PowerBuilder.PBString telephone = PBString.DefaultValue;
 		Sybase.PowerBuilder.PBString mail_id = PBString.DefaultValue;
 		Sybase.PowerBuilder.PBString req_officer_code = PBString.DefaultValue;
-		Sybase.PowerBuilder.PBString xdata = PBString.DefaultValue;
-		Sybase.PowerBuilder.PBString xname = PBString.DefaultValue;
+		Sybase.PowerBuilder.PBString ls_attach_content = PBString.DefaultValue;
+		Sybase.PowerBuilder.PBString ls_attach_file_name = PBString.DefaultValue;
 		Sybase.PowerBuilder.PBString conv_message = PBString.DefaultValue;
 		Sybase.PowerBuilder.PBString doc_type = PBString.DefaultValue;
 		Sybase.PowerBuilder.PBDateTime today_time = PBDateTime.DefaultValue;
 		Sybase.PowerBuilder.PBDateTime inp_dt = PBDateTime.DefaultValue;
 		Sybase.PowerBuilder.PBDateTime ws_date = PBDateTime.DefaultValue;
-		Sybase.PowerBuilder.PBDate xdate = PBDate.DefaultValue;
-		Sybase.PowerBuilder.PBTime xtime = PBTime.DefaultValue;
+		Sybase.PowerBuilder.PBDate ld_attach_date = PBDate.DefaultValue;
+		Sybase.PowerBuilder.PBTime lt_attach_time = PBTime.DefaultValue;
 		Sybase.PowerBuilder.PBBoolean vcorr = PBBoolean.DefaultValue;
-		Sybase.PowerBuilder.PBBlob xblob = PBBlob.DefaultValue;
+		Sybase.PowerBuilder.PBBlob lblb_attach_content = PBBlob.DefaultValue;
 		c__login_result ws_login_data = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 		c__ws_result ws_response = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
 		c__st_rs_gen_notify_ret notify_ret = (c__st_rs_gen_notify_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_gen_notify_ret));
@@ -449,21 +449,21 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 							// successfully, and in the order they were submitted.
 							if ((bool)(PBSystemFunctions.UpperBound((PBAny)((c__new_request)(object)requests[new_request_inp.Extend((int)i)]).attach_dets) > (PBLong)0))
 							{
-								for (xfd = (PBLong)1; (bool)(xfd <= PBSystemFunctions.UpperBound((PBAny)((c__new_request)(object)requests[new_request_inp.Extend((int)i)]).attach_dets)); xfd += (PBLong)1)
+								for (ll_attach_idx = (PBLong)1; (bool)(ll_attach_idx <= PBSystemFunctions.UpperBound((PBAny)((c__new_request)(object)requests[new_request_inp.Extend((int)i)]).attach_dets)); ll_attach_idx += (PBLong)1)
 								{
-									xdata = ((c__attach_details)(object)((PBArray)((c__new_request)(object)requests[i]).attach_dets)[xfd]).attach_content;
-									xname = ((c__attach_details)(object)((PBArray)((c__new_request)(object)requests[i]).attach_dets)[xfd]).file_name;
+									ls_attach_content = ((c__attach_details)(object)((PBArray)((c__new_request)(object)requests[i]).attach_dets)[ll_attach_idx]).attach_content;
+									ls_attach_file_name = ((c__attach_details)(object)((PBArray)((c__new_request)(object)requests[i]).attach_dets)[ll_attach_idx]).file_name;
 									// Attachments with a null or empty file name are skipped
 									// entirely, content included.
-									if (!(bool)(PBSystemFunctions.IsNull((PBAny)xname) | xname == new PBString("")))
+									if (!(bool)(PBSystemFunctions.IsNull((PBAny)ls_attach_file_name) | ls_attach_file_name == new PBString("")))
 									{
-										// The "D" mode decodes the base64 text into xblob. Any
+										// The "D" mode decodes the base64 text into lblb_attach_content. Any
 										// return other than 1 skips the attachment with no entry
 										// in error_text, and conv_message is not read.
-										ret = c__f_rs_base64_converter.f_rs_base64_converter(new PBString("D"), ref xdata, ref xblob, ref conv_message);
+										ret = c__f_rs_base64_converter.f_rs_base64_converter(new PBString("D"), ref ls_attach_content, ref lblb_attach_content, ref conv_message);
 										if ((bool)(ret == (PBLong)1))
 										{
-											xdate = PBSystemFunctions.Today();
+											ld_attach_date = PBSystemFunctions.Today();
 											// The attachment timestamp is the current time plus
 											// one second more than the attachment's position, so
 											// each attachment of a request gets its own time.
@@ -471,14 +471,14 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 											// the blob update uses to find this row, so the same
 											// ws_date value must go to both the insert and the
 											// update.
-											xtime = PBSystemFunctions.RelativeTime(PBSystemFunctions.Now(), (PBLong)1 + xfd);
-											ws_date = PBSystemFunctions.DateTime(xdate, xtime);
+											lt_attach_time = PBSystemFunctions.RelativeTime(PBSystemFunctions.Now(), (PBLong)1 + ll_attach_idx);
+											ws_date = PBSystemFunctions.DateTime(ld_attach_date, lt_attach_time);
 											// At most the first 50 characters of the description
 											// are stored as the note.
-											doc_type = PBSystemFunctions.Mid(((c__attach_details)(object)((PBArray)((c__new_request)(object)requests[i]).attach_dets)[xfd]).attachment_description, (PBLong)1, (PBLong)50);
+											doc_type = PBSystemFunctions.Mid(((c__attach_details)(object)((PBArray)((c__new_request)(object)requests[i]).attach_dets)[ll_attach_idx]).attachment_description, (PBLong)1, (PBLong)50);
 											IPBValue[] attach_in = new IPBValue[] {
 												(IPBValue)(object)req_id,
-												(IPBValue)(object)xname,
+												(IPBValue)(object)ls_attach_file_name,
 												(IPBValue)(object)doc_type,
 												(IPBValue)(object)ws_date,
 												(IPBValue)(object)req_officer_code
@@ -503,10 +503,10 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 												// Content that is empty after decoding still leaves
 												// a committed attachment row; only the blob update
 												// is skipped.
-												if ((bool)(xdata != new PBString("")))
+												if ((bool)(ls_attach_content != new PBString("")))
 												{
 													IPBValue[] blob_in = new IPBValue[] {
-														xblob,
+														lblb_attach_content,
 														(IPBValue)(object)req_id,
 														(IPBValue)(object)ws_date
 													};
@@ -518,7 +518,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 															" "
 														}, blob_in),
 														blob_in,
-														xblob,
+														lblb_attach_content,
 														c__traveller.GetCurrentApplication().sqlca);
 													if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0))
 													{
