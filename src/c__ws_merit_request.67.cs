@@ -17,7 +17,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		PBLong cnt = new PBLong();
 		PBLong ll_pos = new PBLong();
 		PBLong ll_file_length = new PBLong();
-		PBLong tmpLong = new PBLong();
+		PBLong ll_idx = new PBLong();
 		PBLong li_check_value = new PBLong();
 		PBLong ll_cntr = new PBLong();
 		PBLong ll_request_id = new PBLong();
@@ -648,9 +648,9 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					ls_t_actn = new PBString("");
 				}
 
-				// tmpLong is the 1-based index into the remark array here. It is reset later for
+				// ll_idx is the 1-based index into the remark array here. It is reset later for
 				// the letter list.
-				tmpLong = new PBLong(0);
+				ll_idx = new PBLong(0);
 				// Attachments are returned newest first, by note time and then by note date.
 				Notifications61 = new DBCursor("__DBVARPrefix_c4", new string[] {"   SELECT action_id,note_code,note_time,note_desc,doc_name,officer_code    FROM sr_new_attach    WHERE (sr_new_attach.request_id = ", ")   ORDER BY note_time DESC,note_date DESC "}, new IPBValue[] {request_id}, c__traveller.GetCurrentApplication().sqlca);
 				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, Notifications61);
@@ -666,10 +666,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					ls_officer_code = (PBString)lvals[5];
 					
 					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0))) {
-						tmpLong++;
-						((c__request_remark_details)((PBArray)lstr_notify_attach_result.req_remark_dets)[lstr_notify_attach_result.req_remark_dets.Extend((int)tmpLong)]).action_id = ll_pos;
-						((c__request_remark_details)((PBArray)lstr_notify_attach_result.req_remark_dets)[lstr_notify_attach_result.req_remark_dets.Extend((int)tmpLong)]).note_type = new PBString("Attachment");
-						((c__request_remark_details)((PBArray)lstr_notify_attach_result.req_remark_dets)[lstr_notify_attach_result.req_remark_dets.Extend((int)tmpLong)]).note_datetime = ldt_note_time;
+						ll_idx++;
+						((c__request_remark_details)((PBArray)lstr_notify_attach_result.req_remark_dets)[lstr_notify_attach_result.req_remark_dets.Extend((int)ll_idx)]).action_id = ll_pos;
+						((c__request_remark_details)((PBArray)lstr_notify_attach_result.req_remark_dets)[lstr_notify_attach_result.req_remark_dets.Extend((int)ll_idx)]).note_type = new PBString("Attachment");
+						((c__request_remark_details)((PBArray)lstr_notify_attach_result.req_remark_dets)[lstr_notify_attach_result.req_remark_dets.Extend((int)ll_idx)]).note_datetime = ldt_note_time;
 						lvals = new IPBValue[] {ls_note_name};
 						// This runs on the local transaction so the cursor's fetch status stays
 						// intact.
@@ -682,9 +682,9 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							ls_note_code = ls_note_name;
 						}
 
-						((c__request_remark_details)((PBArray)lstr_notify_attach_result.req_remark_dets)[lstr_notify_attach_result.req_remark_dets.Extend((int)tmpLong)]).sub_type = ls_note_code;
-						((c__request_remark_details)((PBArray)lstr_notify_attach_result.req_remark_dets)[lstr_notify_attach_result.req_remark_dets.Extend((int)tmpLong)]).officer = ls_officer_code;
-						((c__request_remark_details)((PBArray)lstr_notify_attach_result.req_remark_dets)[lstr_notify_attach_result.req_remark_dets.Extend((int)tmpLong)]).attachment = ls_doc_name;
+						((c__request_remark_details)((PBArray)lstr_notify_attach_result.req_remark_dets)[lstr_notify_attach_result.req_remark_dets.Extend((int)ll_idx)]).sub_type = ls_note_code;
+						((c__request_remark_details)((PBArray)lstr_notify_attach_result.req_remark_dets)[lstr_notify_attach_result.req_remark_dets.Extend((int)ll_idx)]).officer = ls_officer_code;
+						((c__request_remark_details)((PBArray)lstr_notify_attach_result.req_remark_dets)[lstr_notify_attach_result.req_remark_dets.Extend((int)ll_idx)]).attachment = ls_doc_name;
 						
 						// This keeps the part of the stored path after the last backslash. For
 						// "C:\docs\plan.pdf", the reversed string "fdp.nalp\scod\:C" has its first
@@ -707,7 +707,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							ls_note_desc = ls_temp;
 						}
 
-						((c__request_remark_details)((PBArray)lstr_notify_attach_result.req_remark_dets)[lstr_notify_attach_result.req_remark_dets.Extend((int)tmpLong)]).description = c__f_encode_base64_string.f_encode_base64_string(ls_note_desc);
+						((c__request_remark_details)((PBArray)lstr_notify_attach_result.req_remark_dets)[lstr_notify_attach_result.req_remark_dets.Extend((int)ll_idx)]).description = c__f_encode_base64_string.f_encode_base64_string(ls_note_desc);
 					}
 
 				}
@@ -716,8 +716,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				
 				// Officer codes are turned into names only after the attachment cursor is closed,
 				// in a second pass over the remarks already built.
-				for (tmpLong = new PBLong(1); (bool)(tmpLong <= PBSystemFunctions.UpperBound(lstr_notify_attach_result.req_remark_dets)); tmpLong += new PBLong(1)) {
-					((c__request_remark_details)((PBArray)lstr_notify_attach_result.req_remark_dets)[lstr_notify_attach_result.req_remark_dets.Extend((int)tmpLong)]).officer = c__f_rs_get_officer_name.f_rs_get_officer_name(((c__request_remark_details)((PBArray)lstr_notify_attach_result.req_remark_dets)[tmpLong]).officer);
+				for (ll_idx = new PBLong(1); (bool)(ll_idx <= PBSystemFunctions.UpperBound(lstr_notify_attach_result.req_remark_dets)); ll_idx += new PBLong(1)) {
+					((c__request_remark_details)((PBArray)lstr_notify_attach_result.req_remark_dets)[lstr_notify_attach_result.req_remark_dets.Extend((int)ll_idx)]).officer = c__f_rs_get_officer_name.f_rs_get_officer_name(((c__request_remark_details)((PBArray)lstr_notify_attach_result.req_remark_dets)[ll_idx]).officer);
 				}
 
 				ls_docmgmt_inuse = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("DocMgmt"), new PBString("InUse"), new PBString("N"));
@@ -750,9 +750,9 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					}
 				}
 
-				// lvc_full_name and tmpLong are reused here for the letter titles and the letter
+				// lvc_full_name and ll_idx are reused here for the letter titles and the letter
 				// index.
-				tmpLong = new PBLong(0);
+				ll_idx = new PBLong(0);
 				lvc_full_name = new PBString("");
 				// The letter query is prepared through the dynamic staging area and then opened.
 				// Letters with code 'CASERPT' are always left out, and the rest are ordered by
@@ -775,9 +775,9 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							lvc_full_name = new PBString("");
 						}
 
-						tmpLong += new PBLong(1);
-						((c__std_letters)((PBArray)lstr_notify_attach_result.list)[lstr_notify_attach_result.list.Extend((int)tmpLong)]).document_title = lvc_full_name;
-						((c__std_letters)((PBArray)lstr_notify_attach_result.list)[lstr_notify_attach_result.list.Extend((int)tmpLong)]).document_path = ls_file_name;
+						ll_idx += new PBLong(1);
+						((c__std_letters)((PBArray)lstr_notify_attach_result.list)[lstr_notify_attach_result.list.Extend((int)ll_idx)]).document_title = lvc_full_name;
+						((c__std_letters)((PBArray)lstr_notify_attach_result.list)[lstr_notify_attach_result.list.Extend((int)ll_idx)]).document_path = ls_file_name;
 					}
 
 				}
@@ -787,9 +787,9 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
 			// The application connection is stopped only when the login message does not contain
 			// "database". The Pos test is case-sensitive.
-			tmpLong = PBSystemFunctions.Pos(lvc_login_result, new PBString("database"));
+			ll_idx = PBSystemFunctions.Pos(lvc_login_result, new PBString("database"));
 			
-			if ((bool)(tmpLong == new PBLong(0))) {
+			if ((bool)(ll_idx == new PBLong(0))) {
 				PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlca);
