@@ -67,14 +67,12 @@
                 Sybase.PowerBuilder.DB.DBStatement __param7 = new Sybase.PowerBuilder.DB.DBStatement(__param3, __param6);
                 __param5 = new Sybase.PowerBuilder.IPBValue[1];
                 __param5[0] = user_id;
-                Sybase.PowerBuilder.IPBValue[] __param8 = __param5;
-                Sybase.PowerBuilder.IPBValue[] __param9 = __param2;
                 Sybase.PowerBuilder.PBDataType[] __param10 = new Sybase.PowerBuilder.PBDataType[1];
                 __param10[0] = Sybase.PowerBuilder.PBDataType.String;
                 // This looks up the caller's responsible_code without regard to case. If no row
                 // matches, lstr_officer keeps its default value and that value is recorded on the
                 // event.
-                Sybase.PowerBuilder.DB.PBSQL.Select(__id0, __param7, __param8, __param9, __param10, c__traveller.GetCurrentApplication().sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Select(__id0, __param7, __param5, __param2, __param10, c__traveller.GetCurrentApplication().sqlca);
                 lstr_officer = (Sybase.PowerBuilder.PBString)__param2[0];
                 // This mask must keep producing the style-120 layout used in every WHERE clause
                 // below. The "mm" after "hh" is read as minutes. If the mask changes, the select,
@@ -153,8 +151,6 @@
                 __param15[0] = request_id;
                 __param15[1] = action_id;
                 __param15[2] = ls_note_time;
-                Sybase.PowerBuilder.IPBValue[] __param17 = __param15;
-                Sybase.PowerBuilder.IPBValue[] __param18 = __param12;
                 __param10 = new Sybase.PowerBuilder.PBDataType[5];
                 __param10[0] = Sybase.PowerBuilder.PBDataType.String;
                 __param10[1] = Sybase.PowerBuilder.PBDataType.String;
@@ -163,7 +159,7 @@
                 // ldt_note_time below.
                 __param10[3] = Sybase.PowerBuilder.PBDataType.Date;
                 __param10[4] = Sybase.PowerBuilder.PBDataType.String;
-                Sybase.PowerBuilder.DB.PBSQL.Select(__id1, __param16, __param17, __param18, __param10, c__traveller.GetCurrentApplication().sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Select(__id1, __param16, __param15, __param12, __param10, c__traveller.GetCurrentApplication().sqlca);
                 ls_note_code = (Sybase.PowerBuilder.PBString)__param12[0];
                 ls_note_desc = (Sybase.PowerBuilder.PBString)__param12[1];
                 ls_doc_name = (Sybase.PowerBuilder.PBString)__param12[2];
@@ -218,8 +214,7 @@
                     __param29[1] = action_id;
                     __param29[2] = note_code;
                     __param29[3] = ls_note_time;
-                    Sybase.PowerBuilder.IPBValue[] __param30 = __param29;
-                    Sybase.PowerBuilder.DB.PBSQL.Delete(__id3, __param27, __param30, c__traveller.GetCurrentApplication().sqlca);
+                    Sybase.PowerBuilder.DB.PBSQL.Delete(__id3, __param27, __param29, c__traveller.GetCurrentApplication().sqlca);
                     if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
                     {
                         // The commit happens before the officer lookup, the audit entries and the
@@ -249,12 +244,10 @@
                         Sybase.PowerBuilder.DB.DBStatement __param24 = new Sybase.PowerBuilder.DB.DBStatement(__param21, __param6);
                         __param23 = new Sybase.PowerBuilder.IPBValue[1];
                         __param23[0] = ls_officer;
-                        Sybase.PowerBuilder.IPBValue[] __param25 = __param23;
-                        Sybase.PowerBuilder.IPBValue[] __param26 = __param20;
                         __param10 = new Sybase.PowerBuilder.PBDataType[2];
                         __param10[0] = Sybase.PowerBuilder.PBDataType.String;
                         __param10[1] = Sybase.PowerBuilder.PBDataType.String;
-                        Sybase.PowerBuilder.DB.PBSQL.Select(__id2, __param24, __param25, __param26, __param10, c__traveller.GetCurrentApplication().sqlca);
+                        Sybase.PowerBuilder.DB.PBSQL.Select(__id2, __param24, __param23, __param20, __param10, c__traveller.GetCurrentApplication().sqlca);
                         ls_officer_name = (Sybase.PowerBuilder.PBString)__param20[0];
                         ls_surname = (Sybase.PowerBuilder.PBString)__param20[1];
                         // Both parts are blanked when null so that the Trim below does not return
@@ -342,10 +335,9 @@
                     __param32[3] = request_id;
                     __param32[4] = action_id;
                     __param32[5] = ls_note_time;
-                    Sybase.PowerBuilder.IPBValue[] __param34 = __param32;
                     // The update matches on request, action and formatted note time only. The new
                     // note_code, note_desc and doc_name replace the stored ones.
-                    Sybase.PowerBuilder.DB.PBSQL.Update(__id4, __param33, __param34, c__traveller.GetCurrentApplication().sqlca);
+                    Sybase.PowerBuilder.DB.PBSQL.Update(__id4, __param33, __param32, c__traveller.GetCurrentApplication().sqlca);
                     if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
                     {
                         Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
