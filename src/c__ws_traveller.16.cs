@@ -129,13 +129,12 @@ public partial class c__ws_traveller: PBNonVisualObject {
 							ppbfetchparms112001_0[3] = ls_alias_txt;
 							IntPtr pbsessionthis112001 = PBSession.CurrentSession.rtthis;
 							
-							DBCursor pbfetchdeclare112001 = lc_aliases;
 							// PBFetch bind
 							DBOutputVarInfo[] varinfo = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) };
 							DBStatement pbfetchby112001 = new DBStatement(varinfo, DBFetchDirection.Next);
 							// PBFetch var types
 							PBDataType[] pbfetchtype112001 = new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String };
-							PBSQL.Fetch(pbsessionthis112001, pbfetchdeclare112001, pbfetchby112001, pbfetchtype112001, ppbfetchparms112001_0);
+							PBSQL.Fetch(pbsessionthis112001, lc_aliases, pbfetchby112001, pbfetchtype112001, ppbfetchparms112001_0);
 							ll_alias_ctr = (PBLong) ppbfetchparms112001_0[0];
 							ls_alias_type = (PBString) ppbfetchparms112001_0[1];
 							ls_alias_desc = (PBString) ppbfetchparms112001_0[2];
