@@ -29,12 +29,12 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         PBDateTime status_date = Sybase.PowerBuilder.PBDateTime.DefaultValue;
         PBDateTime status_time = Sybase.PowerBuilder.PBDateTime.DefaultValue;
         PBBoolean close = Sybase.PowerBuilder.PBBoolean.DefaultValue;
-        PBBoolean charge = Sybase.PowerBuilder.PBBoolean.DefaultValue;
+        PBBoolean lb_change = Sybase.PowerBuilder.PBBoolean.DefaultValue;
         c__st_rs_req_final lst_final = (c__st_rs_req_final)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_req_final));
 
         req_id = a_req_id; // Set a_req_id
         close = a_close; // Set a_close
-        charge = a_change; // Set a_change
+        lb_change = a_change; // Set a_change
         // The final figures come from uf_req_final and are cloned, so reading them does not touch
         // the structure that call returned.
         lst_final = PBSystemFunctions.PBClone(uf_req_final(req_id));
@@ -51,7 +51,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         // back by uf_stats_req_new once the update is done; changing the order or skipping either
         // call would leave the statistics out of step with the stored record.
         uf_stats_req_rem(req_id);
-        if (charge == true)
+        if (lb_change == true)
         {
             s_in_tolerance = "Y";
         }
