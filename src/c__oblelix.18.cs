@@ -8,12 +8,12 @@ public partial class c__oblelix : PBNonVisualObject
 	[PBFunctionAttribute("of_email_customer")]
 	virtual public PBBoolean of_email_customer (PBLong a_name_id, PBLong a_request_id, PBString a_resp_code)
 	{
-		PBLong ld_email_from = new PBLong();
+		PBLong ll_notify_id = new PBLong();
 		PBLong ld_email_to = new PBLong();
 		PBLong ld_name_id = new PBLong();
 		PBLong li_pos = new PBLong();
 		PBLong ll_rc = new PBLong();
-		PBString lb_acktext = new PBString();
+		PBString ls_acktext = new PBString();
 		PBString ls_emailbody = new PBString();
 		PBString ls_emailsubj = new PBString();
 		PBString ls_from_email = new PBString();
@@ -48,29 +48,29 @@ public partial class c__oblelix : PBNonVisualObject
 		if ((bool) (ll_rc != new PBLong(0)
 		 | (Sybase.PowerBuilder.PBSystemFunctions.IsNull((PBAny) ls_responsible) | ls_responsible == new PBString(""))))
 		{
-			lb_acktext = new PBString("Your Request has been submitted and will be reviewed shortly. \r\nThank you.");
+			ls_acktext = new PBString("Your Request has been submitted and will be reviewed shortly. \r\nThank you.");
 		}
 		else
 		{
 			ls_match = Sybase.PowerBuilder.PBSystemFunctions.Upper(ls_responsible);
-			lv_output = new IPBValue[]{lb_acktext, ls_from_email};
+			lv_output = new IPBValue[]{ls_acktext, ls_from_email};
 			// The category match ignores case because both sides are upper-cased.
 			DB.PBSQL.Select(rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select acknowledge_text,from_email_addr     from sr_look_category    where Upper (category_txt)= ", " "}, new IPBValue[]{ls_match}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{ls_match}, lv_output, new PBDataType[]{PBCommon.Char, PBCommon.Char}, c__traveller.GetCurrentApplication().sqlca);
-			lb_acktext = (PBString) lv_output[0];
+			ls_acktext = (PBString) lv_output[0];
 			ls_from_email = (PBString) lv_output[1];
 			ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			if ((bool) (Sybase.PowerBuilder.PBSystemFunctions.IsNull((PBAny) lb_acktext) | lb_acktext == new PBString("")))
+			if ((bool) (Sybase.PowerBuilder.PBSystemFunctions.IsNull((PBAny) ls_acktext) | ls_acktext == new PBString("")))
 			{
-				lb_acktext = new PBString("Your Request has been submitted and will be reviewed shortly. \r\nThank you.");
+				ls_acktext = new PBString("Your Request has been submitted and will be reviewed shortly. \r\nThank you.");
 			}
 			else
 			{
 				// The category text is passed through the bookmark service with this request id;
 				// an empty result falls back to the default text.
-				lb_acktext = luo_get_bookmark.of_get_notify_bookmarks(a_request_id, new PBLong(0), lb_acktext, new PBLong(0));
-				if ((bool) (lb_acktext == new PBString("")))
+				ls_acktext = luo_get_bookmark.of_get_notify_bookmarks(a_request_id, new PBLong(0), ls_acktext, new PBLong(0));
+				if ((bool) (ls_acktext == new PBString("")))
 				{
-					lb_acktext = new PBString("Your Request submitted and will be reviewed shortly. \r\nThank you.");
+					ls_acktext = new PBString("Your Request submitted and will be reviewed shortly. \r\nThank you.");
 				}
 			}
 		}
@@ -132,16 +132,16 @@ public partial class c__oblelix : PBNonVisualObject
 				ls_wrk_to_email = ls_resp_mail_id;
 				// The invalid address is embedded in the body so the officer who receives the
 				// redirected mail can see what the customer entered.
-				lb_acktext = new PBString("Customer Notifcation was not sent due to invalid email address ( ") + ls_match + new PBString(")\r\n\r\nOrignal Message:\r\n") + lb_acktext;
+				ls_acktext = new PBString("Customer Notifcation was not sent due to invalid email address ( ") + ls_match + new PBString(")\r\n\r\nOrignal Message:\r\n") + ls_acktext;
 			}
 		}
 		// The new notify id also serves as the record id for the timer entry below.
-		ld_email_from = c__f_rs_set_othr_no.f_rs_set_othr_no();
+		ll_notify_id = c__f_rs_set_othr_no.f_rs_set_othr_no();
 		ls_emailbody = new PBString("0");
 		ls_responsible = a_resp_code;
 		// The email body column holds "0" while the acknowledgement text goes into the subject's
 		// neighbouring text column; the action id stays at its initial value.
-		DB.PBSQL.Insert(rtthis, new DB.DBStatement(new string[]{"insert into sr_notify_engine (notify_id,request_id,action_id,name_id,event_type,event_officer,email_to,email_from,email_subject,email_body_txt,officer_type)   values (", ",", ",", ",", ",", ",", ",", ",", ",", ",", ",'D')"}, new IPBValue[]{ld_email_from, a_request_id, ld_email_to, ld_name_id, ls_emailbody, ls_responsible, ls_wrk_to_email, ls_new_email_adrs, ls_emailsubj, lb_acktext}), new IPBValue[]{ld_email_from, a_request_id, ld_email_to, ld_name_id, ls_emailbody, ls_responsible, ls_wrk_to_email, ls_new_email_adrs, ls_emailsubj, lb_acktext}, c__traveller.GetCurrentApplication().sqlca);
+		DB.PBSQL.Insert(rtthis, new DB.DBStatement(new string[]{"insert into sr_notify_engine (notify_id,request_id,action_id,name_id,event_type,event_officer,email_to,email_from,email_subject,email_body_txt,officer_type)   values (", ",", ",", ",", ",", ",", ",", ",", ",", ",", ",'D')"}, new IPBValue[]{ll_notify_id, a_request_id, ld_email_to, ld_name_id, ls_emailbody, ls_responsible, ls_wrk_to_email, ls_new_email_adrs, ls_emailsubj, ls_acktext}), new IPBValue[]{ll_notify_id, a_request_id, ld_email_to, ld_name_id, ls_emailbody, ls_responsible, ls_wrk_to_email, ls_new_email_adrs, ls_emailsubj, ls_acktext}, c__traveller.GetCurrentApplication().sqlca);
 		
 		// A database failure on the insert is reported and rolled back, yet the method still
 		// returns true.
@@ -152,7 +152,7 @@ public partial class c__oblelix : PBNonVisualObject
 			// the day rather than when this method started.
 			ldt_begintime = Sybase.PowerBuilder.PBSystemFunctions.DateTime(Sybase.PowerBuilder.PBSystemFunctions.Today(), Sybase.PowerBuilder.PBSystemFunctions.Time(new PBString("00:00:00")));
 			ldt_endtime = Sybase.PowerBuilder.PBSystemFunctions.DateTime(Sybase.PowerBuilder.PBSystemFunctions.Today(), Sybase.PowerBuilder.PBSystemFunctions.Now());
-			c__f_rs_write_timer_entry.f_rs_write_timer_entry(ref ldt_begintime, ldt_endtime, ld_email_from, new PBLong(0), new PBString("8"), new PBString(""));
+			c__f_rs_write_timer_entry.f_rs_write_timer_entry(ref ldt_begintime, ldt_endtime, ll_notify_id, new PBLong(0), new PBString("8"), new PBString(""));
 		}
 		else
 		{
