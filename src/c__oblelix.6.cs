@@ -64,17 +64,17 @@ public partial class c__oblelix : PBNonVisualObject
 		PBInt sl_pos = PBInt.DefaultValue;
 		PBInt sl_num = PBInt.DefaultValue;
 		PBInt sl_idx = PBInt.DefaultValue;
-		PBString il_test_text = PBString.DefaultValue;
+		PBString ls_text = PBString.DefaultValue;
 		PBString sl_test_text = PBString.DefaultValue;
 		PBString sl_full = PBString.DefaultValue;
 		PBString sl_sub = PBString.DefaultValue;
 
-		il_test_text = a_text;
+		ls_text = a_text;
 		il_req_id = a_req_id;
-		sl_test_text = PBSystemFunctions.Trim(il_test_text);
+		sl_test_text = PBSystemFunctions.Trim(ls_text);
 		sl_nosize = (PBInt)PBSystemFunctions.Len(sl_test_text);
 		// Null or all-blank text stores no parts.
-		if (sl_nosize < (PBLong)1 | PBSystemFunctions.IsNull(il_test_text))
+		if (sl_nosize < (PBLong)1 | PBSystemFunctions.IsNull(ls_text))
 		{
 			return;
 		}
