@@ -5,7 +5,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
     /// </summary>
     [Sybase.PowerBuilder.PBFunctionAttribute("uf_stats_act_nact", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
     public virtual void uf_stats_act_nact(Sybase.PowerBuilder.PBLong a_act_id, Sybase.PowerBuilder.PBString a_service, Sybase.PowerBuilder.PBString a_request, Sybase.PowerBuilder.PBString a_function, Sybase.PowerBuilder.PBString a_count) {
-        Sybase.PowerBuilder.PBDateTime ls_assigned_date = Sybase.PowerBuilder.PBDateTime.DefaultValue;
+        Sybase.PowerBuilder.PBDateTime ldt_assigned_date = Sybase.PowerBuilder.PBDateTime.DefaultValue;
         Sybase.PowerBuilder.PBLong ll_action_id = 0L;
         Sybase.PowerBuilder.PBLong ll_request_id = 0L;
         Sybase.PowerBuilder.PBLong ll_call_no = 0L;
@@ -44,14 +44,14 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
         }
         ls_count = a_count;
         Sybase.PowerBuilder.IPBValue[] returnArray;
-        returnArray = new Sybase.PowerBuilder.IPBValue[] {ll_request_id,ls_responsible_code,ls_assigned_date,ls_assigned_act,ls_finalised_ind
+        returnArray = new Sybase.PowerBuilder.IPBValue[] {ll_request_id,ls_responsible_code,ldt_assigned_date,ls_assigned_act,ls_finalised_ind
                     ,ls_in_time,ls_escalated,ls_outcome_code};
         // Reads the assignment for this action. Its responsible officer, date and reason select
         // the summary row, and its indicators decide which counters move.
         Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select request_id,responsible_code,assign_date,reason_assigned,   finalised_ind,in_time_ind,escalated_ind,outcome_code" + "     from sr_assigned_to" + "    where action_id = ", " "}, new Sybase.PowerBuilder.IPBValue[] {ll_action_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {ll_action_id}, returnArray, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.DateTime,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ll_request_id = (Sybase.PowerBuilder.PBLong) returnArray[0];
         ls_responsible_code = (Sybase.PowerBuilder.PBString) returnArray[1];
-        ls_assigned_date = (Sybase.PowerBuilder.PBDateTime) returnArray[2];
+        ldt_assigned_date = (Sybase.PowerBuilder.PBDateTime) returnArray[2];
         ls_assigned_act = (Sybase.PowerBuilder.PBString) returnArray[3];
         ls_finalised_ind = (Sybase.PowerBuilder.PBString) returnArray[4];
         ls_in_time = (Sybase.PowerBuilder.PBString) returnArray[5];
@@ -95,8 +95,8 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
                     ,ll_escalated_no};
         // The summary row is keyed by officer, type, the assign_date value as read, service,
         // request, function and the assignment reason as action code.
-        Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO" + "     from sr_sum_officer" + "    WHERE (officer_code = ", ")AND" + "    (officer_type = ", ")AND" + "    (sum_date = ", ")AND" + "    (service_code = ", ")AND" + "    (request_code = ", ")AND" + "    (function_code = ", ")AND" + "    (action_code = ", ")"}, new Sybase.PowerBuilder.IPBValue[] {ls_responsible_code,ls_type,ls_assigned_date,ls_service,ls_request,ls_function
-                            ,ls_assigned_act}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {ls_responsible_code,ls_type,ls_assigned_date,ls_service,ls_request,ls_function,ls_assigned_act
+        Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO" + "     from sr_sum_officer" + "    WHERE (officer_code = ", ")AND" + "    (officer_type = ", ")AND" + "    (sum_date = ", ")AND" + "    (service_code = ", ")AND" + "    (request_code = ", ")AND" + "    (function_code = ", ")AND" + "    (action_code = ", ")"}, new Sybase.PowerBuilder.IPBValue[] {ls_responsible_code,ls_type,ldt_assigned_date,ls_service,ls_request,ls_function
+                            ,ls_assigned_act}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {ls_responsible_code,ls_type,ldt_assigned_date,ls_service,ls_request,ls_function,ls_assigned_act
                         }
             , returnArray, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long,Sybase.PowerBuilder.PBDataType.Long,Sybase.PowerBuilder.PBDataType.Long,Sybase.PowerBuilder.PBDataType.Long,Sybase.PowerBuilder.PBDataType.Long,Sybase.PowerBuilder.PBDataType.Long,Sybase.PowerBuilder.PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
         ll_call_no = (Sybase.PowerBuilder.PBLong) returnArray[0];
@@ -113,7 +113,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
             return;
         }
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode != 0) {
-            this.uf_ins_sr_sum_officer(ls_responsible_code, ls_type, ls_assigned_date, ls_service, ls_request, ls_function
+            this.uf_ins_sr_sum_officer(ls_responsible_code, ls_type, ldt_assigned_date, ls_service, ls_request, ls_function
                 , ls_assigned_act);
             // Zero the totals because the failed select may have left values in the output
             // variables.
@@ -137,6 +137,6 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
         ll_escalated_no = ll_escalated_cnt + ll_escalated_no;
         // This writes absolute totals, not increments. The values must come from the select above
         // plus this action's counts, or earlier counts are overwritten.
-        this.uf_upd_sr_sum_officer(ls_responsible_code, ls_type, ls_assigned_date, ls_service, ls_request, ls_function, ls_assigned_act, ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no);
+        this.uf_upd_sr_sum_officer(ls_responsible_code, ls_type, ldt_assigned_date, ls_service, ls_request, ls_function, ls_assigned_act, ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no);
         }
 }
