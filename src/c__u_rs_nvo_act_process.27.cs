@@ -17,14 +17,14 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 	public virtual c__completed_action uf_bulk_complete_action([PBArray(typeof(PBLong))] PBUnboundedLongArray request_id, [PBArray(typeof(PBLong))] PBUnboundedLongArray action_id, [PBArray(typeof(PBLong))] PBUnboundedLongArray pos_no, [PBArray(typeof(PBString))] PBUnboundedStringArray adhoc_officer, [PBArray(typeof(PBDateTime))] PBUnboundedDateTimeArray prompt_for_time, PBDateTime completed_date, PBString comments, PBString completed_code, PBString user_id, PBString bypass)
 	{
 		PBLong sqlcode=PBLong.DefaultValue, ll_taken_hrs=PBLong.DefaultValue, ll_over_hrs=PBLong.DefaultValue, ll_under_hrs=PBLong.DefaultValue, ls_no=PBLong.DefaultValue, ll_row=PBLong.DefaultValue;
-		PBUnboundedLongArray ls_anums=new PBUnboundedLongArray();
+		PBUnboundedLongArray ll_anums=new PBUnboundedLongArray();
 		PBLong ll_ret=PBLong.DefaultValue, ll_address=PBLong.DefaultValue, ll_location=PBLong.DefaultValue, ll_cnt=PBLong.DefaultValue;
 		PBInt ll_position=PBInt.DefaultValue;
 		PBString ls_cont=PBString.DefaultValue, finalised=PBString.DefaultValue, orig_officer_code=PBString.DefaultValue, ls_actreq=PBString.DefaultValue, outcome_code=PBString.DefaultValue, email_status=PBString.DefaultValue, sysadmi=PBString.DefaultValue, ls_audit_key=PBString.DefaultValue, ls_task=PBString.DefaultValue, ls_audit_request=PBString.DefaultValue, ls_audit_area=PBString.DefaultValue, ls_audit_sarea=PBString.DefaultValue, reason=PBString.DefaultValue, ls_notes=PBString.DefaultValue, ls_service=PBString.DefaultValue, ls_request=PBString.DefaultValue, ls_function=PBString.DefaultValue, ls_flag=PBString.DefaultValue, ok_ind=PBString.DefaultValue, finalised_ind=PBString.DefaultValue, ls_delay_ind=PBString.DefaultValue, on_time_ind=PBString.DefaultValue;
 		PBUnboundedStringArray ls_type=new PBUnboundedStringArray();
 		PBString ls_prov=PBString.DefaultValue, ls_area=PBString.DefaultValue, ls_sarea=PBString.DefaultValue, ll_container=PBString.DefaultValue, ls_dbms=PBString.DefaultValue, sqlerrtext=PBString.DefaultValue, ls_msg=PBString.DefaultValue;
 		PBUnboundedStringArray ls_add_udf=new PBUnboundedStringArray();
-		PBString lb_email=PBString.DefaultValue, lb_sms=PBString.DefaultValue, ls_track=PBString.DefaultValue, lst_emails=PBString.DefaultValue, tel_prefix=PBString.DefaultValue, clone_service_code=PBString.DefaultValue, clone_request_code=PBString.DefaultValue, clone_function_code=PBString.DefaultValue, clone_request_ind=PBString.DefaultValue, sms_msg=PBString.DefaultValue, email_msg=PBString.DefaultValue;
+		PBString ls_email=PBString.DefaultValue, ls_sms=PBString.DefaultValue, ls_track=PBString.DefaultValue, lst_emails=PBString.DefaultValue, tel_prefix=PBString.DefaultValue, clone_service_code=PBString.DefaultValue, clone_request_code=PBString.DefaultValue, clone_function_code=PBString.DefaultValue, clone_request_ind=PBString.DefaultValue, sms_msg=PBString.DefaultValue, email_msg=PBString.DefaultValue;
 		PBBoolean lb_in_time=PBBoolean.DefaultValue, lb_status_chgd=PBBoolean.DefaultValue, lb_float=PBBoolean.DefaultValue, lb_sms_sent=PBBoolean.DefaultValue, lb_email_sent=PBBoolean.DefaultValue;
 		PBDateTime booked_date=PBDateTime.DefaultValue, booked_time=PBDateTime.DefaultValue, assign_date=PBDateTime.DefaultValue, assign_time=PBDateTime.DefaultValue, outcome_time=PBDateTime.DefaultValue, outcome_date=PBDateTime.DefaultValue, ldt_cust_req_date=PBDateTime.DefaultValue;
 		c__st_rs_taken lst_taken=(c__st_rs_taken)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_taken));
@@ -254,24 +254,24 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 							// position and sends the event as "W".
 							if((bool)(lst_emails == new PBString(@"S") | lst_emails == new PBString(@"E") | lst_emails == new PBString(@"B")))
 							{
-								lb_email = new PBString(@"N");
-								lb_sms = new PBString(@"N");
+								ls_email = new PBString(@"N");
+								ls_sms = new PBString(@"N");
 								if((bool)(lst_emails == new PBString(@"S")))
 								{
-									lb_sms = new PBString(@"Y");
+									ls_sms = new PBString(@"Y");
 								}
 								else
 								{
 									if((bool)(lst_emails == new PBString(@"E")))
 									{
-										lb_email = new PBString(@"Y");
+										ls_email = new PBString(@"Y");
 									}
 									else
 									{
 										if((bool)(lst_emails == new PBString(@"B")))
 										{
-											lb_email = new PBString(@"Y");
-											lb_sms = new PBString(@"Y");
+											ls_email = new PBString(@"Y");
+											ls_sms = new PBString(@"Y");
 										}
 									}
 								}
@@ -281,15 +281,15 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 							}
 							else
 							{
-								lb_email = new PBString(@"N");
-								lb_sms = new PBString(@"N");
-								IPBValue[] __temp_arg_11=new IPBValue[] {lb_email, lb_sms};
+								ls_email = new PBString(@"N");
+								ls_sms = new PBString(@"N");
+								IPBValue[] __temp_arg_11=new IPBValue[] {ls_email, ls_sms};
 								PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select cust_email_ind,cust_sms_ind     from sr_req_profile    where service_code = ", @"    and request_code = ", @"    and function_code = ", @"    and position_no = ", @"    and assign_code = ", @" "}, new IPBValue[] {ls_service, ls_request, ls_function, ll_position, ls_actreq}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_service, ls_request, ls_function, ll_position, ls_actreq}, __temp_arg_11, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.@GetCurrentApplication().sqlca);
-								lb_email = (PBString)(__temp_arg_11[0]);
-								lb_sms = (PBString)(__temp_arg_11[1]);
+								ls_email = (PBString)(__temp_arg_11[0]);
+								ls_sms = (PBString)(__temp_arg_11[1]);
 								lst_notify.@s_event = new PBString(@"W");
 							}
-							if((bool)(lb_email == new PBString(@"Y") | lb_sms == new PBString(@"Y")))
+							if((bool)(ls_email == new PBString(@"Y") | ls_sms == new PBString(@"Y")))
 							{
 								// When the request's notify_cust_ind is "N" nothing is sent and
 								// the sms and e-mail result fields keep whatever an earlier action
@@ -306,8 +306,8 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 									lst_notify.@s_request = ls_request;
 									lst_notify.@s_function = ls_function;
 									lst_notify.@s_event_officer = tel_prefix;
-									lst_notify.@s_sms = lb_sms;
-									lst_notify.@s_email = lb_email;
+									lst_notify.@s_sms = ls_sms;
+									lst_notify.@s_email = ls_email;
 									// The notification result is cloned back, and its sent flags
 									// and messages are copied into the sms_sent, email_sent,
 									// sms_msg and email_msg fields of the return value.
@@ -343,11 +343,11 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 								ll_container = ls_function;
 							}
 							lst_anum = (c__st_rs_num_array)(PBSystemFunctions.PBClone((PBPowerObject)luo_rs_act.@uf_chk_depend_acts(ll_position, ls_service, ls_request, ll_container, completed_code, ls_no, ll_row, ls_actreq, lb_float)));
-							ls_anums.AssignFrom(lst_anum.@s_num_id);
+							ll_anums.AssignFrom(lst_anum.@s_num_id);
 							ls_type.AssignFrom(lst_anum.@s_type);
 							ls_add_udf.AssignFrom(lst_anum.@s_udf_act);
 							lstr_data.@s_array.AssignFrom(ls_type);
-							lstr_data.@s_anums.AssignFrom(ls_anums);
+							lstr_data.@s_anums.AssignFrom(ll_anums);
 							lstr_data.@s_request_id = ll_row;
 							lstr_data.@s_action_id = ls_no;
 							lstr_data.@s_service = ls_service;
