@@ -24,7 +24,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		PBString ds = PBString.DefaultValue;
 		PBDateTime old_duedate = PBDateTime.DefaultValue;
 		PBDateTime booked_date = PBDateTime.DefaultValue;
-		PBBoolean ll_mail = PBBoolean.DefaultValue;
+		PBBoolean lb_validated = PBBoolean.DefaultValue;
 		#endregion
 		const PBDataType stringType = PBDataType.String;
 		const PBDataType dateTimeType = PBDataType.DateTime;
@@ -41,10 +41,10 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		
 		// validate credentials
 		lst_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
-		ll_mail = lst_result.validated;
+		lb_validated = lst_result.validated;
 		ws_status = lst_result.ws_status;
 		ws_message = lst_result.ws_message;
-		if(ll_mail == false)
+		if(lb_validated == false)
 		{
 			lst_return.ws_status = ws_status;
 			lst_return.ws_message = ws_message;
