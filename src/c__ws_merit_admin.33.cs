@@ -56,14 +56,14 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		PBString ls_heard_about = PBString.DefaultValue;
 		PBString ls_user_type = PBString.DefaultValue;
 		PBString ls_portal_id = PBString.DefaultValue;
-		PBBoolean li_logon = PBBoolean.DefaultValue;
+		PBBoolean lb_logon = PBBoolean.DefaultValue;
 		PBBlob lblob_blob = PBBlob.DefaultValue;
 		c__business_details lds_details = (c__business_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__business_details));
 		c__portal_login lstr_user = (c__portal_login)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__portal_login));
 		
 		lstr_user = (c__portal_login)PBSystemFunctions.PBClone((PBPowerObject)c__f_portal_login.f_portal_login(user_id, password));
 		
-		li_logon = lstr_user.s_validated;
+		lb_logon = lstr_user.s_validated;
 		
 		ll_status = lstr_user.ws_status;
 		
@@ -73,7 +73,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		
 		ls_portal_id = lstr_user.s_portal_id;
 		
-		if( (bool)(li_logon == new PBBoolean(false)) )
+		if( (bool)(lb_logon == new PBBoolean(false)) )
 		{
 			lds_details.ws_status = lstr_user.ws_status;
 			lds_details.ws_message = lstr_user.ws_message;
