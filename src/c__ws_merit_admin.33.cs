@@ -12,7 +12,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 	[PBFunction("ws_get_business_details", default(PBModifier), BusinessDirectorySql.ServiceFunction)]
 	public virtual c__business_details ws_get_business_details(PBString user_id, PBString password, PBLong name_id)
 	{
-		PBLong ls_name_id = PBLong.DefaultValue;
+		PBLong ll_name_id = PBLong.DefaultValue;
 		PBLong ll_base64_result = PBLong.DefaultValue;
 		PBLong ll_status = PBLong.DefaultValue;
 		PBLong ll_pos = PBLong.DefaultValue;
@@ -82,7 +82,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		{
 			IPBValue[] lv_details = new IPBValue[]
 			{
-				BusinessDirectorySql.AsValue(ls_name_id),
+				BusinessDirectorySql.AsValue(ll_name_id),
 				BusinessDirectorySql.AsValue(ls_po_addr_1),
 				BusinessDirectorySql.AsValue(ls_po_addr_2),
 				BusinessDirectorySql.AsValue(ls_po_suburb),
@@ -116,7 +116,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				BusinessDirectorySql.AsValue(ls_mobile_no)
 			};
 			BusinessDirectorySql.SelectRow("select b.name_id,po_addr_1,po_addr_2,po_suburb,po_pcode,web_url,   service_desc,company_desc,category_1,category_2,category_3,category_4,   pay_cash,pay_cheque,pay_eftpos,pay_visa,pay_master,pay_amex,pay_bpay,pay_ppal,   status_ind,user_id,password,ebulletin_ind,search_string,heard_about,n.company_name,n.email_address,n.telephone,n.surname,n.given_names,n.mobile_no     from sr_bus_dir_dets b left join sr_new_name n on b.name_id = n.name_id    where b.name_id = ", name_id, lv_details, BusinessDirectorySql.ColumnTypes(BusinessDirectorySql.LongColumn, 32));
-			ls_name_id = BusinessDirectorySql.LongAt(lv_details, 0);
+			ll_name_id = BusinessDirectorySql.LongAt(lv_details, 0);
 			ls_po_addr_1 = BusinessDirectorySql.StringAt(lv_details, 1);
 			ls_po_addr_2 = BusinessDirectorySql.StringAt(lv_details, 2);
 			ls_po_suburb = BusinessDirectorySql.StringAt(lv_details, 3);
@@ -181,7 +181,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				ls_surname = BusinessDirectorySql.EmptyIfNull(ls_surname);
 				ls_given_names = BusinessDirectorySql.EmptyIfNull(ls_given_names);
 				ls_mobile_no = BusinessDirectorySql.EmptyIfNull(ls_mobile_no);
-				lds_details.name_id = ls_name_id;
+				lds_details.name_id = ll_name_id;
 				lds_details.po_addr_1 = ls_po_addr_1;
 				lds_details.po_addr_2 = ls_po_addr_2;
 				lds_details.po_suburb = ls_po_suburb;
@@ -218,7 +218,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				lds_details.mobile_no = ls_mobile_no;
 				lblob_blob.SetNull();
 				ls_result = new PBString("");
-				lblob_blob = BusinessDirectorySql.SelectBlob("selectblob business_logo     from sr_bus_dir_dets    WHERE name_id = ", ls_name_id, lblob_blob);
+				lblob_blob = BusinessDirectorySql.SelectBlob("selectblob business_logo     from sr_bus_dir_dets    WHERE name_id = ", ll_name_id, lblob_blob);
 				if( !(bool)PBSystemFunctions.IsNull((PBAny)lblob_blob) )
 				{
 					ll_base64_result = c__f_rs_base64_converter.f_rs_base64_converter(new PBString("E"), ref ls_result, ref lblob_blob, ref ls_data);
@@ -230,7 +230,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				
 				IPBValue[] lv_pending = new IPBValue[]
 				{
-					BusinessDirectorySql.AsValue(ls_name_id),
+					BusinessDirectorySql.AsValue(ll_name_id),
 					BusinessDirectorySql.AsValue(ls_po_addr_1),
 					BusinessDirectorySql.AsValue(ls_po_addr_2),
 					BusinessDirectorySql.AsValue(ls_po_suburb),
@@ -260,8 +260,8 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 					BusinessDirectorySql.AsValue(ls_email_address),
 					BusinessDirectorySql.AsValue(ls_telephone)
 				};
-				BusinessDirectorySql.SelectRow("select name_id,po_addr_1,po_addr_2,po_suburb,po_pcode,web_url,   service_desc,company_desc,category_1,category_2,category_3,category_4,   pay_cash,pay_cheque,pay_eftpos,pay_visa,pay_master,pay_amex,pay_bpay,pay_ppal,   status_ind,user_id,password,ebulletin_ind,search_string,heard_about,company_name,email_address,telephone     from sr_bus_dir_dets_pending    where name_id = ", ls_name_id, lv_pending, BusinessDirectorySql.ColumnTypes(BusinessDirectorySql.LongColumn, 29));
-				ls_name_id = BusinessDirectorySql.LongAt(lv_pending, 0);
+				BusinessDirectorySql.SelectRow("select name_id,po_addr_1,po_addr_2,po_suburb,po_pcode,web_url,   service_desc,company_desc,category_1,category_2,category_3,category_4,   pay_cash,pay_cheque,pay_eftpos,pay_visa,pay_master,pay_amex,pay_bpay,pay_ppal,   status_ind,user_id,password,ebulletin_ind,search_string,heard_about,company_name,email_address,telephone     from sr_bus_dir_dets_pending    where name_id = ", ll_name_id, lv_pending, BusinessDirectorySql.ColumnTypes(BusinessDirectorySql.LongColumn, 29));
+				ll_name_id = BusinessDirectorySql.LongAt(lv_pending, 0);
 				ls_po_addr_1 = BusinessDirectorySql.StringAt(lv_pending, 1);
 				ls_po_addr_2 = BusinessDirectorySql.StringAt(lv_pending, 2);
 				ls_po_suburb = BusinessDirectorySql.StringAt(lv_pending, 3);
@@ -320,7 +320,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 					ls_company_name = BusinessDirectorySql.EmptyIfNull(ls_company_name);
 					ls_email_address = BusinessDirectorySql.EmptyIfNull(ls_email_address);
 					ls_telephone = BusinessDirectorySql.EmptyIfNull(ls_telephone);
-					lds_details.name_id = ls_name_id;
+					lds_details.name_id = ll_name_id;
 					lds_details.po_addr_1 = ls_po_addr_1;
 					lds_details.po_addr_2 = ls_po_addr_2;
 					lds_details.po_suburb = ls_po_suburb;
@@ -351,7 +351,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 					lds_details.business_logo = new PBString("");
 					lblob_blob.SetNull();
 					ls_result = new PBString("");
-					lblob_blob = BusinessDirectorySql.SelectBlob("selectblob business_logo     from sr_bus_dir_dets_pending    WHERE name_id = ", ls_name_id, lblob_blob);
+					lblob_blob = BusinessDirectorySql.SelectBlob("selectblob business_logo     from sr_bus_dir_dets_pending    WHERE name_id = ", ll_name_id, lblob_blob);
 					if( !(bool)PBSystemFunctions.IsNull((PBAny)lblob_blob) )
 					{
 						ll_base64_result = c__f_rs_base64_converter.f_rs_base64_converter(new PBString("E"), ref ls_result, ref lblob_blob, ref ls_data);
