@@ -19,7 +19,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
         PBString ls_user_type = PBString.DefaultValue;
         PBString lstr_message_text = PBString.DefaultValue;
         PBString ls_portal_id = PBString.DefaultValue;
-        PBBoolean ll_login_validated = PBBoolean.DefaultValue;
+        PBBoolean lb_login_validated = PBBoolean.DefaultValue;
 
         c__portal_login lstr_login_result = (c__portal_login)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__portal_login));
         c__ws_result lstr_ws_login_result = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
@@ -28,7 +28,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
         // Check User Authentication header
         // ***********************************
         lstr_login_result = PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
-        ll_login_validated = lstr_login_result.s_validated;
+        lb_login_validated = lstr_login_result.s_validated;
         ll_status = lstr_login_result.ws_status;
         lstr_message_text = lstr_login_result.ws_message;
         ls_user_type = lstr_login_result.s_user_type;
@@ -37,7 +37,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 
         // If not authenticated return error message - otherwise proceed
 
-        if ((bool)(ll_login_validated == new PBBoolean(false)))
+        if ((bool)(lb_login_validated == new PBBoolean(false)))
         {
             lstr_ws_login_result.ws_status = ll_status;
             lstr_ws_login_result.ws_message = lstr_message_text;
