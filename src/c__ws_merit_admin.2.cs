@@ -31,7 +31,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		PBString screen = PBString.DefaultValue;
 		PBString ws_message = PBString.DefaultValue;
 		PBString edms_ticket = PBString.DefaultValue;
-		PBString lb_edms_integration = PBString.DefaultValue;
+		PBString ls_edms_integration = PBString.DefaultValue;
 		PBString ls_div = PBString.DefaultValue;
 		PBString ls_dept = PBString.DefaultValue;
 		PBString ls_insurance = PBString.DefaultValue;
@@ -780,8 +780,8 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 	 		PBSQL.Close(PBSession.CurrentSession.rtthis, icl_availability);
 			//If using DorsaRix then need to authenticate this user
 
-	 		lb_edms_integration = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString(@"DocMgmt"), new PBString(@"System"), new PBString(@"None"));
-	 		if ((bool)(PBSystemFunctions.Upper(lb_edms_integration) == ( new PBString(@"DORSARIX") )))
+	 		ls_edms_integration = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString(@"DocMgmt"), new PBString(@"System"), new PBString(@"None"));
+	 		if ((bool)(PBSystemFunctions.Upper(ls_edms_integration) == ( new PBString(@"DORSARIX") )))
 	 		{
 	 			lst_edms = PBSystemFunctions.PBClone(c__f_rs_dorsarix_login.f_rs_dorsarix_login(user_id));
 	 			edms_ticket = lst_edms.dorsarix_ticket;
