@@ -13,7 +13,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     #region Auto-Generated Functions
     [PBFunction("ws_update_officer_options", PBModifier.None, PBFunctionType.Function)]
     public virtual c__ws_result ws_update_officer_options (PBString user_id, PBString password, c__officer_options_input options_input) {
-    	PBLong lb_result = PBLong.DefaultValue;
+    	PBLong ll_status = PBLong.DefaultValue;
     	PBLong ll_new_exp_filter = PBLong.DefaultValue;
     	PBLong ll_new_task_filter = PBLong.DefaultValue;
     	PBLong ll_cnt = PBLong.DefaultValue;
@@ -65,10 +65,10 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     	IPBValue[] lva_sqlselect;
     	login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
     	lb_valid = login_result.validated;
-    	lb_result = login_result.ws_status;
+    	ll_status = login_result.ws_status;
     	ls_message = login_result.ws_message;
     	if ((bool)(lb_valid == new PBBoolean(false))) {
-    		ws_result.ws_status = lb_result;
+    		ws_result.ws_status = ll_status;
     		ws_result.ws_message = ls_message;
     		return ws_result; //$<return> c__ws_merit_admin.ws_update_officer_options() -> c__ws_result
     	}
