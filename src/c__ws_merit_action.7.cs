@@ -9,7 +9,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 		c__nvo_interval nvo_interval_obj = default(c__nvo_interval);
 		PBDateTime date_completed = default(PBDateTime);
 		PBInt adj_type = default(PBInt);
-		PBLong ls_pos = default(PBLong);
+		PBLong ll_pos = default(PBLong);
 		PBString message = default(PBString);
 		PBBoolean ib_valid = default(PBBoolean);
 		c__login_result lstr_login_result = default(c__login_result);
@@ -37,8 +37,8 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 		}
 		// Pos is 1-based and returns 0 when the text is absent, so any message containing
 		// "database" stops the application's transaction, whether or not the login validated.
-		ls_pos = PBSystemFunctions.Pos(message, "database");
-		if (ls_pos != 0) {
+		ll_pos = PBSystemFunctions.Pos(message, "database");
+		if (ll_pos != 0) {
 			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return date_completed;
