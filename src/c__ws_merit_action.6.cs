@@ -18,7 +18,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {// 'ws_merit_action
 		PBLong pos_mins = PBLong.DefaultValue;
 		PBLong ll_posn = PBLong.DefaultValue;
 		PBLong ll_act = PBLong.DefaultValue;
-		PBLong ls_inc_ias = PBLong.DefaultValue;
+		PBLong ll_inc_ias = PBLong.DefaultValue;
 		PBLong ll_err = PBLong.DefaultValue;
 		PBString message_string = PBString.DefaultValue;
 		PBString new_service = PBString.DefaultValue;
@@ -212,7 +212,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {// 'ws_merit_action
 
 		ll_err = new PBInt(0);
 
-		ls_inc_ias = new PBInt(0);
+		ll_inc_ias = new PBInt(0);
 
 		// AutoCommit is switched off so that the delete can be committed or rolled back as one
 		// unit.
@@ -234,11 +234,11 @@ public partial class c__ws_merit_action : PBNonVisualObject {// 'ws_merit_action
 				PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, P_Statement, new IPBValue[] {request_id, ll_posn}, c__traveller.GetCurrentApplication().sqlca);
 			} // END Delete
 
-			ls_inc_ias = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			ll_inc_ias = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
 			// SQLCode 0 means the delete succeeded. On any other code the delete is rolled back
-			// and ls_inc_ias stays non-zero, so the insert below does not run.
-			if (ls_inc_ias == new PBInt(0)) {
+			// and ll_inc_ias stays non-zero, so the insert below does not run.
+			if (ll_inc_ias == new PBInt(0)) {
 				PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 			} else {
@@ -246,9 +246,9 @@ public partial class c__ws_merit_action : PBNonVisualObject {// 'ws_merit_action
 			}
 		}
 
-		// ls_inc_ias is still 0 here when nothing existed at the position, because no delete was
+		// ll_inc_ias is still 0 here when nothing existed at the position, because no delete was
 		// attempted.
-		if (ls_inc_ias == new PBInt(0)) {
+		if (ll_inc_ias == new PBInt(0)) {
 			{ // BEGIN Insert
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 				// ls_notify (an empty string) fills both acknowledge_code and
