@@ -13,7 +13,7 @@ public partial class c__ws_merit_action: PBNonVisualObject
     [PBFunction("ws_change_act_priority", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__ws_result ws_change_act_priority(PBString user_id, PBString password, PBLong request_id, PBLong action_id, PBString new_priority_code, PBString comments)
  {
-	PBLong ls_status=PBLong.DefaultValue;
+	PBLong ll_status=PBLong.DefaultValue;
 PBLong li_pos=PBLong.DefaultValue;
 PBString ls_msg=PBString.DefaultValue;
 PBString ls_err=PBString.DefaultValue;
@@ -44,11 +44,11 @@ lwsr_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, p
 
 
 lb_rc = lwsr_login.validated;
-ls_status = lwsr_login.ws_status;
+ll_status = lwsr_login.ws_status;
 ls_msg = lwsr_login.ws_message;
 if (lb_rc == new PBBoolean(false))
 {
-lwsr_return.ws_status = ls_status;
+lwsr_return.ws_status = ll_status;
 lwsr_return.ws_message = ls_msg;
 
 }
