@@ -12,7 +12,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
     [PBFunction("ws_get_officer_filters", Modifier = PBModifier.Public)]
     public virtual c__filter_list ws_get_officer_filters (PBString user_id, PBString password, PBString filter_type)
     {
-        PBLong ls_status = PBLong.DefaultValue;
+        PBLong ll_status = PBLong.DefaultValue;
         PBLong ll_pos = PBLong.DefaultValue;
         PBString ls_message = PBString.DefaultValue;
         PBString ls_responsible_code = PBString.DefaultValue;
@@ -21,12 +21,12 @@ public partial class c__ws_merit_action : PBNonVisualObject
         c__login_result results = (c__login_result)((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
         results = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         lb_valid = results.validated;
-        ls_status = results.ws_status;
+        ll_status = results.ws_status;
         ls_message = results.ws_message;
         // A failed login returns a fresh filter list carrying only the login status and message.
         if (lb_valid == new PBBoolean(false))
         {
-            lds_filter_list.ws_status = ls_status;
+            lds_filter_list.ws_status = ll_status;
             lds_filter_list.ws_message = ls_message;
         }
         else
