@@ -7,7 +7,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 
 	[PBFunction("ws_get_officer_options", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__officer_options ws_get_officer_options(PBString user_id, PBString password) {
-		PBLong ls_status = PBLong.DefaultValue;
+		PBLong ll_status = PBLong.DefaultValue;
 		PBLong ll_task_filter_no = PBLong.DefaultValue;
 		PBLong ll_req_filter_no = PBLong.DefaultValue;
 		PBLong ll_filter_no = PBLong.DefaultValue;
@@ -43,11 +43,11 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 		ann_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		
 		validated = ann_login_result.validated;
-		ls_status = ann_login_result.ws_status;
+		ll_status = ann_login_result.ws_status;
 		ls_message = ann_login_result.ws_message;
 		// A failed login returns without touching the database lookups below.
 		if ((bool) (validated == new PBBoolean(false))) {
-			ann_officer_options.ws_status = ls_status;
+			ann_officer_options.ws_status = ll_status;
 			ann_officer_options.ws_message = ls_message;
 		} else {
 			IPBValue[] ipbva2 = new IPBValue[6];
@@ -259,7 +259,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 	/// </summary>
 	[PBFunction("ws_get_start_screens", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__screen_list ws_get_start_screens(PBString user_id, PBString password) {
-		PBLong ls_status = PBLong.DefaultValue;
+		PBLong ll_status = PBLong.DefaultValue;
 		PBLong ll_help = PBLong.DefaultValue;
 		PBString ls_message = PBString.DefaultValue;
 		PBBoolean validated = PBBoolean.DefaultValue;
@@ -269,10 +269,10 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 		ann_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		
 		validated = ann_login_result.validated;
-		ls_status = ann_login_result.ws_status;
+		ll_status = ann_login_result.ws_status;
 		ls_message = ann_login_result.ws_message;
 		if ((bool) (validated == new PBBoolean(false))) {
-			ann_screen_list.ws_status = ls_status;
+			ann_screen_list.ws_status = ll_status;
 			ann_screen_list.ws_message = ls_message;
 		} else {
 			((c__screen_details) ann_screen_list.screen_dets[ann_screen_list.screen_dets.Extend((int) new PBInt(1))]).screen_code = new PBString("H");
