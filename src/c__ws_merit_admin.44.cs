@@ -51,7 +51,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 		Sybase.PowerBuilder.PBLong order_no = Sybase.PowerBuilder.PBLong.DefaultValue;
 		Sybase.PowerBuilder.PBDateTime ld_today = Sybase.PowerBuilder.PBDateTime.DefaultValue;
 		c__request_codes_1 ls_catalog = (c__request_codes_1)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__request_codes_1));
-		c__login_result ll_result = (c__login_result)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
+		c__login_result lstr_login_result = (c__login_result)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 		Sybase.PowerBuilder.PBTransaction sqlta;
 		Sybase.PowerBuilder.DB.DBCursor lu_priority_codes;
 		Sybase.PowerBuilder.DB.DBCursor lu_name_types;
@@ -62,10 +62,10 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 		Sybase.PowerBuilder.DB.DBCursor lu_closure_codes;
 
 		// The login result is cloned so the fields read below belong to this call's own copy.
-		ll_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
-		validated = ll_result.validated;
-		ws_status = ll_result.ws_status;
-		err_text = ll_result.ws_message;
+		lstr_login_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		validated = lstr_login_result.validated;
+		ws_status = lstr_login_result.ws_status;
+		err_text = lstr_login_result.ws_message;
 		// On a failed login only the status and message are copied. No database work is done, and
 		// every list and next_request_id in the returned catalog keep their default values.
 		if ((bool)(validated == new Sybase.PowerBuilder.PBBoolean(false))) {
