@@ -141,7 +141,7 @@ PBLong order_no=PBLong.DefaultValue;
 PBLong closure_cnt=PBLong.DefaultValue;
 PBLong lpos=PBLong.DefaultValue;
 PBBoolean validated=PBBoolean.DefaultValue;
-c__closure_codes_list ld_quick_code_list = (c__closure_codes_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__closure_codes_list));
+c__closure_codes_list lstr_quick_code_list = (c__closure_codes_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__closure_codes_list));
 c__login_result ds_login_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 DBCursor c1=null;
 ds_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login( user_id, password));
@@ -149,9 +149,9 @@ validated = ds_login_result.validated;
 ws_status = ds_login_result.ws_status;
 ls_message = ds_login_result.ws_message;
 if(new PBBoolean(false).Equals( validated)) {
-ld_quick_code_list.ws_status = ws_status;
-ld_quick_code_list.ws_message = ls_message;
-return ld_quick_code_list;
+lstr_quick_code_list.ws_status = ws_status;
+lstr_quick_code_list.ws_message = ls_message;
+return lstr_quick_code_list;
 }
 // Only rows whose system_type is 'QUICK' in any case are returned, in order_no order. The second
 // construction runs only if the first produced null.
@@ -178,11 +178,11 @@ if(new PBLong(0).Equals( c__traveller.GetCurrentApplication().sqlca.SQLCode)) {
 // set, so row n of the fetch fills entry n. For example, the third row fetched makes closure_cnt 3
 // and writes all five fields into entry 3.
 closure_cnt = closure_cnt + 1;
-((c__closure_codes_details)ld_quick_code_list.closure_code_dets[ld_quick_code_list.closure_code_dets.Extend((int)closure_cnt)]).order_no = order_no;
-((c__closure_codes_details)ld_quick_code_list.closure_code_dets[ld_quick_code_list.closure_code_dets.Extend((int)closure_cnt)]).quick_description = ls_description;
-((c__closure_codes_details)ld_quick_code_list.closure_code_dets[ld_quick_code_list.closure_code_dets.Extend((int)closure_cnt)]).service_code = ls_service;
-((c__closure_codes_details)ld_quick_code_list.closure_code_dets[ld_quick_code_list.closure_code_dets.Extend((int)closure_cnt)]).request_code = ls_request;
-((c__closure_codes_details)ld_quick_code_list.closure_code_dets[ld_quick_code_list.closure_code_dets.Extend((int)closure_cnt)]).function_code = ls_function;
+((c__closure_codes_details)lstr_quick_code_list.closure_code_dets[lstr_quick_code_list.closure_code_dets.Extend((int)closure_cnt)]).order_no = order_no;
+((c__closure_codes_details)lstr_quick_code_list.closure_code_dets[lstr_quick_code_list.closure_code_dets.Extend((int)closure_cnt)]).quick_description = ls_description;
+((c__closure_codes_details)lstr_quick_code_list.closure_code_dets[lstr_quick_code_list.closure_code_dets.Extend((int)closure_cnt)]).service_code = ls_service;
+((c__closure_codes_details)lstr_quick_code_list.closure_code_dets[lstr_quick_code_list.closure_code_dets.Extend((int)closure_cnt)]).request_code = ls_request;
+((c__closure_codes_details)lstr_quick_code_list.closure_code_dets[lstr_quick_code_list.closure_code_dets.Extend((int)closure_cnt)]).function_code = ls_function;
 }
 }while(new PBLong(0).Equals( c__traveller.GetCurrentApplication().sqlca.SQLCode));
 // The cursor is closed after the loop, whether it ended at the last row or on an error.
@@ -191,7 +191,7 @@ lpos = PBSystemFunctions.Pos( ls_message, new PBString("database"));
 if(!new PBLong(0).Equals( lpos)) {
 PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 }
-return ld_quick_code_list;
+return lstr_quick_code_list;
 	}
 
 
