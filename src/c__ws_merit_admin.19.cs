@@ -36,11 +36,11 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 		c__login_result ds =  (c__login_result) ((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 		DBCursor c_get_faclity = null;
 		DBCursor c_get_faclity_like = null;
-		IPBValue[] sqlca8;
-		IPBValue[] sqlca9;
-		IPBValue[] sqlca10;
-		IPBValue[] sqlca11;
-		IPBValue[] sqlca12;
+		IPBValue[] lv_type_code;
+		IPBValue[] lv_facility_like;
+		IPBValue[] lv_officer_like;
+		IPBValue[] lv_facility;
+		IPBValue[] lv_officer;
 		// ===== END METHOD SCOPE =====
 		
 		
@@ -79,10 +79,10 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 			// without the type condition.
 			if ((bool)(facility_type != new Sybase.PowerBuilder.PBString("")))
 			{
-				sqlca8 = new IPBValue[] {facility_type_code};
+				lv_type_code = new IPBValue[] {facility_type_code};
 				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select code_code " +
-				"    from sr_common_codes " + "   where upper (code_desc)= upper (", ")   and code_type = '37' "}, new IPBValue[]{facility_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{facility_type}, sqlca8, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-				facility_type_code = (Sybase.PowerBuilder.PBString)sqlca8[0];
+				"    from sr_common_codes " + "   where upper (code_desc)= upper (", ")   and code_type = '37' "}, new IPBValue[]{facility_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{facility_type}, lv_type_code, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				facility_type_code = (Sybase.PowerBuilder.PBString)lv_type_code[0];
 				if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(facility_type_code))
 				{
 					facility_type_code = new Sybase.PowerBuilder.PBString("");
@@ -137,14 +137,14 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 				{
 					// The array is rebuilt on every pass so the fetch gets the current variables
 					// as its targets.
-					sqlca9 = new IPBValue[]{facility_id, address_id, facility_name, facility_desc, officer_code, type_desc};
-					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_get_faclity_like, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, sqlca9);
-					facility_id = (Sybase.PowerBuilder.PBLong)sqlca9[0];
-					address_id = (Sybase.PowerBuilder.PBLong)sqlca9[1];
-					facility_name = (Sybase.PowerBuilder.PBString)sqlca9[2];
-					facility_desc = (Sybase.PowerBuilder.PBString)sqlca9[3];
-					officer_code = (Sybase.PowerBuilder.PBString)sqlca9[4];
-					type_desc = (Sybase.PowerBuilder.PBString)sqlca9[5];
+					lv_facility_like = new IPBValue[]{facility_id, address_id, facility_name, facility_desc, officer_code, type_desc};
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_get_faclity_like, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_facility_like);
+					facility_id = (Sybase.PowerBuilder.PBLong)lv_facility_like[0];
+					address_id = (Sybase.PowerBuilder.PBLong)lv_facility_like[1];
+					facility_name = (Sybase.PowerBuilder.PBString)lv_facility_like[2];
+					facility_desc = (Sybase.PowerBuilder.PBString)lv_facility_like[3];
+					officer_code = (Sybase.PowerBuilder.PBString)lv_facility_like[4];
+					type_desc = (Sybase.PowerBuilder.PBString)lv_facility_like[5];
 					// Only a successful fetch adds an entry. A row is stored only when the fetch
 					// set SQLCode to 0.
 					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
@@ -168,12 +168,12 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 						{
 							emp_surname = new Sybase.PowerBuilder.PBString("");
 							emp_given = new Sybase.PowerBuilder.PBString("");
-							sqlca10 = new IPBValue[]{emp_surname, emp_given};
+							lv_officer_like = new IPBValue[]{emp_surname, emp_given};
 							// This lookup runs on tr, while the cursor runs on the application's
 							// sqlca.
-							PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select surname,given_names " + "    from sr_responsible " + "   where responsible_code = ", " "}, new IPBValue[]{officer_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{officer_code}, sqlca10, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, tr);
-							emp_surname = (Sybase.PowerBuilder.PBString)sqlca10[0];
-							emp_given = (Sybase.PowerBuilder.PBString)sqlca10[1];
+							PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select surname,given_names " + "    from sr_responsible " + "   where responsible_code = ", " "}, new IPBValue[]{officer_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{officer_code}, lv_officer_like, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, tr);
+							emp_surname = (Sybase.PowerBuilder.PBString)lv_officer_like[0];
+							emp_given = (Sybase.PowerBuilder.PBString)lv_officer_like[1];
 							if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(emp_surname))
 							{
 								emp_surname = new Sybase.PowerBuilder.PBString("");
@@ -237,14 +237,14 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 				// row, adds nothing.
 				do
 				{
-					sqlca11 = new IPBValue[]{facility_id, address_id, facility_name, type_desc, officer_code, facility_desc};
-					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_get_faclity, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, sqlca11);
-					facility_id = (Sybase.PowerBuilder.PBLong)sqlca11[0];
-					address_id = (Sybase.PowerBuilder.PBLong)sqlca11[1];
-					facility_name = (Sybase.PowerBuilder.PBString)sqlca11[2];
-					type_desc = (Sybase.PowerBuilder.PBString)sqlca11[3];
-					officer_code = (Sybase.PowerBuilder.PBString)sqlca11[4];
-					facility_desc = (Sybase.PowerBuilder.PBString)sqlca11[5];
+					lv_facility = new IPBValue[]{facility_id, address_id, facility_name, type_desc, officer_code, facility_desc};
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_get_faclity, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_facility);
+					facility_id = (Sybase.PowerBuilder.PBLong)lv_facility[0];
+					address_id = (Sybase.PowerBuilder.PBLong)lv_facility[1];
+					facility_name = (Sybase.PowerBuilder.PBString)lv_facility[2];
+					type_desc = (Sybase.PowerBuilder.PBString)lv_facility[3];
+					officer_code = (Sybase.PowerBuilder.PBString)lv_facility[4];
+					facility_desc = (Sybase.PowerBuilder.PBString)lv_facility[5];
 					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 					{
 						
@@ -260,10 +260,10 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 						{
 							emp_surname = new Sybase.PowerBuilder.PBString("");
 							emp_given = new Sybase.PowerBuilder.PBString("");
-							sqlca12 = new IPBValue[]{emp_surname, emp_given};
-							PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select surname,given_names " + "    from sr_responsible " + "   where responsible_code = ", " "}, new IPBValue[]{officer_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{officer_code}, sqlca12, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, tr);
-							emp_surname = (Sybase.PowerBuilder.PBString)sqlca12[0];
-							emp_given = (Sybase.PowerBuilder.PBString)sqlca12[1];
+							lv_officer = new IPBValue[]{emp_surname, emp_given};
+							PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select surname,given_names " + "    from sr_responsible " + "   where responsible_code = ", " "}, new IPBValue[]{officer_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{officer_code}, lv_officer, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, tr);
+							emp_surname = (Sybase.PowerBuilder.PBString)lv_officer[0];
+							emp_given = (Sybase.PowerBuilder.PBString)lv_officer[1];
 							if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(emp_surname))
 							{
 								emp_surname = new Sybase.PowerBuilder.PBString("");
