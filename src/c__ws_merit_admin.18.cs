@@ -40,7 +40,6 @@ public partial class c__ws_merit_admin : PBNonVisualObject
         {
             Sybase.PowerBuilder.IPBValue[] INSQLArray0 = new Sybase.PowerBuilder.IPBValue[1];
             INSQLArray0[0] = ls_responsible_code;
-            IntPtr nativeDCOMInterface0 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
             DBStatement sql_reference0 = new DBStatement(new string[] {
             "select responsible_code  " +
             "   from sr_responsible " +
@@ -52,13 +51,11 @@ public partial class c__ws_merit_admin : PBNonVisualObject
             DBStatement sql_reference1 = new DBStatement(sql_reference0, outvType0);
             Sybase.PowerBuilder.IPBValue[] INSQLArray1 = new Sybase.PowerBuilder.IPBValue[1];
             INSQLArray1[0] = user_id;
-            Sybase.PowerBuilder.IPBValue[] INSQLArray2 = INSQLArray1;
-            Sybase.PowerBuilder.IPBValue[] OUTSQLArray0 = INSQLArray0;
             PBDataType[] INDAType0 = new PBDataType[1];
             INDAType0[0] = PBDataType.String;
             // If the user has no sr_responsible row the output variable keeps its default, and the
             // read count below is then done with that value.
-            Sybase.PowerBuilder.DB.PBSQL.Select(nativeDCOMInterface0, sql_reference1, INSQLArray2, OUTSQLArray0, INDAType0, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sql_reference1, INSQLArray1, INSQLArray0, INDAType0, c__traveller.GetCurrentApplication().sqlca);
             ls_responsible_code = (PBString)INSQLArray0[0];
             ls_service = service;
             // An empty request or function means "ALL", and that same "ALL" is then used as the
@@ -118,8 +115,6 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 lst_help_notes.ws_message = new PBString("");
                 Sybase.PowerBuilder.IPBValue[] INSQLArray3 = new Sybase.PowerBuilder.IPBValue[1];
                 INSQLArray3[0] = ll_help_count;
-                IntPtr nativeDCOMInterface1 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-                Sybase.PowerBuilder.IPBValue[] OUTSQLArray1 = INSQLArray3;
                 DBStatement sql_reference2 = new DBStatement(new string[] {
                 "select count (responsible_code) " +
                 "   from sr_read_help " +
@@ -140,10 +135,9 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 INSQLArray4[1] = ls_service;
                 INSQLArray4[2] = ls_request;
                 INSQLArray4[3] = ls_function;
-                Sybase.PowerBuilder.IPBValue[] INSQLArray5 = INSQLArray4;
                 PBDataType[] INDAType1 = new PBDataType[1];
                 INDAType1[0] = PBDataType.Long;
-                Sybase.PowerBuilder.DB.PBSQL.Select(nativeDCOMInterface1, sql_reference3, INSQLArray5, OUTSQLArray1, INDAType1, c__traveller.GetCurrentApplication().sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sql_reference3, INSQLArray4, INSQLArray3, INDAType1, c__traveller.GetCurrentApplication().sqlca);
                 ll_help_count = (PBLong)INSQLArray3[0];
                 // Any matching sr_read_help row, whatever the count, means the user has read this
                 // help.
@@ -229,8 +223,6 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 Sybase.PowerBuilder.IPBValue[] INSQLArray6 = new Sybase.PowerBuilder.IPBValue[2];
                 INSQLArray6[0] = ls_facility_type_code;
                 INSQLArray6[1] = ls_facility_type_name;
-                IntPtr nativeDCOMInterface2 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-                DBCursor cursor0 = c1;
                 DBOutputVarInfo[] outvType2 = new DBOutputVarInfo[2];
                 outvType2[0] = new DBOutputVarInfo(false);
                 outvType2[1] = new DBOutputVarInfo(false);
@@ -238,7 +230,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 PBDataType[] INDAType2 = new PBDataType[2];
                 INDAType2[0] = PBDataType.String;
                 INDAType2[1] = PBDataType.String;
-                Sybase.PowerBuilder.DB.PBSQL.Fetch(nativeDCOMInterface2, cursor0, stmt_def0, INDAType2, INSQLArray6);
+                Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1, stmt_def0, INDAType2, INSQLArray6);
                 ls_facility_type_code = (PBString)INSQLArray6[0];
                 ls_facility_type_name = (PBString)INSQLArray6[1];
                 if ((c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))))
@@ -301,8 +293,6 @@ public partial class c__ws_merit_admin : PBNonVisualObject
             {
                 Sybase.PowerBuilder.IPBValue[] INSQLArray7 = new Sybase.PowerBuilder.IPBValue[1];
                 INSQLArray7[0] = chk_oride;
-                IntPtr nativeDCOMInterface3 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-                Sybase.PowerBuilder.IPBValue[] OUTSQLArray2 = INSQLArray7;
                 DBStatement sql_reference4 = new DBStatement(new string[] {
                 "select oride_ind  " + 
                 "   from sr_request_fncts " + 
@@ -320,10 +310,9 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 INSQLArray8[0] = service;
                 INSQLArray8[1] = request;
                 INSQLArray8[2] = func;
-                Sybase.PowerBuilder.IPBValue[] INSQLArray9 = INSQLArray8;
                 PBDataType[] INDAType3 = new PBDataType[1];
                 INDAType3[0] = PBDataType.String;
-                Sybase.PowerBuilder.DB.PBSQL.Select(nativeDCOMInterface3, sql_reference5, INSQLArray9, OUTSQLArray2, INDAType3, c__traveller.GetCurrentApplication().sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sql_reference5, INSQLArray8, INSQLArray7, INDAType3, c__traveller.GetCurrentApplication().sqlca);
                 chk_oride = (PBString)INSQLArray7[0];
                 // A missing or blank oride_ind counts as "N", which sends the check to the rows
                 // that are not tied to one function.
@@ -350,8 +339,6 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 aft_func_code = new PBString(" ");
                 Sybase.PowerBuilder.IPBValue[] INSQLArray10 = new Sybase.PowerBuilder.IPBValue[1];
                 INSQLArray10[0] = ll_aft_count;
-                IntPtr nativeDCOMInterface4 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-                Sybase.PowerBuilder.IPBValue[] OUTSQLArray3 = INSQLArray10;
                 // li_after_pos_no is never assigned in this method, so both counts match
                 // after_pos_no on its PBInt default value.
                 DBStatement sql_reference6 = new DBStatement(new string[] {
@@ -377,18 +364,15 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 INSQLArray11[2] = li_after_pos_no;
                 INSQLArray11[3] = lfunc_code;
                 INSQLArray11[4] = aft_func_code;
-                Sybase.PowerBuilder.IPBValue[] INSQLArray12 = INSQLArray11;
                 PBDataType[] INDAType4 = new PBDataType[1];
                 INDAType4[0] = PBDataType.Long;
-                Sybase.PowerBuilder.DB.PBSQL.Select(nativeDCOMInterface4, sql_reference7, INSQLArray12, OUTSQLArray3, INDAType4, c__traveller.GetCurrentApplication().sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sql_reference7, INSQLArray11, INSQLArray10, INDAType4, c__traveller.GetCurrentApplication().sqlca);
                 ll_aft_count = (PBLong)INSQLArray10[0];
             }
             else
             {
                 Sybase.PowerBuilder.IPBValue[] INSQLArray13 = new Sybase.PowerBuilder.IPBValue[1];
                 INSQLArray13[0] = ll_aft_count;
-                IntPtr nativeDCOMInterface5 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-                Sybase.PowerBuilder.IPBValue[] OUTSQLArray4 = INSQLArray13;
                 // An override other than "N" restricts the count to rows for exactly this
                 // function.
                 DBStatement sql_reference8 = new DBStatement(new string[] {
@@ -411,10 +395,9 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 INSQLArray14[1] = request;
                 INSQLArray14[2] = func;
                 INSQLArray14[3] = li_after_pos_no;
-                Sybase.PowerBuilder.IPBValue[] INSQLArray15 = INSQLArray14;
                 PBDataType[] INDAType5 = new PBDataType[1];
                 INDAType5[0] = PBDataType.Long;
-                Sybase.PowerBuilder.DB.PBSQL.Select(nativeDCOMInterface5, sql_reference9, INSQLArray15, OUTSQLArray4, INDAType5, c__traveller.GetCurrentApplication().sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sql_reference9, INSQLArray14, INSQLArray13, INDAType5, c__traveller.GetCurrentApplication().sqlca);
                 ll_aft_count = (PBLong)INSQLArray13[0];
             }
             // Any matching profile row, one or more, means the step has a follow-on workflow.
