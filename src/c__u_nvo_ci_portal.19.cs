@@ -73,20 +73,20 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
         PBDecimal lc_credit_limit = new PBDecimal(0m, 2);
         PBDecimal lc_current_balance = new PBDecimal(0m, 2);
         c__pr_assoc_details_list la_lookup_list = (c__pr_assoc_details_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__pr_assoc_details_list));
-        DBCursor msg_c1 = null;
-        DBCursor msg_c2 = null;
-        DBCursor msg_c11 = null;
-        DBCursor msg_c12 = null;
-        DBCursor msg_c5 = null;
-        DBCursor msg_c6 = null;
-        DBCursor msg_c7 = null;
-        DBCursor msg_c8 = null;
-        DBCursor msg_c13 = null;
-        DBCursor msg_c14 = null;
-        DBCursor msg_c17 = null;
-        DBCursor msg_c18 = null;
-        DBCursor msg_c15 = null;
-        DBCursor msg_c16 = null;
+        DBCursor c1 = null;
+        DBCursor c2 = null;
+        DBCursor c11 = null;
+        DBCursor c12 = null;
+        DBCursor c5 = null;
+        DBCursor c6 = null;
+        DBCursor c7 = null;
+        DBCursor c8 = null;
+        DBCursor c13 = null;
+        DBCursor c14 = null;
+        DBCursor c17 = null;
+        DBCursor c18 = null;
+        DBCursor c15 = null;
+        DBCursor c16 = null;
 
         ld_null_date.SetNull();
         // type_text is bound as the association_type value in every query.
@@ -127,14 +127,14 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                 // The string pieces are joined around the bound values in order: date, key,
                 // association type. Only animals whose disposal_desc is Active or Moved are
                 // listed.
-                msg_c1 = new DBCursor("__DBVARPrefix_c1", new string[]{"   Select aniMaster.animal_ctr,aniMaster.animal_class,aniMaster.animal_type,aniMaster.breed_desc,   aniMaster.colour_desc,aniMaster.animal_name,aniMaster.gender,aniMaster.licence_no,   aniMaster.disposal_desc    From aniMaster (NOLOCK)   join nucAssociation (NOLOCK)on aniMaster.animal_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    and aniMaster.disposal_desc in ('Active','Moved')   "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
+                c1 = new DBCursor("__DBVARPrefix_c1", new string[]{"   Select aniMaster.animal_ctr,aniMaster.animal_class,aniMaster.animal_type,aniMaster.breed_desc,   aniMaster.colour_desc,aniMaster.animal_name,aniMaster.gender,aniMaster.licence_no,   aniMaster.disposal_desc    From aniMaster (NOLOCK)   join nucAssociation (NOLOCK)on aniMaster.animal_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    and aniMaster.disposal_desc in ('Active','Moved')   "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
                 // If the cursor object is null, it is built once more with the same statement.
-                if ((msg_c1 == null))
+                if ((c1 == null))
                 {
-                    msg_c1 = new DBCursor("__DBVARPrefix_c1", new string[]{"   Select aniMaster.animal_ctr,aniMaster.animal_class,aniMaster.animal_type,aniMaster.breed_desc,   aniMaster.colour_desc,aniMaster.animal_name,aniMaster.gender,aniMaster.licence_no,   aniMaster.disposal_desc    From aniMaster (NOLOCK)   join nucAssociation (NOLOCK)on aniMaster.animal_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    and aniMaster.disposal_desc in ('Active','Moved')   "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
+                    c1 = new DBCursor("__DBVARPrefix_c1", new string[]{"   Select aniMaster.animal_ctr,aniMaster.animal_class,aniMaster.animal_type,aniMaster.breed_desc,   aniMaster.colour_desc,aniMaster.animal_name,aniMaster.gender,aniMaster.licence_no,   aniMaster.disposal_desc    From aniMaster (NOLOCK)   join nucAssociation (NOLOCK)on aniMaster.animal_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    and aniMaster.disposal_desc in ('Active','Moved')   "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c1);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, c1);
                 // The fetch loop runs until SQLCode is not 0. That means 100 when there are no
                 // more rows, or a negative value on a database error. Rows fetched before an error
                 // are still returned.
@@ -144,7 +144,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     // The current values are passed in as output slots. After the fetch, they are
                     // read back by position, so this order must match the select list.
                     IPBValue[] la_values = new IPBValue[]{li_item_ctr, ls_animal_class, ls_animal_type, ls_breed_desc, ls_colour_desc, ls_animal_name, ls_gender, ls_licence_no, ls_disposal_desc};
-                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, la_values);
                     li_item_ctr = (PBLong)la_values[0];
                     ls_animal_class = (PBString)la_values[1];
                     ls_animal_type = (PBString)la_values[2];
@@ -225,24 +225,24 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 // The cursor is closed after the loop ends, whether it ended at the last row or on
                 // an error.
-                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c1);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, c1);
             }
             else
             {
                 // Reverse direction: the given key is matched against key2, and animals are joined
                 // on key1.
-                msg_c2 = new DBCursor("__DBVARPrefix_c2", new string[]{"   Select aniMaster.animal_ctr,aniMaster.animal_class,aniMaster.animal_type,aniMaster.breed_desc,   aniMaster.colour_desc,aniMaster.animal_name,aniMaster.gender,aniMaster.licence_no,   aniMaster.disposal_desc    From aniMaster (NOLOCK)   join nucAssociation (NOLOCK)on aniMaster.animal_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    and aniMaster.disposal_desc in ('Active','Moved')   "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
-                if ((msg_c2 == null))
+                c2 = new DBCursor("__DBVARPrefix_c2", new string[]{"   Select aniMaster.animal_ctr,aniMaster.animal_class,aniMaster.animal_type,aniMaster.breed_desc,   aniMaster.colour_desc,aniMaster.animal_name,aniMaster.gender,aniMaster.licence_no,   aniMaster.disposal_desc    From aniMaster (NOLOCK)   join nucAssociation (NOLOCK)on aniMaster.animal_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    and aniMaster.disposal_desc in ('Active','Moved')   "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
+                if ((c2 == null))
                 {
-                    msg_c2 = new DBCursor("__DBVARPrefix_c2", new string[]{"   Select aniMaster.animal_ctr,aniMaster.animal_class,aniMaster.animal_type,aniMaster.breed_desc,   aniMaster.colour_desc,aniMaster.animal_name,aniMaster.gender,aniMaster.licence_no,   aniMaster.disposal_desc    From aniMaster (NOLOCK)   join nucAssociation (NOLOCK)on aniMaster.animal_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    and aniMaster.disposal_desc in ('Active','Moved')   "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
+                    c2 = new DBCursor("__DBVARPrefix_c2", new string[]{"   Select aniMaster.animal_ctr,aniMaster.animal_class,aniMaster.animal_type,aniMaster.breed_desc,   aniMaster.colour_desc,aniMaster.animal_name,aniMaster.gender,aniMaster.licence_no,   aniMaster.disposal_desc    From aniMaster (NOLOCK)   join nucAssociation (NOLOCK)on aniMaster.animal_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    and aniMaster.disposal_desc in ('Active','Moved')   "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c2);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, c2);
                 li_sqlcode = 0;
                 while ((li_sqlcode == 0))
                 {
                     IPBValue[] la_values = new IPBValue[]{li_item_ctr, ls_animal_class, ls_animal_type, ls_breed_desc, ls_colour_desc, ls_animal_name, ls_gender, ls_licence_no, ls_disposal_desc};
-                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, c2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, la_values);
                     li_item_ctr = (PBLong)la_values[0];
                     ls_animal_class = (PBString)la_values[1];
                     ls_animal_type = (PBString)la_values[2];
@@ -312,7 +312,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 }
 
-                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c2);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, c2);
             }
 
         }
@@ -327,20 +327,20 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
             la_lookup_list.field_txt[la_lookup_list.field_txt.Extend(3)] = "Address Ctr";
             if (((li_type_cd == 1) || (li_type_cd == 2)))
             {
-                msg_c11 = new DBCursor("__DBVARPrefix_c11", new string[]{"   Select nucAddress.address_ctr,nucAddress.property_no,nucAddress.address_detail,nucAddress.locality_name,nucAddress.postcode    From nucAddress (NOLOCK)   join nucAssociation (NOLOCK)on nucAddress.address_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
-                if ((msg_c11 == null))
+                c11 = new DBCursor("__DBVARPrefix_c11", new string[]{"   Select nucAddress.address_ctr,nucAddress.property_no,nucAddress.address_detail,nucAddress.locality_name,nucAddress.postcode    From nucAddress (NOLOCK)   join nucAssociation (NOLOCK)on nucAddress.address_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
+                if ((c11 == null))
                 {
-                    msg_c11 = new DBCursor("__DBVARPrefix_c11", new string[]{"   Select nucAddress.address_ctr,nucAddress.property_no,nucAddress.address_detail,nucAddress.locality_name,nucAddress.postcode    From nucAddress (NOLOCK)   join nucAssociation (NOLOCK)on nucAddress.address_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
+                    c11 = new DBCursor("__DBVARPrefix_c11", new string[]{"   Select nucAddress.address_ctr,nucAddress.property_no,nucAddress.address_detail,nucAddress.locality_name,nucAddress.postcode    From nucAddress (NOLOCK)   join nucAssociation (NOLOCK)on nucAddress.address_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c11);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, c11);
                 li_sqlcode = 0;
                 while ((li_sqlcode == 0))
                 {
                     // The three address text columns are address_detail, locality_name and
                     // postcode, in that order.
                     IPBValue[] la_values = new IPBValue[]{li_address_ctr, li_property_no, ls_addr_text1, ls_addr_text2, ls_addr_text3};
-                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c11, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, c11, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String}, la_values);
                     li_address_ctr = (PBLong)la_values[0];
                     li_property_no = (PBLong)la_values[1];
                     ls_addr_text1 = (PBString)la_values[2];
@@ -361,22 +361,22 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 }
 
-                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c11);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, c11);
             }
             else
             {
-                msg_c12 = new DBCursor("__DBVARPrefix_c12", new string[]{"   Select nucAddress.address_ctr,nucAddress.property_no,nucAddress.address_detail,nucAddress.locality_name,nucAddress.postcode    From nucAddress (NOLOCK)   join nucAssociation (NOLOCK)on nucAddress.address_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
-                if ((msg_c12 == null))
+                c12 = new DBCursor("__DBVARPrefix_c12", new string[]{"   Select nucAddress.address_ctr,nucAddress.property_no,nucAddress.address_detail,nucAddress.locality_name,nucAddress.postcode    From nucAddress (NOLOCK)   join nucAssociation (NOLOCK)on nucAddress.address_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
+                if ((c12 == null))
                 {
-                    msg_c12 = new DBCursor("__DBVARPrefix_c12", new string[]{"   Select nucAddress.address_ctr,nucAddress.property_no,nucAddress.address_detail,nucAddress.locality_name,nucAddress.postcode    From nucAddress (NOLOCK)   join nucAssociation (NOLOCK)on nucAddress.address_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
+                    c12 = new DBCursor("__DBVARPrefix_c12", new string[]{"   Select nucAddress.address_ctr,nucAddress.property_no,nucAddress.address_detail,nucAddress.locality_name,nucAddress.postcode    From nucAddress (NOLOCK)   join nucAssociation (NOLOCK)on nucAddress.address_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c12);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, c12);
                 li_sqlcode = 0;
                 while ((li_sqlcode == 0))
                 {
                     IPBValue[] la_values = new IPBValue[]{li_address_ctr, li_property_no, ls_addr_text1, ls_addr_text2, ls_addr_text3};
-                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c12, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, c12, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String}, la_values);
                     li_address_ctr = (PBLong)la_values[0];
                     li_property_no = (PBLong)la_values[1];
                     ls_addr_text1 = (PBString)la_values[2];
@@ -395,7 +395,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 }
 
-                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c12);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, c12);
             }
 
             // The upper bound of la_address_ctr is the number of addresses fetched. li_id starts
@@ -461,20 +461,20 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
             la_lookup_list.field_txt[la_lookup_list.field_txt.Extend(9)] = "Status";
             if (((li_type_cd == 1) || (li_type_cd == 2)))
             {
-                msg_c5 = new DBCursor("__DBVARPrefix_c5", new string[]{"   Select ramApplicationProcess.ram_process_ctr,ramApplicationProcess.ram_parent_ctr,ramApplicationProcess.ram_primary_group,   ramApplicationProcess.ram_primary_category,ramApplicationProcess.ram_id,ramApplicationProcess.ram_year,   ramApplicationProcess.ram_number,ramApplicationProcess.decision,ramApplicationProcess.status    From ramApplicationProcess (NOLOCK)   join nucAssociation (NOLOCK)on ramApplicationProcess.ram_process_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
-                if ((msg_c5 == null))
+                c5 = new DBCursor("__DBVARPrefix_c5", new string[]{"   Select ramApplicationProcess.ram_process_ctr,ramApplicationProcess.ram_parent_ctr,ramApplicationProcess.ram_primary_group,   ramApplicationProcess.ram_primary_category,ramApplicationProcess.ram_id,ramApplicationProcess.ram_year,   ramApplicationProcess.ram_number,ramApplicationProcess.decision,ramApplicationProcess.status    From ramApplicationProcess (NOLOCK)   join nucAssociation (NOLOCK)on ramApplicationProcess.ram_process_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
+                if ((c5 == null))
                 {
-                    msg_c5 = new DBCursor("__DBVARPrefix_c5", new string[]{"   Select ramApplicationProcess.ram_process_ctr,ramApplicationProcess.ram_parent_ctr,ramApplicationProcess.ram_primary_group,   ramApplicationProcess.ram_primary_category,ramApplicationProcess.ram_id,ramApplicationProcess.ram_year,   ramApplicationProcess.ram_number,ramApplicationProcess.decision,ramApplicationProcess.status    From ramApplicationProcess (NOLOCK)   join nucAssociation (NOLOCK)on ramApplicationProcess.ram_process_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
+                    c5 = new DBCursor("__DBVARPrefix_c5", new string[]{"   Select ramApplicationProcess.ram_process_ctr,ramApplicationProcess.ram_parent_ctr,ramApplicationProcess.ram_primary_group,   ramApplicationProcess.ram_primary_category,ramApplicationProcess.ram_id,ramApplicationProcess.ram_year,   ramApplicationProcess.ram_number,ramApplicationProcess.decision,ramApplicationProcess.status    From ramApplicationProcess (NOLOCK)   join nucAssociation (NOLOCK)on ramApplicationProcess.ram_process_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c5);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, c5);
                 li_sqlcode = 0;
                 while ((li_sqlcode == 0))
                 {
                     // Counters, year and number are fetched as longs and turned into strings for
                     // display. Only the string columns are defaulted when null.
                     IPBValue[] la_values = new IPBValue[]{li_ram_process_ctr, li_parent_ctr, ls_primary_group, ls_primary_category, ls_ram_id, li_ram_year, li_ram_number, ls_decision, ls_status};
-                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c5, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, c5, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
                     li_ram_process_ctr = (PBLong)la_values[0];
                     li_parent_ctr = (PBLong)la_values[1];
                     ls_primary_group = (PBString)la_values[2];
@@ -526,24 +526,24 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 }
 
-                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c5);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, c5);
             }
             else
             {
                 // Reverse direction: the given key is in key2, and applications are joined on
                 // key1.
-                msg_c6 = new DBCursor("__DBVARPrefix_c6", new string[]{"   Select ramApplicationProcess.ram_process_ctr,ramApplicationProcess.ram_parent_ctr,ramApplicationProcess.ram_primary_group,   ramApplicationProcess.ram_primary_category,ramApplicationProcess.ram_id,ramApplicationProcess.ram_year,   ramApplicationProcess.ram_number,ramApplicationProcess.decision,ramApplicationProcess.status    From ramApplicationProcess (NOLOCK)   join nucAssociation (NOLOCK)on ramApplicationProcess.ram_process_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
-                if ((msg_c6 == null))
+                c6 = new DBCursor("__DBVARPrefix_c6", new string[]{"   Select ramApplicationProcess.ram_process_ctr,ramApplicationProcess.ram_parent_ctr,ramApplicationProcess.ram_primary_group,   ramApplicationProcess.ram_primary_category,ramApplicationProcess.ram_id,ramApplicationProcess.ram_year,   ramApplicationProcess.ram_number,ramApplicationProcess.decision,ramApplicationProcess.status    From ramApplicationProcess (NOLOCK)   join nucAssociation (NOLOCK)on ramApplicationProcess.ram_process_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
+                if ((c6 == null))
                 {
-                    msg_c6 = new DBCursor("__DBVARPrefix_c6", new string[]{"   Select ramApplicationProcess.ram_process_ctr,ramApplicationProcess.ram_parent_ctr,ramApplicationProcess.ram_primary_group,   ramApplicationProcess.ram_primary_category,ramApplicationProcess.ram_id,ramApplicationProcess.ram_year,   ramApplicationProcess.ram_number,ramApplicationProcess.decision,ramApplicationProcess.status    From ramApplicationProcess (NOLOCK)   join nucAssociation (NOLOCK)on ramApplicationProcess.ram_process_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
+                    c6 = new DBCursor("__DBVARPrefix_c6", new string[]{"   Select ramApplicationProcess.ram_process_ctr,ramApplicationProcess.ram_parent_ctr,ramApplicationProcess.ram_primary_group,   ramApplicationProcess.ram_primary_category,ramApplicationProcess.ram_id,ramApplicationProcess.ram_year,   ramApplicationProcess.ram_number,ramApplicationProcess.decision,ramApplicationProcess.status    From ramApplicationProcess (NOLOCK)   join nucAssociation (NOLOCK)on ramApplicationProcess.ram_process_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c6);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, c6);
                 li_sqlcode = 0;
                 while ((li_sqlcode == 0))
                 {
                     IPBValue[] la_values = new IPBValue[]{li_ram_process_ctr, li_parent_ctr, ls_primary_group, ls_primary_category, ls_ram_id, li_ram_year, li_ram_number, ls_decision, ls_status};
-                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c6, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, c6, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
                     li_ram_process_ctr = (PBLong)la_values[0];
                     li_parent_ctr = (PBLong)la_values[1];
                     ls_primary_group = (PBString)la_values[2];
@@ -595,7 +595,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 }
 
-                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c6);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, c6);
             }
 
         }
@@ -613,18 +613,18 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
             la_lookup_list.field_txt[la_lookup_list.field_txt.Extend(7)] = "Current Balance";
             if (((li_type_cd == 1) || (li_type_cd == 2)))
             {
-                msg_c7 = new DBCursor("__DBVARPrefix_c7", new string[]{"   Select debAccount.debtor_ctr,debAccount.debtor_no,debAccount.debtor_type,debAccount.credit_status,   debAccount.terms_in_days,debAccount.credit_limit,debAccount.current_balance    From debAccount (NOLOCK)   join nucAssociation (NOLOCK)on debAccount.debtor_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
-                if ((msg_c7 == null))
+                c7 = new DBCursor("__DBVARPrefix_c7", new string[]{"   Select debAccount.debtor_ctr,debAccount.debtor_no,debAccount.debtor_type,debAccount.credit_status,   debAccount.terms_in_days,debAccount.credit_limit,debAccount.current_balance    From debAccount (NOLOCK)   join nucAssociation (NOLOCK)on debAccount.debtor_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
+                if ((c7 == null))
                 {
-                    msg_c7 = new DBCursor("__DBVARPrefix_c7", new string[]{"   Select debAccount.debtor_ctr,debAccount.debtor_no,debAccount.debtor_type,debAccount.credit_status,   debAccount.terms_in_days,debAccount.credit_limit,debAccount.current_balance    From debAccount (NOLOCK)   join nucAssociation (NOLOCK)on debAccount.debtor_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
+                    c7 = new DBCursor("__DBVARPrefix_c7", new string[]{"   Select debAccount.debtor_ctr,debAccount.debtor_no,debAccount.debtor_type,debAccount.credit_status,   debAccount.terms_in_days,debAccount.credit_limit,debAccount.current_balance    From debAccount (NOLOCK)   join nucAssociation (NOLOCK)on debAccount.debtor_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c7);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, c7);
                 li_sqlcode = 0;
                 while ((li_sqlcode == 0))
                 {
                     IPBValue[] la_values = new IPBValue[]{li_debtor_ctr, ls_debtor_no, ls_debtor_type, ls_credit_status, li_terms_in_days, lc_credit_limit, lc_current_balance};
-                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c7, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.Decimal,PBDataType.Decimal}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, c7, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.Decimal,PBDataType.Decimal}, la_values);
                     li_debtor_ctr = (PBLong)la_values[0];
                     ls_debtor_no = (PBString)la_values[1];
                     ls_debtor_type = (PBString)la_values[2];
@@ -678,24 +678,24 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 }
 
-                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c7);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, c7);
             }
             else
             {
                 // Reverse direction: the given key is in key2, and debtor accounts are joined on
                 // key1.
-                msg_c8 = new DBCursor("__DBVARPrefix_c8", new string[]{"   Select debAccount.debtor_ctr,debAccount.debtor_no,debAccount.debtor_type,debAccount.credit_status,   debAccount.terms_in_days,debAccount.credit_limit,debAccount.current_balance    From debAccount (NOLOCK)   join nucAssociation (NOLOCK)on debAccount.debtor_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
-                if ((msg_c8 == null))
+                c8 = new DBCursor("__DBVARPrefix_c8", new string[]{"   Select debAccount.debtor_ctr,debAccount.debtor_no,debAccount.debtor_type,debAccount.credit_status,   debAccount.terms_in_days,debAccount.credit_limit,debAccount.current_balance    From debAccount (NOLOCK)   join nucAssociation (NOLOCK)on debAccount.debtor_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
+                if ((c8 == null))
                 {
-                    msg_c8 = new DBCursor("__DBVARPrefix_c8", new string[]{"   Select debAccount.debtor_ctr,debAccount.debtor_no,debAccount.debtor_type,debAccount.credit_status,   debAccount.terms_in_days,debAccount.credit_limit,debAccount.current_balance    From debAccount (NOLOCK)   join nucAssociation (NOLOCK)on debAccount.debtor_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
+                    c8 = new DBCursor("__DBVARPrefix_c8", new string[]{"   Select debAccount.debtor_ctr,debAccount.debtor_no,debAccount.debtor_type,debAccount.credit_status,   debAccount.terms_in_days,debAccount.credit_limit,debAccount.current_balance    From debAccount (NOLOCK)   join nucAssociation (NOLOCK)on debAccount.debtor_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c8);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, c8);
                 li_sqlcode = 0;
                 while ((li_sqlcode == 0))
                 {
                     IPBValue[] la_values = new IPBValue[]{li_debtor_ctr, ls_debtor_no, ls_debtor_type, ls_credit_status, li_terms_in_days, lc_credit_limit, lc_current_balance};
-                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c8, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.Decimal,PBDataType.Decimal}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, c8, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.Decimal,PBDataType.Decimal}, la_values);
                     li_debtor_ctr = (PBLong)la_values[0];
                     ls_debtor_no = (PBString)la_values[1];
                     ls_debtor_type = (PBString)la_values[2];
@@ -745,7 +745,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 }
 
-                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c8);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, c8);
             }
 
         }
@@ -764,13 +764,13 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
             {
                 // The property queries compare date_ended with the database's getdate() instead of
                 // a bound date. Only the key and the association type are bound here.
-                msg_c13 = new DBCursor("__DBVARPrefix_c13", new string[]{"   Select nucProperty.property_no,nucProperty.assessment_no,nucProperty.bank_reference_no,nucProperty.status,nucProperty.charge_balance    From nucProperty (NOLOCK)   join nucAssociation (NOLOCK)on nucProperty.property_no = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_name_ctr, ls_join_sql}, transobj);
-                if ((msg_c13 == null))
+                c13 = new DBCursor("__DBVARPrefix_c13", new string[]{"   Select nucProperty.property_no,nucProperty.assessment_no,nucProperty.bank_reference_no,nucProperty.status,nucProperty.charge_balance    From nucProperty (NOLOCK)   join nucAssociation (NOLOCK)on nucProperty.property_no = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_name_ctr, ls_join_sql}, transobj);
+                if ((c13 == null))
                 {
-                    msg_c13 = new DBCursor("__DBVARPrefix_c13", new string[]{"   Select nucProperty.property_no,nucProperty.assessment_no,nucProperty.bank_reference_no,nucProperty.status,nucProperty.charge_balance    From nucProperty (NOLOCK)   join nucAssociation (NOLOCK)on nucProperty.property_no = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_name_ctr, ls_join_sql}, transobj);
+                    c13 = new DBCursor("__DBVARPrefix_c13", new string[]{"   Select nucProperty.property_no,nucProperty.assessment_no,nucProperty.bank_reference_no,nucProperty.status,nucProperty.charge_balance    From nucProperty (NOLOCK)   join nucAssociation (NOLOCK)on nucProperty.property_no = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c13);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, c13);
                 li_sqlcode = 0;
                 while ((li_sqlcode == 0))
                 {
@@ -778,7 +778,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     // reference, status, balance. charge_balance is read as text and shown as
                     // stored.
                     IPBValue[] la_values = new IPBValue[]{li_property_no, ls_assessment_no, li_bank_reference_no, ls_status, ls_charge_balance};
-                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c13, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, c13, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
                     li_property_no = (PBLong)la_values[0];
                     ls_assessment_no = (PBString)la_values[1];
                     li_bank_reference_no = (PBLong)la_values[2];
@@ -814,23 +814,23 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 }
 
-                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c13);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, c13);
             }
             else
             {
                 // Reverse direction: the given key is in key2, and properties are joined on key1.
-                msg_c14 = new DBCursor("__DBVARPrefix_c14", new string[]{"   Select nucProperty.property_no,nucProperty.assessment_no,nucProperty.bank_reference_no,nucProperty.status,nucProperty.charge_balance    From nucProperty (NOLOCK)   join nucAssociation (NOLOCK)on nucProperty.property_no = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_name_ctr, ls_join_sql}, transobj);
-                if ((msg_c14 == null))
+                c14 = new DBCursor("__DBVARPrefix_c14", new string[]{"   Select nucProperty.property_no,nucProperty.assessment_no,nucProperty.bank_reference_no,nucProperty.status,nucProperty.charge_balance    From nucProperty (NOLOCK)   join nucAssociation (NOLOCK)on nucProperty.property_no = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_name_ctr, ls_join_sql}, transobj);
+                if ((c14 == null))
                 {
-                    msg_c14 = new DBCursor("__DBVARPrefix_c14", new string[]{"   Select nucProperty.property_no,nucProperty.assessment_no,nucProperty.bank_reference_no,nucProperty.status,nucProperty.charge_balance    From nucProperty (NOLOCK)   join nucAssociation (NOLOCK)on nucProperty.property_no = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_name_ctr, ls_join_sql}, transobj);
+                    c14 = new DBCursor("__DBVARPrefix_c14", new string[]{"   Select nucProperty.property_no,nucProperty.assessment_no,nucProperty.bank_reference_no,nucProperty.status,nucProperty.charge_balance    From nucProperty (NOLOCK)   join nucAssociation (NOLOCK)on nucProperty.property_no = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c14);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, c14);
                 li_sqlcode = 0;
                 while ((li_sqlcode == 0))
                 {
                     IPBValue[] la_values = new IPBValue[]{li_property_no, ls_assessment_no, li_bank_reference_no, ls_status, ls_charge_balance};
-                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c14, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, c14, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
                     li_property_no = (PBLong)la_values[0];
                     ls_assessment_no = (PBString)la_values[1];
                     li_bank_reference_no = (PBLong)la_values[2];
@@ -864,7 +864,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 }
 
-                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c14);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, c14);
             }
 
         }
@@ -883,18 +883,18 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
             {
                 // This cursor fills data1 to data5 with the same property columns as the PR
                 // branch.
-                msg_c17 = new DBCursor("__DBVARPrefix_c17", new string[]{"   Select nucProperty.property_no,nucProperty.assessment_no,nucProperty.bank_reference_no,nucProperty.status,nucProperty.charge_balance    From nucProperty (NOLOCK)   join nucAssociation (NOLOCK)on nucProperty.property_no = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_name_ctr, ls_join_sql}, transobj);
-                if ((msg_c17 == null))
+                c17 = new DBCursor("__DBVARPrefix_c17", new string[]{"   Select nucProperty.property_no,nucProperty.assessment_no,nucProperty.bank_reference_no,nucProperty.status,nucProperty.charge_balance    From nucProperty (NOLOCK)   join nucAssociation (NOLOCK)on nucProperty.property_no = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_name_ctr, ls_join_sql}, transobj);
+                if ((c17 == null))
                 {
-                    msg_c17 = new DBCursor("__DBVARPrefix_c17", new string[]{"   Select nucProperty.property_no,nucProperty.assessment_no,nucProperty.bank_reference_no,nucProperty.status,nucProperty.charge_balance    From nucProperty (NOLOCK)   join nucAssociation (NOLOCK)on nucProperty.property_no = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_name_ctr, ls_join_sql}, transobj);
+                    c17 = new DBCursor("__DBVARPrefix_c17", new string[]{"   Select nucProperty.property_no,nucProperty.assessment_no,nucProperty.bank_reference_no,nucProperty.status,nucProperty.charge_balance    From nucProperty (NOLOCK)   join nucAssociation (NOLOCK)on nucProperty.property_no = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c17);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, c17);
                 li_sqlcode = 0;
                 while ((li_sqlcode == 0))
                 {
                     IPBValue[] la_values = new IPBValue[]{li_property_no, ls_assessment_no, li_bank_reference_no, ls_status, ls_charge_balance};
-                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c17, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, c17, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
                     li_property_no = (PBLong)la_values[0];
                     ls_assessment_no = (PBString)la_values[1];
                     li_bank_reference_no = (PBLong)la_values[2];
@@ -928,23 +928,23 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 }
 
-                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c17);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, c17);
             }
             else
             {
                 // Reverse direction: the given key is in key2, and properties are joined on key1.
-                msg_c18 = new DBCursor("__DBVARPrefix_c18", new string[]{"   Select nucProperty.property_no,nucProperty.assessment_no,nucProperty.bank_reference_no,nucProperty.status,nucProperty.charge_balance    From nucProperty (NOLOCK)   join nucAssociation (NOLOCK)on nucProperty.property_no = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_name_ctr, ls_join_sql}, transobj);
-                if ((msg_c18 == null))
+                c18 = new DBCursor("__DBVARPrefix_c18", new string[]{"   Select nucProperty.property_no,nucProperty.assessment_no,nucProperty.bank_reference_no,nucProperty.status,nucProperty.charge_balance    From nucProperty (NOLOCK)   join nucAssociation (NOLOCK)on nucProperty.property_no = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_name_ctr, ls_join_sql}, transobj);
+                if ((c18 == null))
                 {
-                    msg_c18 = new DBCursor("__DBVARPrefix_c18", new string[]{"   Select nucProperty.property_no,nucProperty.assessment_no,nucProperty.bank_reference_no,nucProperty.status,nucProperty.charge_balance    From nucProperty (NOLOCK)   join nucAssociation (NOLOCK)on nucProperty.property_no = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_name_ctr, ls_join_sql}, transobj);
+                    c18 = new DBCursor("__DBVARPrefix_c18", new string[]{"   Select nucProperty.property_no,nucProperty.assessment_no,nucProperty.bank_reference_no,nucProperty.status,nucProperty.charge_balance    From nucProperty (NOLOCK)   join nucAssociation (NOLOCK)on nucProperty.property_no = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c18);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, c18);
                 li_sqlcode = 0;
                 while ((li_sqlcode == 0))
                 {
                     IPBValue[] la_values = new IPBValue[]{li_property_no, ls_assessment_no, li_bank_reference_no, ls_status, ls_charge_balance};
-                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c18, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, c18, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
                     li_property_no = (PBLong)la_values[0];
                     ls_assessment_no = (PBString)la_values[1];
                     li_bank_reference_no = (PBLong)la_values[2];
@@ -978,7 +978,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 }
 
-                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c18);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, c18);
             }
 
         }
@@ -996,19 +996,19 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
             {
                 // The bound values here are ld_null_date, ls_name_ctr and the association type, in
                 // that order.
-                msg_c15 = new DBCursor("__DBVARPrefix_c15", new string[]{"   Select nucTheme.theme_ctr,nucTheme.theme_type,nucTheme.theme_desc,nucTheme.theme_no,nucTheme.status,nucTheme.synopsis    From nucTheme (NOLOCK)   join nucAssociation (NOLOCK)on nucTheme.theme_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_null_date, ls_name_ctr, ls_join_sql}, transobj);
-                if ((msg_c15 == null))
+                c15 = new DBCursor("__DBVARPrefix_c15", new string[]{"   Select nucTheme.theme_ctr,nucTheme.theme_type,nucTheme.theme_desc,nucTheme.theme_no,nucTheme.status,nucTheme.synopsis    From nucTheme (NOLOCK)   join nucAssociation (NOLOCK)on nucTheme.theme_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_null_date, ls_name_ctr, ls_join_sql}, transobj);
+                if ((c15 == null))
                 {
-                    msg_c15 = new DBCursor("__DBVARPrefix_c15", new string[]{"   Select nucTheme.theme_ctr,nucTheme.theme_type,nucTheme.theme_desc,nucTheme.theme_no,nucTheme.status,nucTheme.synopsis    From nucTheme (NOLOCK)   join nucAssociation (NOLOCK)on nucTheme.theme_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_null_date, ls_name_ctr, ls_join_sql}, transobj);
+                    c15 = new DBCursor("__DBVARPrefix_c15", new string[]{"   Select nucTheme.theme_ctr,nucTheme.theme_type,nucTheme.theme_desc,nucTheme.theme_no,nucTheme.status,nucTheme.synopsis    From nucTheme (NOLOCK)   join nucAssociation (NOLOCK)on nucTheme.theme_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_null_date, ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c15);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, c15);
                 li_sqlcode = 0;
                 while ((li_sqlcode == 0))
                 {
                     // theme_no sits fourth in the select list, but it goes into data1.
                     IPBValue[] la_values = new IPBValue[]{li_theme_ctr, ls_theme_type, ls_theme_desc, li_theme_no, ls_status, ls_synopsis};
-                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c15, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, c15, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
                     li_theme_ctr = (PBLong)la_values[0];
                     ls_theme_type = (PBString)la_values[1];
                     ls_theme_desc = (PBString)la_values[2];
@@ -1048,24 +1048,24 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 }
 
-                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c15);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, c15);
             }
             else
             {
                 // This cursor compares date_ended with getdate() and binds only ls_name_ctr and the
                 // association type.
-                msg_c16 = new DBCursor("__DBVARPrefix_c16", new string[]{"   Select nucTheme.theme_ctr,nucTheme.theme_type,nucTheme.theme_desc,nucTheme.theme_no,nucTheme.status,nucTheme.synopsis    From nucTheme (NOLOCK)   join nucAssociation (NOLOCK)on nucTheme.theme_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_name_ctr, ls_join_sql}, transobj);
-                if ((msg_c16 == null))
+                c16 = new DBCursor("__DBVARPrefix_c16", new string[]{"   Select nucTheme.theme_ctr,nucTheme.theme_type,nucTheme.theme_desc,nucTheme.theme_no,nucTheme.status,nucTheme.synopsis    From nucTheme (NOLOCK)   join nucAssociation (NOLOCK)on nucTheme.theme_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_name_ctr, ls_join_sql}, transobj);
+                if ((c16 == null))
                 {
-                    msg_c16 = new DBCursor("__DBVARPrefix_c16", new string[]{"   Select nucTheme.theme_ctr,nucTheme.theme_type,nucTheme.theme_desc,nucTheme.theme_no,nucTheme.status,nucTheme.synopsis    From nucTheme (NOLOCK)   join nucAssociation (NOLOCK)on nucTheme.theme_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_name_ctr, ls_join_sql}, transobj);
+                    c16 = new DBCursor("__DBVARPrefix_c16", new string[]{"   Select nucTheme.theme_ctr,nucTheme.theme_type,nucTheme.theme_desc,nucTheme.theme_no,nucTheme.status,nucTheme.synopsis    From nucTheme (NOLOCK)   join nucAssociation (NOLOCK)on nucTheme.theme_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c16);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, c16);
                 li_sqlcode = 0;
                 while ((li_sqlcode == 0))
                 {
                     IPBValue[] la_values = new IPBValue[]{li_theme_ctr, ls_theme_type, ls_theme_desc, li_theme_no, ls_status, ls_synopsis};
-                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c16, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, c16, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
                     li_theme_ctr = (PBLong)la_values[0];
                     ls_theme_type = (PBString)la_values[1];
                     ls_theme_desc = (PBString)la_values[2];
@@ -1105,7 +1105,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 }
 
-                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c16);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, c16);
             }
 
         }
