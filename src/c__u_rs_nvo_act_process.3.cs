@@ -45,8 +45,8 @@ s_service = a_service;
 s_request = a_request;
 s_function = a_function;
 
-{ bool ignore = !(bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)(s_function));
-if (!ignore) {
+{ bool lb_has_function = !(bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)(s_function));
+if (!lb_has_function) {
 s_function = (Sybase.PowerBuilder.PBString)" ";
  }}
 
@@ -65,30 +65,30 @@ s_outcome_code = (Sybase.PowerBuilder.PBString)tmp_0[7];
 }
 // Every action adds exactly one call to each summary row.
 l_call_no_calc = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
-{ bool ignore = (bool)(s_count == new Sybase.PowerBuilder.PBString(@"Y"));
-if (!ignore) {
+{ bool lb_counted = (bool)(s_count == new Sybase.PowerBuilder.PBString(@"Y"));
+if (!lb_counted) {
 l_refer_no_calc = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
 l_count_no_calc = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 } else {
 l_count_no_calc = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
 l_refer_no_calc = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 }}
-{ bool ignore = (bool)(s_finalised_ind == new Sybase.PowerBuilder.PBString(@"Y"));
-if (!ignore) {
+{ bool lb_finalised = (bool)(s_finalised_ind == new Sybase.PowerBuilder.PBString(@"Y"));
+if (!lb_finalised) {
 l_open_no_calc = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
 l_closed_no_calc = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 } else {
 l_closed_no_calc = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
 l_open_no_calc = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 }}
-{ bool ignore = (bool)(s_in_time_ind == new Sybase.PowerBuilder.PBString(@"Y"));
-if (!ignore) {
+{ bool lb_in_time = (bool)(s_in_time_ind == new Sybase.PowerBuilder.PBString(@"Y"));
+if (!lb_in_time) {
 l_out_time_no_calc = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
 } else {
 l_out_time_no_calc = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 }}
-{ bool ignore = (bool)(s_escalated_ind == new Sybase.PowerBuilder.PBString(@"Y"));
-if (!ignore) {
+{ bool lb_escalated = (bool)(s_escalated_ind == new Sybase.PowerBuilder.PBString(@"Y"));
+if (!lb_escalated) {
 l_escalated_no_calc = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 } else {
 l_escalated_no_calc = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
@@ -136,8 +136,8 @@ l_escalated_no = l_escalated_no + l_escalated_no_calc;
 uf_upd_sr_sum_action(s_action_code, d_assign_date, s_service, s_request, s_function, l_call_no, l_refer_no, l_count_no, l_open_no, l_closed_no, l_out_time_no, l_escalated_no);
 
 // outcome stats : count totals per outcome
-{ bool ignore = !(bool)(PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)(s_outcome_code)) | s_outcome_code == new Sybase.PowerBuilder.PBString(@""));
-if (!ignore) {
+{ bool lb_has_outcome = !(bool)(PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)(s_outcome_code)) | s_outcome_code == new Sybase.PowerBuilder.PBString(@""));
+if (!lb_has_outcome) {
 s_outcome_code = (Sybase.PowerBuilder.PBString)"NORESPONSE";
  }}
 { Sybase.PowerBuilder.IPBValue[] tmp_2 = { l_call_no, l_refer_no, l_count_no, l_open_no, l_closed_no, l_out_time_no, l_escalated_no };
