@@ -20,7 +20,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		PBString pbps_ret=PBString.DefaultValue, pbps_code=PBString.DefaultValue, pbps_entity=PBString.DefaultValue, presp=PBString.DefaultValue;
 		PBString rcode=PBString.DefaultValue, fcode=PBString.DefaultValue, outcome_code=PBString.DefaultValue;
 		PBString reason_assigned=PBString.DefaultValue, assigned_to=PBString.DefaultValue, xvar=PBString.DefaultValue, passto=PBString.DefaultValue;
-		PBString rdy=PBString.DefaultValue, desk=PBString.DefaultValue;
+		PBString ls_comment=PBString.DefaultValue, ls_text=PBString.DefaultValue;
 		PBDate pbdt_assign=PBDate.DefaultValue;
 		PBTime pbtm_assign=PBTime.DefaultValue;
 		PBDateTime assign_time=PBDateTime.DefaultValue, booked_time=PBDateTime.DefaultValue;
@@ -297,51 +297,51 @@ public partial class c__ws_merit_action : PBNonVisualObject
 
         st_rs.s_code_no = new PBInt(6);
         st_rs.s_key1 = passto;
-        desk = c__f_rs_get_code_desc.f_rs_get_code_desc(st_rs);
+        ls_text = c__f_rs_get_code_desc.f_rs_get_code_desc(st_rs);
 
-        rdy = new PBString("Action ") + PBSystemFunctions.String(action_id) + new PBString(" deleted was for ") + desk + new PBString(" to ");
+        ls_comment = new PBString("Action ") + PBSystemFunctions.String(action_id) + new PBString(" deleted was for ") + ls_text + new PBString(" to ");
         
         st_rs.s_code_no = new PBInt(32);
         st_rs.s_key1 = rcode;
         st_rs.s_key2 = fcode;
         st_rs.s_key3 = assigned_to;
         st_rs.s_key4 = reason_assigned;
-        desk = c__f_rs_get_code_desc.f_rs_get_code_desc(st_rs);
+        ls_text = c__f_rs_get_code_desc.f_rs_get_code_desc(st_rs);
 
-        rdy += desk ;
+        ls_comment += ls_text ;
 
 		pbdt_assign = PBSystemFunctions.Date(assign_time);
-		desk = PBSystemFunctions.String(pbdt_assign,new PBString("dd-mmm-yyyy"));
-		rdy = rdy + new PBString(" assigned ") + desk; 
+		ls_text = PBSystemFunctions.String(pbdt_assign,new PBString("dd-mmm-yyyy"));
+		ls_comment = ls_comment + new PBString(" assigned ") + ls_text; 
 		pbtm_assign = PBSystemFunctions.Time(assign_time);
-		desk = PBSystemFunctions.String(pbtm_assign,new PBString("hh:mm AM/PM"));
-		rdy = rdy + new PBString(" @ ") + desk;
+		ls_text = PBSystemFunctions.String(pbtm_assign,new PBString("hh:mm AM/PM"));
+		ls_comment = ls_comment + new PBString(" @ ") + ls_text;
 
 		pbdt_assign = PBSystemFunctions.Date(booked_time);
-		desk = PBSystemFunctions.String(pbdt_assign,new PBString("dd-mmm-yyyy"));
-		rdy = rdy + new PBString(" due ") + desk;
+		ls_text = PBSystemFunctions.String(pbdt_assign,new PBString("dd-mmm-yyyy"));
+		ls_comment = ls_comment + new PBString(" due ") + ls_text;
 		pbtm_assign = PBSystemFunctions.Time(booked_time);
-		desk = PBSystemFunctions.String(pbtm_assign,new PBString("hh:mm AM/PM"));
+		ls_text = PBSystemFunctions.String(pbtm_assign,new PBString("hh:mm AM/PM"));
 		
-		rdy = rdy + new PBString(" @ ") + desk;
+		ls_comment = ls_comment + new PBString(" @ ") + ls_text;
 		
-		lt_rs.s_desc = rdy;
+		lt_rs.s_desc = ls_comment;
 
 		lt_rs.s_officer = presp;
 
 		c__f_rs_set_event_entry.f_rs_set_event_entry(lt_rs);
 		
 		//Add Comments if any
-		desk = PBSystemFunctions.String(request_id);
+		ls_text = PBSystemFunctions.String(request_id);
 
-    	rdy = new PBString("Action ") + PBSystemFunctions.String(action_id) + new PBString(" delete reason given was... \r\n") + comment_text;
+    	ls_comment = new PBString("Action ") + PBSystemFunctions.String(action_id) + new PBString(" delete reason given was... \r\n") + comment_text;
         
-    	c__f_rs_set_comment.f_rs_set_comment(desk,new PBString("R"),new PBString("Delete Action"),rdy,presp);
+    	c__f_rs_set_comment.f_rs_set_comment(ls_text,new PBString("R"),new PBString("Delete Action"),ls_comment,presp);
 		
 		//Send Mail if set
 		mail.s_officer_id = passto;
 		mail.s_req_id = request_id;
-		mail.s_message = c__f_rs_build_email_body.f_rs_build_email_body(request_id,(PBLong)new PBInt(0),  new PBString("Action ") + PBSystemFunctions.String(action_id ) +  new PBString(" (") + xvar +  new PBString(")") + new PBString(" has been deleted."), rdy, new PBString("Y")) ; 
+		mail.s_message = c__f_rs_build_email_body.f_rs_build_email_body(request_id,(PBLong)new PBInt(0),  new PBString("Action ") + PBSystemFunctions.String(action_id ) +  new PBString(" (") + xvar +  new PBString(")") + new PBString(" has been deleted."), ls_comment, new PBString("Y")) ; 
 
 		mail.s_reason = new PBString("Action_id ") + PBSystemFunctions.String(action_id )	+ new PBString(" (") + xvar + new PBString(")") + new PBString(" has been deleted") ;
 		mail.s_officer_type = new PBString("R");
