@@ -52,9 +52,8 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		pbps_ret = new PBString("SUCCESS"); 
 
         IPBValue[] _var_list1 = new IPBValue[] { presp };
-        nint _rtsrv = PBSession.CurrentSession.rtthis;
         Sybase.PowerBuilder.DB.DBStatement _statement1 = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id });
-        Sybase.PowerBuilder.DB.PBSQL.Select(_rtsrv, new Sybase.PowerBuilder.DB.DBStatement(_statement1, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { user_id }, _var_list1, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(_statement1, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { user_id }, _var_list1, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         presp = (PBString)(_var_list1[0]);
 
         svo_process = (c__u_rs_nvo_act_process)(base.CreateInstance(typeof(c__u_rs_nvo_act_process)));
@@ -66,9 +65,8 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		}
 
         IPBValue[] _var_list2 = new IPBValue[] { openx };
-        nint _rtsrv2 = PBSession.CurrentSession.rtthis;
         Sybase.PowerBuilder.DB.DBStatement _statement2 = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select count (action_id)    from sr_assigned_to    where request_id = ", "    and finalised_ind = 'N' " }, new IPBValue[] { request_id });
-        Sybase.PowerBuilder.DB.PBSQL.Select(_rtsrv2, new Sybase.PowerBuilder.DB.DBStatement(_statement2, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { request_id }, _var_list2, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(_statement2, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { request_id }, _var_list2, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
         openx = (PBLong)(_var_list2[0]);
         
 		if ( openx == (PBLong)new PBInt(1) ) 
@@ -78,9 +76,8 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		}
 
         IPBValue[] _var_list3 = new IPBValue[] { rcode, fcode, assigned_to };
-        nint _rtsrv3 = PBSession.CurrentSession.rtthis;
         Sybase.PowerBuilder.DB.DBStatement _statement3 = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select service_code,request_code,function_code     from sr_requests    where request_id = ", " " }, new IPBValue[] { request_id });
-        Sybase.PowerBuilder.DB.PBSQL.Select(_rtsrv3, new Sybase.PowerBuilder.DB.DBStatement(_statement3, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { request_id }, _var_list3, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(_statement3, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { request_id }, _var_list3, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         rcode = (PBString)(_var_list3[0]);
         fcode = (PBString)(_var_list3[1]);
         assigned_to = (PBString)(_var_list3[2]);
@@ -91,9 +88,8 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		}
 
         IPBValue[] _var_list4 = new IPBValue[] { passto, reason_assigned, outcome_code, assign_time, booked_time };
-        nint _rtsrv4 = PBSession.CurrentSession.rtthis;
         Sybase.PowerBuilder.DB.DBStatement _statement4 = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select responsible_code,reason_assigned,outcome_code,assign_time,booked_time     from sr_assigned_to    where action_id = ", " " }, new IPBValue[] { action_id });
-        Sybase.PowerBuilder.DB.PBSQL.Select(_rtsrv4, new Sybase.PowerBuilder.DB.DBStatement(_statement4, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { action_id }, _var_list4, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(_statement4, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { action_id }, _var_list4, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca);
         passto = (PBString)(_var_list4[0]);
         reason_assigned = (PBString)(_var_list4[1]);
         outcome_code = (PBString)(_var_list4[2]);
@@ -115,8 +111,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 
 		//Delete the Action itself
 
-        nint _rtsrv5 = PBSession.CurrentSession.rtthis;
-        Sybase.PowerBuilder.DB.PBSQL.Delete(_rtsrv5, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_assigned_to WHERE action_id = ", " " }, new IPBValue[] { action_id }), new IPBValue[] { action_id }, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Delete(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_assigned_to WHERE action_id = ", " " }, new IPBValue[] { action_id }), new IPBValue[] { action_id }, c__traveller.GetCurrentApplication().sqlca);
 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
         {
@@ -129,8 +124,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		
 		//Delete the Action udf values
 
-        nint _rtsrv6 = PBSession.CurrentSession.rtthis;
-        Sybase.PowerBuilder.DB.PBSQL.Delete(_rtsrv6, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_act_udf WHERE action_id = ", " " }, new IPBValue[] { action_id }), new IPBValue[] { action_id }, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Delete(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_act_udf WHERE action_id = ", " " }, new IPBValue[] { action_id }), new IPBValue[] { action_id }, c__traveller.GetCurrentApplication().sqlca);
 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
         {
@@ -143,8 +137,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 
 		//Delete attachments
 
-        nint _rtsrv7 = PBSession.CurrentSession.rtthis;
-        Sybase.PowerBuilder.DB.PBSQL.Delete(_rtsrv7, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_new_attach WHERE request_id = ", "    and action_id = ", " " }, new IPBValue[] { request_id, action_id }), new IPBValue[] { request_id, action_id }, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Delete(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_new_attach WHERE request_id = ", "    and action_id = ", " " }, new IPBValue[] { request_id, action_id }), new IPBValue[] { request_id, action_id }, c__traveller.GetCurrentApplication().sqlca);
         
 		if ( c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
         {
@@ -160,8 +153,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
         pbps_code = PBSystemFunctions.String(action_id);
         pbps_entity = new PBString("ACTION");
 
-        nint _rtsrv8 = PBSession.CurrentSession.rtthis;
-        Sybase.PowerBuilder.DB.PBSQL.Delete(_rtsrv8, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from pb_audit WHERE record_key = ", "    and entity = ", " " }, new IPBValue[] { pbps_code, pbps_entity }), new IPBValue[] { pbps_code, pbps_entity }, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Delete(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from pb_audit WHERE record_key = ", "    and entity = ", " " }, new IPBValue[] { pbps_code, pbps_entity }), new IPBValue[] { pbps_code, pbps_entity }, c__traveller.GetCurrentApplication().sqlca);
 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
         {
@@ -177,8 +169,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
         pbps_code = PBSystemFunctions.String(action_id);
         pbps_entity = new PBString("A");
 
-        nint _rtsrv9 = PBSession.CurrentSession.rtthis;
-        Sybase.PowerBuilder.DB.PBSQL.Delete(_rtsrv9, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_comments WHERE key_code = ", "    and key_class = ", " " }, new IPBValue[] { pbps_code, pbps_entity }), new IPBValue[] { pbps_code, pbps_entity }, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Delete(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_comments WHERE key_code = ", "    and key_class = ", " " }, new IPBValue[] { pbps_code, pbps_entity }), new IPBValue[] { pbps_code, pbps_entity }, c__traveller.GetCurrentApplication().sqlca);
 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
         {
@@ -192,8 +183,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 
 		//Delete events
 
-        nint _rtsrv10 = PBSession.CurrentSession.rtthis;
-        Sybase.PowerBuilder.DB.PBSQL.Delete(_rtsrv10, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_event_det WHERE key_id = ", "    and key_class = ", " " }, new IPBValue[] { action_id, pbps_entity }), new IPBValue[] { action_id, pbps_entity }, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Delete(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_event_det WHERE key_id = ", "    and key_class = ", " " }, new IPBValue[] { action_id, pbps_entity }), new IPBValue[] { action_id, pbps_entity }, c__traveller.GetCurrentApplication().sqlca);
 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
         {
@@ -206,8 +196,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 
 		//Delete action long text if any
 
-        nint _rtsrv11 = PBSession.CurrentSession.rtthis;
-        Sybase.PowerBuilder.DB.PBSQL.Delete(_rtsrv11, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_action_text WHERE action_id = ", " " }, new IPBValue[] { action_id }), new IPBValue[] { action_id }, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Delete(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_action_text WHERE action_id = ", " " }, new IPBValue[] { action_id }), new IPBValue[] { action_id }, c__traveller.GetCurrentApplication().sqlca);
 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
         {
@@ -218,8 +207,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
             Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
 
-        nint _rtsrv12 = PBSession.CurrentSession.rtthis;
-        Sybase.PowerBuilder.DB.PBSQL.Delete(_rtsrv12, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_escalate_log WHERE request_id = ", "    and action_id = ", " " }, new IPBValue[] { request_id, action_id }), new IPBValue[] { request_id, action_id }, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Delete(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_escalate_log WHERE request_id = ", "    and action_id = ", " " }, new IPBValue[] { request_id, action_id }), new IPBValue[] { request_id, action_id }, c__traveller.GetCurrentApplication().sqlca);
 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
         {
@@ -230,8 +218,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
             Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
 
-        nint _rtsrv13 = PBSession.CurrentSession.rtthis;
-        Sybase.PowerBuilder.DB.PBSQL.Delete(_rtsrv13, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_new_reassign WHERE request_id = ", "    and action_id = ", " " }, new IPBValue[] { request_id, action_id }), new IPBValue[] { request_id, action_id }, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Delete(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_new_reassign WHERE request_id = ", "    and action_id = ", " " }, new IPBValue[] { request_id, action_id }), new IPBValue[] { request_id, action_id }, c__traveller.GetCurrentApplication().sqlca);
 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
         {
@@ -242,8 +229,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
             Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
 
-        nint _rtsrv14 = PBSession.CurrentSession.rtthis;
-        Sybase.PowerBuilder.DB.PBSQL.Delete(_rtsrv14, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_suspend_det WHERE request_id = ", "    and action_id = ", " " }, new IPBValue[] { request_id, action_id }), new IPBValue[] { request_id, action_id }, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Delete(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_suspend_det WHERE request_id = ", "    and action_id = ", " " }, new IPBValue[] { request_id, action_id }), new IPBValue[] { request_id, action_id }, c__traveller.GetCurrentApplication().sqlca);
 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
         {
@@ -257,8 +243,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		pbps_code = PBSystemFunctions.String(action_id);
         pbps_entity = new PBString("ACTION");
 
-        nint _rtsrv15 = PBSession.CurrentSession.rtthis;
-        Sybase.PowerBuilder.DB.PBSQL.Delete(_rtsrv15, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_request_look WHERE record_key = ", "    and entity = ", " " }, new IPBValue[] { pbps_code, pbps_entity }), new IPBValue[] { pbps_code, pbps_entity }, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Delete(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_request_look WHERE record_key = ", "    and entity = ", " " }, new IPBValue[] { pbps_code, pbps_entity }), new IPBValue[] { pbps_code, pbps_entity }, c__traveller.GetCurrentApplication().sqlca);
 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
         {
@@ -271,8 +256,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
         
 		//Delete manual actions
 
-        nint _rtsrv16 = PBSession.CurrentSession.rtthis;
-        Sybase.PowerBuilder.DB.PBSQL.Delete(_rtsrv16, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_req_manual_act WHERE request_id = ", "    and (after_action_id = ", " or action_id = ", ")" }, new IPBValue[] { request_id, action_id, action_id }), new IPBValue[] { request_id, action_id, action_id }, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Delete(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_req_manual_act WHERE request_id = ", "    and (after_action_id = ", " or action_id = ", ")" }, new IPBValue[] { request_id, action_id, action_id }), new IPBValue[] { request_id, action_id, action_id }, c__traveller.GetCurrentApplication().sqlca);
 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
         {
