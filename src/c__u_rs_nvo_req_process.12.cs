@@ -25,23 +25,22 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         // Commit below then ends.
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
         // The session's current object is passed as the context for the embedded SQL calls.
-        var t1 = ((PBSession.CurrentSession.rtthis));
-        // The statement text is split at each bound value, and t3 fills the gaps in order: the
+        var lp_rtthis = ((PBSession.CurrentSession.rtthis));
+        // The statement text is split at each bound value, and lv_sql_values fills the gaps in order: the
         // seven counters first, then the key. a_type therefore lands in locality_code.
-        var t2 = new[] {@"update sr_sum_locality    SET call_no = ",@",   refer_no = ",@",   count_no = ",@",   open_no = ",@",   closed_no = ",@",   out_time_no = ",@",   escalated_no = ","    WHERE (locality_code = ",@")AND    (sum_date = ",@")AND    (service_code = ",@")AND    (request_code = ",@")AND    (function_code = ",@")AND    (postcode = ",@")"};
+        var ls_sql_parts = new[] {@"update sr_sum_locality    SET call_no = ",@",   refer_no = ",@",   count_no = ",@",   open_no = ",@",   closed_no = ",@",   out_time_no = ",@",   escalated_no = ","    WHERE (locality_code = ",@")AND    (sum_date = ",@")AND    (service_code = ",@")AND    (request_code = ",@")AND    (function_code = ",@")AND    (postcode = ",@")"};
         // sum_date is compared with a_datetime for equality, so only a row whose stored sum_date
         // matches exactly, including any time part, is updated.
-        var t3 = new IPBValue[]{a_call,a_refer,a_count,a_open,a_closed,a_outtime,a_escalate,a_type,a_datetime,a_service,a_request,a_function,a_pcode};
-        var t4 = new DBStatement(t2, t3);
-        // The bound values must list the same arguments in the same order as t3, or counters and
+        var lv_sql_values = new IPBValue[]{a_call,a_refer,a_count,a_open,a_closed,a_outtime,a_escalate,a_type,a_datetime,a_service,a_request,a_function,a_pcode};
+        var lst_update = new DBStatement(ls_sql_parts, lv_sql_values);
+        // The bound values must list the same arguments in the same order as lv_sql_values, or counters and
         // keys shift into the wrong columns.
-        var t5 = new IPBValue[]{a_call,a_refer,a_count,a_open,a_closed,a_outtime,a_escalate,a_type,a_datetime,a_service,a_request,a_function,a_pcode};
-        PBSQL.Update(t1, t4, t5, c__traveller.GetCurrentApplication().sqlca);
+        var lv_bound = new IPBValue[]{a_call,a_refer,a_count,a_open,a_closed,a_outtime,a_escalate,a_type,a_datetime,a_service,a_request,a_function,a_pcode};
+        PBSQL.Update(lp_rtthis, lst_update, lv_bound, c__traveller.GetCurrentApplication().sqlca);
         li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-        var t6 = (PBSession.CurrentSession.rtthis);
         // Commit acts on the shared application transaction object, so it also commits any other
         // work pending on it.
-        PBSQL.Commit(t6, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         if ((li_rc == new PBLong(0))) li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         // Autocommit is turned back on so other code using the shared transaction object finds it
         // in its usual mode.
@@ -66,17 +65,16 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         if ((PBSystemFunctions.Upper(ls_ini) != new PBString(@"N")))
           {
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-        var t1 = ((PBSession.CurrentSession.rtthis));
+        var lp_rtthis = ((PBSession.CurrentSession.rtthis));
         // a_resp is bound to officer_code and a_type to officer_type. The counters come first,
         // matching the SET clause.
-        var t2 = new[] {@"update sr_sum_officer    SET call_no = ",@",   refer_no = ",@",   count_no = ",@",   open_no = ",@",   closed_no = ",@",   out_time_no = ",@",   escalated_no = ","    WHERE (officer_code = ",@")AND    (officer_type = ",@")AND    (sum_date = ",@")AND    (service_code = ",@")AND    (request_code = ",@")AND    (function_code = ",@")AND    (action_code = ",@")"};
-        var t3 = new IPBValue[]{a_call,a_refer,a_count,a_open,a_closed,a_outtime,a_escalate,a_resp,a_type,a_datetime,a_service,a_request,a_function,a_action};
-        var t4 = new DBStatement(t2, t3);
-        var t5 = new IPBValue[]{a_call,a_refer,a_count,a_open,a_closed,a_outtime,a_escalate,a_resp,a_type,a_datetime,a_service,a_request,a_function,a_action};
-        PBSQL.Update(t1, t4, t5, c__traveller.GetCurrentApplication().sqlca);
+        var ls_sql_parts = new[] {@"update sr_sum_officer    SET call_no = ",@",   refer_no = ",@",   count_no = ",@",   open_no = ",@",   closed_no = ",@",   out_time_no = ",@",   escalated_no = ","    WHERE (officer_code = ",@")AND    (officer_type = ",@")AND    (sum_date = ",@")AND    (service_code = ",@")AND    (request_code = ",@")AND    (function_code = ",@")AND    (action_code = ",@")"};
+        var lv_sql_values = new IPBValue[]{a_call,a_refer,a_count,a_open,a_closed,a_outtime,a_escalate,a_resp,a_type,a_datetime,a_service,a_request,a_function,a_action};
+        var lst_update = new DBStatement(ls_sql_parts, lv_sql_values);
+        var lv_bound = new IPBValue[]{a_call,a_refer,a_count,a_open,a_closed,a_outtime,a_escalate,a_resp,a_type,a_datetime,a_service,a_request,a_function,a_action};
+        PBSQL.Update(lp_rtthis, lst_update, lv_bound, c__traveller.GetCurrentApplication().sqlca);
         li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-        var t6 = (PBSession.CurrentSession.rtthis);
-        PBSQL.Commit(t6, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         if ((li_rc == new PBLong(0))) li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
@@ -98,17 +96,16 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         if ((PBSystemFunctions.Upper(ls_ini) != new PBString(@"N")))
           {
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-        var t1 = ((PBSession.CurrentSession.rtthis));
+        var lp_rtthis = ((PBSession.CurrentSession.rtthis));
         // The seven key values are bound in column order, and the seven counters are literal
         // zeros.
-        var t2 = new[] {@"insert INTO sr_sum_officer    (officer_code,   officer_type,   sum_date,   service_code,   request_code,   function_code,   action_code,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (",@",   ",@",   ",@",   ",@",   ",@",   ",@",   ",@",   0,   0,   0,   0,   0,   0,   0)"};
-        var t3 = new IPBValue[]{a_resp,a_type,a_datetime,a_service,a_request,a_function,a_action};
-        var t4 = new DBStatement(t2, t3);
-        var t5 = new IPBValue[]{a_resp,a_type,a_datetime,a_service,a_request,a_function,a_action};
-        PBSQL.Insert(t1, t4, t5, c__traveller.GetCurrentApplication().sqlca);
+        var ls_sql_parts = new[] {@"insert INTO sr_sum_officer    (officer_code,   officer_type,   sum_date,   service_code,   request_code,   function_code,   action_code,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (",@",   ",@",   ",@",   ",@",   ",@",   ",@",   ",@",   0,   0,   0,   0,   0,   0,   0)"};
+        var lv_sql_values = new IPBValue[]{a_resp,a_type,a_datetime,a_service,a_request,a_function,a_action};
+        var lst_update = new DBStatement(ls_sql_parts, lv_sql_values);
+        var lv_bound = new IPBValue[]{a_resp,a_type,a_datetime,a_service,a_request,a_function,a_action};
+        PBSQL.Insert(lp_rtthis, lst_update, lv_bound, c__traveller.GetCurrentApplication().sqlca);
         li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-        var t6 = (PBSession.CurrentSession.rtthis);
-        PBSQL.Commit(t6, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         if ((li_rc == new PBLong(0))) li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
@@ -129,16 +126,15 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         if ((PBSystemFunctions.Upper(ls_ini) != new PBString(@"N")))
           {
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-        var t1 = ((PBSession.CurrentSession.rtthis));
+        var lp_rtthis = ((PBSession.CurrentSession.rtthis));
         // Here the date is the last key column, so a_datetime is bound fifth.
-        var t2 = new[] {@"insert INTO sr_sum_provider    (provider_no,   service_code,   request_code,   function_code,   sum_date,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (",@",   ",@",   ",@",   ",@",   ",@",   0,   0,   0,   0,   0,   0,   0)"};
-        var t3 = new IPBValue[]{a_prov,a_service,a_request,a_function,a_datetime};
-        var t4 = new DBStatement(t2, t3);
-        var t5 = new IPBValue[]{a_prov,a_service,a_request,a_function,a_datetime};
-        PBSQL.Insert(t1, t4, t5, c__traveller.GetCurrentApplication().sqlca);
+        var ls_sql_parts = new[] {@"insert INTO sr_sum_provider    (provider_no,   service_code,   request_code,   function_code,   sum_date,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (",@",   ",@",   ",@",   ",@",   ",@",   0,   0,   0,   0,   0,   0,   0)"};
+        var lv_sql_values = new IPBValue[]{a_prov,a_service,a_request,a_function,a_datetime};
+        var lst_update = new DBStatement(ls_sql_parts, lv_sql_values);
+        var lv_bound = new IPBValue[]{a_prov,a_service,a_request,a_function,a_datetime};
+        PBSQL.Insert(lp_rtthis, lst_update, lv_bound, c__traveller.GetCurrentApplication().sqlca);
         li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-        var t6 = (PBSession.CurrentSession.rtthis);
-        PBSQL.Commit(t6, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         if ((li_rc == new PBLong(0))) li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
@@ -159,15 +155,14 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         if ((PBSystemFunctions.Upper(ls_ini) != new PBString(@"N")))
           {
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-        var t1 = ((PBSession.CurrentSession.rtthis));
-        var t2 = new[] {@"insert INTO sr_sum_service    (service_code,   request_code,   function_code,   sum_date,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (",@",   ",@",   ",@",   ",@",   0,   0,   0,   0,   0,   0,   0)"};
-        var t3 = new IPBValue[]{a_service,a_request,a_function,a_datetime};
-        var t4 = new DBStatement(t2, t3);
-        var t5 = new IPBValue[]{a_service,a_request,a_function,a_datetime};
-        PBSQL.Insert(t1, t4, t5, c__traveller.GetCurrentApplication().sqlca);
+        var lp_rtthis = ((PBSession.CurrentSession.rtthis));
+        var ls_sql_parts = new[] {@"insert INTO sr_sum_service    (service_code,   request_code,   function_code,   sum_date,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (",@",   ",@",   ",@",   ",@",   0,   0,   0,   0,   0,   0,   0)"};
+        var lv_sql_values = new IPBValue[]{a_service,a_request,a_function,a_datetime};
+        var lst_update = new DBStatement(ls_sql_parts, lv_sql_values);
+        var lv_bound = new IPBValue[]{a_service,a_request,a_function,a_datetime};
+        PBSQL.Insert(lp_rtthis, lst_update, lv_bound, c__traveller.GetCurrentApplication().sqlca);
         li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-        var t6 = (PBSession.CurrentSession.rtthis);
-        PBSQL.Commit(t6, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         if ((li_rc == new PBLong(0))) li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
@@ -188,17 +183,16 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         if ((PBSystemFunctions.Upper(ls_ini) != new PBString(@"N")))
           {
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-        var t1 = ((PBSession.CurrentSession.rtthis));
+        var lp_rtthis = ((PBSession.CurrentSession.rtthis));
         // In this column list count_no comes before refer_no, unlike the other tables. That only
         // matters if the literal zeros are ever replaced by bound values.
-        var t2 = new[] {@"insert INTO sr_sum_centre    (centre_code,   sum_date,   service_code,   request_code,   function_code,   call_no,   count_no,   refer_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (",@",   ",@",   ",@",   ",@",   ",@",   0,   0,   0,   0,   0,   0,   0)"};
-        var t3 = new IPBValue[]{a_centre,a_datetime,a_service,a_request,a_function};
-        var t4 = new DBStatement(t2, t3);
-        var t5 = new IPBValue[]{a_centre,a_datetime,a_service,a_request,a_function};
-        PBSQL.Insert(t1, t4, t5, c__traveller.GetCurrentApplication().sqlca);
+        var ls_sql_parts = new[] {@"insert INTO sr_sum_centre    (centre_code,   sum_date,   service_code,   request_code,   function_code,   call_no,   count_no,   refer_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (",@",   ",@",   ",@",   ",@",   ",@",   0,   0,   0,   0,   0,   0,   0)"};
+        var lv_sql_values = new IPBValue[]{a_centre,a_datetime,a_service,a_request,a_function};
+        var lst_update = new DBStatement(ls_sql_parts, lv_sql_values);
+        var lv_bound = new IPBValue[]{a_centre,a_datetime,a_service,a_request,a_function};
+        PBSQL.Insert(lp_rtthis, lst_update, lv_bound, c__traveller.GetCurrentApplication().sqlca);
         li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-        var t6 = (PBSession.CurrentSession.rtthis);
-        PBSQL.Commit(t6, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         if ((li_rc == new PBLong(0))) li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
@@ -219,17 +213,16 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         if ((PBSystemFunctions.Upper(ls_ini) != new PBString(@"N")))
           {
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-        var t1 = ((PBSession.CurrentSession.rtthis));
+        var lp_rtthis = ((PBSession.CurrentSession.rtthis));
         // a_div is bound to div_code and a_dept to dep_code, followed by the date and the service,
         // request and function codes.
-        var t2 = new[] {@"insert INTO sr_sum_structure    (div_code,   dep_code,   sum_date,   service_code,   request_code,   function_code,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (",@",   ",@",   ",@",   ",@",   ",@",   ",@",   0,   0,   0,   0,   0,   0,   0)"};
-        var t3 = new IPBValue[]{a_div,a_dept,a_datetime,a_service,a_request,a_function};
-        var t4 = new DBStatement(t2, t3);
-        var t5 = new IPBValue[]{a_div,a_dept,a_datetime,a_service,a_request,a_function};
-        PBSQL.Insert(t1, t4, t5, c__traveller.GetCurrentApplication().sqlca);
+        var ls_sql_parts = new[] {@"insert INTO sr_sum_structure    (div_code,   dep_code,   sum_date,   service_code,   request_code,   function_code,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (",@",   ",@",   ",@",   ",@",   ",@",   ",@",   0,   0,   0,   0,   0,   0,   0)"};
+        var lv_sql_values = new IPBValue[]{a_div,a_dept,a_datetime,a_service,a_request,a_function};
+        var lst_update = new DBStatement(ls_sql_parts, lv_sql_values);
+        var lv_bound = new IPBValue[]{a_div,a_dept,a_datetime,a_service,a_request,a_function};
+        PBSQL.Insert(lp_rtthis, lst_update, lv_bound, c__traveller.GetCurrentApplication().sqlca);
         li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-        var t6 = (PBSession.CurrentSession.rtthis);
-        PBSQL.Commit(t6, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         if ((li_rc == new PBLong(0))) li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
