@@ -72,8 +72,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	// lv6_outTypes must match them in the same order. Adding or moving a column means changing
     	// the select, this array, the types and the unpacking together.
     	Sybase.PowerBuilder.IPBValue[] lv1 = {ldt_request_date, ls_service_code, ls_request_code, ls_provider_no, ll_address_id, ll_name_id, ls_responsible_code, ls_received_code, ls_received_by, ls_finalised_ind, ls_function_code, ls_centre_code, ll_location_id, ls_count_only, ls_in_time_ind, ls_escalated_ind, ls_div_code, ls_dep_code};
-    	Sybase.PowerBuilder.PBSessionBase clr_1140i_1 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
-    	IntPtr lv2_rtthis = clr_1140i_1.rtthis;
+    	IntPtr lv2_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     	string[] lv3_statement = {"select request_date,service_code,request_code,provider_no,address_id,   name_id,responsible_code,received_code,received_by,finalised_ind,   function_code,centre_code,location_id,count_only,in_time_ind,   escalated_ind,div_code,dep_code     from sr_requests    where request_id = "," "};
     	Sybase.PowerBuilder.IPBValue[] lv4_vals = {ll_request_id};
     	Sybase.PowerBuilder.DB.DBStatement clr_1140i_2 = new Sybase.PowerBuilder.DB.DBStatement(lv3_statement, lv4_vals);
@@ -98,12 +97,11 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	lv5_outVals[17] = new DBOutputVarInfo(false);
     	Sybase.PowerBuilder.DB.DBStatement clr_1140i_3 = new Sybase.PowerBuilder.DB.DBStatement(clr_1140i_2, lv5_outVals);
     	Sybase.PowerBuilder.IPBValue[] clr_1140i_4 = {ll_request_id};
-    	Sybase.PowerBuilder.IPBValue[] clr_1140i_5 = lv1;
     	Sybase.PowerBuilder.PBDataType[] lv6_outTypes = {Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String};
     	// This reads the request row by request_id. SQLCode is not checked here, so if the request
     	// is missing, the fields keep their default or null values and the statistics below are
     	// still updated with them.
-    	Sybase.PowerBuilder.DB.PBSQL.Select(lv2_rtthis, clr_1140i_3, clr_1140i_4, clr_1140i_5, lv6_outTypes, c__traveller.GetCurrentApplication().sqlca);
+    	Sybase.PowerBuilder.DB.PBSQL.Select(lv2_rtthis, clr_1140i_3, clr_1140i_4, lv1, lv6_outTypes, c__traveller.GetCurrentApplication().sqlca);
     	ldt_request_date = (Sybase.PowerBuilder.PBDateTime)(lv1[0]);
     	ls_service_code = (Sybase.PowerBuilder.PBString)(lv1[1]);
     	ls_request_code = (Sybase.PowerBuilder.PBString)(lv1[2]);
@@ -180,8 +178,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	// overwrites them from its own select, or zeroes them on insert, before adding the
     	// increments. That is why the blocks must each read before they write.
     	Sybase.PowerBuilder.IPBValue[] lv7 = {ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no};
-    	Sybase.PowerBuilder.PBSessionBase clr_1140i_6 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
-    	IntPtr lv8_rtthis = clr_1140i_6.rtthis;
+    	IntPtr lv8_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     	// The provider summary is keyed by provider, service, request code, function code and
     	// sum_date. sum_date is matched against the full request_date value, so one row per day
     	// holds only if the stored request_date carries no time of day.
@@ -198,9 +195,8 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	lv11_outVals[6] = new DBOutputVarInfo(false);
     	Sybase.PowerBuilder.DB.DBStatement clr_1140i_8 = new Sybase.PowerBuilder.DB.DBStatement(clr_1140i_7, lv11_outVals);
     	Sybase.PowerBuilder.IPBValue[] clr_1140i_9 = {ls_provider_no, ls_service_code, ls_request_code, ls_function_code, ldt_request_date};
-    	Sybase.PowerBuilder.IPBValue[] clr_1140i_10 = lv7;
     	Sybase.PowerBuilder.PBDataType[] lv12_outTypes = {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long};
-    	Sybase.PowerBuilder.DB.PBSQL.Select(lv8_rtthis, clr_1140i_8, clr_1140i_9, clr_1140i_10, lv12_outTypes, c__traveller.GetCurrentApplication().sqlca);
+    	Sybase.PowerBuilder.DB.PBSQL.Select(lv8_rtthis, clr_1140i_8, clr_1140i_9, lv7, lv12_outTypes, c__traveller.GetCurrentApplication().sqlca);
     	ll_call_no = (Sybase.PowerBuilder.PBLong)(lv7[0]);
     	ll_refer_no = (Sybase.PowerBuilder.PBLong)(lv7[1]);
     	ll_count_no = (Sybase.PowerBuilder.PBLong)(lv7[2]);
@@ -247,8 +243,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	uf_upd_sr_sum_provider(ls_provider_no, ls_service_code, ls_request_code, ls_function_code, ldt_request_date, ll_new_call_no, ll_new_refer_no, ll_new_count_no, ll_new_open_no, ll_new_closed_no, ll_new_out_time_no, ll_new_escalated_no);
     	
     	Sybase.PowerBuilder.IPBValue[] lv13 = {ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no};
-    	Sybase.PowerBuilder.PBSessionBase clr_1140i_11 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
-    	IntPtr lv14_rtthis = clr_1140i_11.rtthis;
+    	IntPtr lv14_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     	// The service summary uses the provider key without provider_no, so it totals all
     	// providers for a service, request and function on the date.
     	string[] lv15_statement = {"select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no     from sr_sum_service    WHERE (service_code = ",")AND    (request_code = ",")AND    (function_code = ",")AND    (sum_date = ",")"};
@@ -264,9 +259,8 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	lv17_outVals[6] = new DBOutputVarInfo(false);
     	Sybase.PowerBuilder.DB.DBStatement clr_1140i_13 = new Sybase.PowerBuilder.DB.DBStatement(clr_1140i_12, lv17_outVals);
     	Sybase.PowerBuilder.IPBValue[] clr_1140i_14 = {ls_service_code, ls_request_code, ls_function_code, ldt_request_date};
-    	Sybase.PowerBuilder.IPBValue[] clr_1140i_15 = lv13;
     	Sybase.PowerBuilder.PBDataType[] lv18_outTypes = {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long};
-    	Sybase.PowerBuilder.DB.PBSQL.Select(lv14_rtthis, clr_1140i_13, clr_1140i_14, clr_1140i_15, lv18_outTypes, c__traveller.GetCurrentApplication().sqlca);
+    	Sybase.PowerBuilder.DB.PBSQL.Select(lv14_rtthis, clr_1140i_13, clr_1140i_14, lv13, lv18_outTypes, c__traveller.GetCurrentApplication().sqlca);
     	ll_call_no = (Sybase.PowerBuilder.PBLong)(lv13[0]);
     	ll_refer_no = (Sybase.PowerBuilder.PBLong)(lv13[1]);
     	ll_count_no = (Sybase.PowerBuilder.PBLong)(lv13[2]);
@@ -300,8 +294,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	uf_upd_sr_sum_service(ls_service_code, ls_request_code, ls_function_code, ldt_request_date, ll_new_call_no, ll_new_refer_no, ll_new_count_no, ll_new_open_no, ll_new_closed_no, ll_new_out_time_no, ll_new_escalated_no);
     	
     	Sybase.PowerBuilder.IPBValue[] lv19 = {ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no};
-    	Sybase.PowerBuilder.PBSessionBase clr_1140i_16 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
-    	IntPtr lv20_rtthis = clr_1140i_16.rtthis;
+    	IntPtr lv20_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     	// The centre summary is keyed by centre_code first. The bound values in lv22_vals follow
     	// the placeholder order of this statement, which differs from the provider and service
     	// blocks.
@@ -318,9 +311,8 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	lv23_outVals[6] = new DBOutputVarInfo(false);
     	Sybase.PowerBuilder.DB.DBStatement clr_1140i_18 = new Sybase.PowerBuilder.DB.DBStatement(clr_1140i_17, lv23_outVals);
     	Sybase.PowerBuilder.IPBValue[] clr_1140i_19 = {ls_centre_code, ldt_request_date, ls_service_code, ls_request_code, ls_function_code};
-    	Sybase.PowerBuilder.IPBValue[] clr_1140i_20 = lv19;
     	Sybase.PowerBuilder.PBDataType[] lv24_outTypes = {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long};
-    	Sybase.PowerBuilder.DB.PBSQL.Select(lv20_rtthis, clr_1140i_18, clr_1140i_19, clr_1140i_20, lv24_outTypes, c__traveller.GetCurrentApplication().sqlca);
+    	Sybase.PowerBuilder.DB.PBSQL.Select(lv20_rtthis, clr_1140i_18, clr_1140i_19, lv19, lv24_outTypes, c__traveller.GetCurrentApplication().sqlca);
     	ll_call_no = (Sybase.PowerBuilder.PBLong)(lv19[0]);
     	ll_refer_no = (Sybase.PowerBuilder.PBLong)(lv19[1]);
     	ll_count_no = (Sybase.PowerBuilder.PBLong)(lv19[2]);
@@ -354,8 +346,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	uf_upd_sr_sum_centre(ls_centre_code, ldt_request_date, ls_service_code, ls_request_code, ls_function_code, ll_new_call_no, ll_new_refer_no, ll_new_count_no, ll_new_open_no, ll_new_closed_no, ll_new_out_time_no, ll_new_escalated_no);
     	
     	Sybase.PowerBuilder.IPBValue[] lv25 = {ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no};
-    	Sybase.PowerBuilder.PBSessionBase clr_1140i_21 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
-    	IntPtr lv26_rtthis = clr_1140i_21.rtthis;
+    	IntPtr lv26_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     	// The division summary is keyed by both div_code and dep_code, so the same division under
     	// two dep_code values gets separate rows.
     	string[] lv27_statement = {"select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no     from sr_sum_structure    WHERE (div_code = ",")AND    (dep_code = ",")AND    (sum_date = ",")AND    (service_code = ",")AND    (request_code = ",")AND    (function_code = ",")"};
@@ -371,9 +362,8 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	lv29_outVals[6] = new DBOutputVarInfo(false);
     	Sybase.PowerBuilder.DB.DBStatement clr_1140i_23 = new Sybase.PowerBuilder.DB.DBStatement(clr_1140i_22, lv29_outVals);
     	Sybase.PowerBuilder.IPBValue[] clr_1140i_24 = {ls_div_code, ls_dep_code, ldt_request_date, ls_service_code, ls_request_code, ls_function_code};
-    	Sybase.PowerBuilder.IPBValue[] clr_1140i_25 = lv25;
     	Sybase.PowerBuilder.PBDataType[] lv30_outTypes = {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long};
-    	Sybase.PowerBuilder.DB.PBSQL.Select(lv26_rtthis, clr_1140i_23, clr_1140i_24, clr_1140i_25, lv30_outTypes, c__traveller.GetCurrentApplication().sqlca);
+    	Sybase.PowerBuilder.DB.PBSQL.Select(lv26_rtthis, clr_1140i_23, clr_1140i_24, lv25, lv30_outTypes, c__traveller.GetCurrentApplication().sqlca);
     	ll_call_no = (Sybase.PowerBuilder.PBLong)(lv25[0]);
     	ll_refer_no = (Sybase.PowerBuilder.PBLong)(lv25[1]);
     	ll_count_no = (Sybase.PowerBuilder.PBLong)(lv25[2]);
@@ -411,8 +401,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	{
     		
     		Sybase.PowerBuilder.IPBValue[] lv31 = {ls_name_type};
-    		Sybase.PowerBuilder.PBSessionBase clr_1140i_26 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
-    		IntPtr lv32_rtthis = clr_1140i_26.rtthis;
+    		IntPtr lv32_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     		string[] lv33_statement = {"select name_type     from sr_name    where name_id = "," "};
     		Sybase.PowerBuilder.IPBValue[] lv34_vals = {ll_name_id};
     		Sybase.PowerBuilder.DB.DBStatement clr_1140i_27 = new Sybase.PowerBuilder.DB.DBStatement(lv33_statement, lv34_vals);
@@ -420,9 +409,8 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     		lv35_outVals[0] = new DBOutputVarInfo(false);
     		Sybase.PowerBuilder.DB.DBStatement clr_1140i_28 = new Sybase.PowerBuilder.DB.DBStatement(clr_1140i_27, lv35_outVals);
     		Sybase.PowerBuilder.IPBValue[] clr_1140i_29 = {ll_name_id};
-    		Sybase.PowerBuilder.IPBValue[] clr_1140i_30 = lv31;
     		Sybase.PowerBuilder.PBDataType[] lv36_outTypes = {Sybase.PowerBuilder.PBDataType.String};
-    		Sybase.PowerBuilder.DB.PBSQL.Select(lv32_rtthis, clr_1140i_28, clr_1140i_29, clr_1140i_30, lv36_outTypes, c__traveller.GetCurrentApplication().sqlca);
+    		Sybase.PowerBuilder.DB.PBSQL.Select(lv32_rtthis, clr_1140i_28, clr_1140i_29, lv31, lv36_outTypes, c__traveller.GetCurrentApplication().sqlca);
     		ls_name_type = (Sybase.PowerBuilder.PBString)(lv31[0]);
     		// An empty string stands in for a null or missing name_type, so clients without a type
     		// are still totalled under one shared key instead of inserting a new row each time.
@@ -432,8 +420,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     		}
     		
     		Sybase.PowerBuilder.IPBValue[] lv37 = {ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no};
-    		Sybase.PowerBuilder.PBSessionBase clr_1140i_31 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
-    		IntPtr lv38_rtthis = clr_1140i_31.rtthis;
+    		IntPtr lv38_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     		string[] lv39_statement = {"select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no     from sr_sum_client    WHERE (name_type = ",")AND    (sum_date = ",")AND    (service_code = ",")AND    (request_code = ",")AND    (function_code = ",")"};
     		Sybase.PowerBuilder.IPBValue[] lv40_vals = {ls_name_type, ldt_request_date, ls_service_code, ls_request_code, ls_function_code};
     		Sybase.PowerBuilder.DB.DBStatement clr_1140i_32 = new Sybase.PowerBuilder.DB.DBStatement(lv39_statement, lv40_vals);
@@ -447,9 +434,8 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     		lv41_outVals[6] = new DBOutputVarInfo(false);
     		Sybase.PowerBuilder.DB.DBStatement clr_1140i_33 = new Sybase.PowerBuilder.DB.DBStatement(clr_1140i_32, lv41_outVals);
     		Sybase.PowerBuilder.IPBValue[] clr_1140i_34 = {ls_name_type, ldt_request_date, ls_service_code, ls_request_code, ls_function_code};
-    		Sybase.PowerBuilder.IPBValue[] clr_1140i_35 = lv37;
     		Sybase.PowerBuilder.PBDataType[] lv42_outTypes = {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long};
-    		Sybase.PowerBuilder.DB.PBSQL.Select(lv38_rtthis, clr_1140i_33, clr_1140i_34, clr_1140i_35, lv42_outTypes, c__traveller.GetCurrentApplication().sqlca);
+    		Sybase.PowerBuilder.DB.PBSQL.Select(lv38_rtthis, clr_1140i_33, clr_1140i_34, lv37, lv42_outTypes, c__traveller.GetCurrentApplication().sqlca);
     		ll_call_no = (Sybase.PowerBuilder.PBLong)(lv37[0]);
     		ll_refer_no = (Sybase.PowerBuilder.PBLong)(lv37[1]);
     		ll_count_no = (Sybase.PowerBuilder.PBLong)(lv37[2]);
@@ -511,8 +497,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	{
     		
     		Sybase.PowerBuilder.IPBValue[] lv43 = {ll_street_id};
-    		Sybase.PowerBuilder.PBSessionBase clr_1140i_36 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
-    		IntPtr lv44_rtthis = clr_1140i_36.rtthis;
+    		IntPtr lv44_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     		// The chosen id is looked up in sr_address whichever field it came from, so a
     		// location_id is treated here as an address_id.
     		string[] lv45_statement = {"select street_id     from sr_address    where address_id = "," "};
@@ -522,9 +507,8 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     		lv47_outVals[0] = new DBOutputVarInfo(false);
     		Sybase.PowerBuilder.DB.DBStatement clr_1140i_38 = new Sybase.PowerBuilder.DB.DBStatement(clr_1140i_37, lv47_outVals);
     		Sybase.PowerBuilder.IPBValue[] clr_1140i_39 = {ll_lookup_address_id};
-    		Sybase.PowerBuilder.IPBValue[] clr_1140i_40 = lv43;
     		Sybase.PowerBuilder.PBDataType[] lv48_outTypes = {Sybase.PowerBuilder.PBDataType.Long};
-    		Sybase.PowerBuilder.DB.PBSQL.Select(lv44_rtthis, clr_1140i_38, clr_1140i_39, clr_1140i_40, lv48_outTypes, c__traveller.GetCurrentApplication().sqlca);
+    		Sybase.PowerBuilder.DB.PBSQL.Select(lv44_rtthis, clr_1140i_38, clr_1140i_39, lv43, lv48_outTypes, c__traveller.GetCurrentApplication().sqlca);
     		ll_street_id = (Sybase.PowerBuilder.PBLong)(lv43[0]);
     		
     		// A null or 0 street_id ends the chain. locality_code then stays null and no locality
@@ -536,8 +520,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     		{
     			
     			Sybase.PowerBuilder.IPBValue[] lv49 = {ls_locality_code};
-    			Sybase.PowerBuilder.PBSessionBase clr_1140i_41 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
-    			IntPtr lv50_rtthis = clr_1140i_41.rtthis;
+    			IntPtr lv50_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     			string[] lv51_statement = {"select locality_code     from sr_street_detail    where street_id = "," "};
     			Sybase.PowerBuilder.IPBValue[] lv52_vals = {ll_street_id};
     			Sybase.PowerBuilder.DB.DBStatement clr_1140i_42 = new Sybase.PowerBuilder.DB.DBStatement(lv51_statement, lv52_vals);
@@ -545,9 +528,8 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     			lv53_outVals[0] = new DBOutputVarInfo(false);
     			Sybase.PowerBuilder.DB.DBStatement clr_1140i_43 = new Sybase.PowerBuilder.DB.DBStatement(clr_1140i_42, lv53_outVals);
     			Sybase.PowerBuilder.IPBValue[] clr_1140i_44 = {ll_street_id};
-    			Sybase.PowerBuilder.IPBValue[] clr_1140i_45 = lv49;
     			Sybase.PowerBuilder.PBDataType[] lv54_outTypes = {Sybase.PowerBuilder.PBDataType.String};
-    			Sybase.PowerBuilder.DB.PBSQL.Select(lv50_rtthis, clr_1140i_43, clr_1140i_44, clr_1140i_45, lv54_outTypes, c__traveller.GetCurrentApplication().sqlca);
+    			Sybase.PowerBuilder.DB.PBSQL.Select(lv50_rtthis, clr_1140i_43, clr_1140i_44, lv49, lv54_outTypes, c__traveller.GetCurrentApplication().sqlca);
     			ls_locality_code = (Sybase.PowerBuilder.PBString)(lv49[0]);
     			
     			// The postcode is fetched only for a non-empty locality code. An empty code is
@@ -559,8 +541,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     			{
     				
     				Sybase.PowerBuilder.IPBValue[] lv55 = {ls_postcode};
-    				Sybase.PowerBuilder.PBSessionBase clr_1140i_46 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
-    				IntPtr lv56_rtthis = clr_1140i_46.rtthis;
+    				IntPtr lv56_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     				string[] lv57_statement = {"select postcode     from sr_locality    where locality_code = "," "};
     				Sybase.PowerBuilder.IPBValue[] lv58_vals = {ls_locality_code};
     				Sybase.PowerBuilder.DB.DBStatement clr_1140i_47 = new Sybase.PowerBuilder.DB.DBStatement(lv57_statement, lv58_vals);
@@ -568,9 +549,8 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     				lv59_outVals[0] = new DBOutputVarInfo(false);
     				Sybase.PowerBuilder.DB.DBStatement clr_1140i_48 = new Sybase.PowerBuilder.DB.DBStatement(clr_1140i_47, lv59_outVals);
     				Sybase.PowerBuilder.IPBValue[] clr_1140i_49 = {ls_locality_code};
-    				Sybase.PowerBuilder.IPBValue[] clr_1140i_50 = lv55;
     				Sybase.PowerBuilder.PBDataType[] lv60_outTypes = {Sybase.PowerBuilder.PBDataType.String};
-    				Sybase.PowerBuilder.DB.PBSQL.Select(lv56_rtthis, clr_1140i_48, clr_1140i_49, clr_1140i_50, lv60_outTypes, c__traveller.GetCurrentApplication().sqlca);
+    				Sybase.PowerBuilder.DB.PBSQL.Select(lv56_rtthis, clr_1140i_48, clr_1140i_49, lv55, lv60_outTypes, c__traveller.GetCurrentApplication().sqlca);
     				ls_postcode = (Sybase.PowerBuilder.PBString)(lv55[0]);
     			}
     		}
@@ -593,8 +573,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     		}
     		
     		Sybase.PowerBuilder.IPBValue[] lv61 = {ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no};
-    		Sybase.PowerBuilder.PBSessionBase clr_1140i_51 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
-    		IntPtr lv62_rtthis = clr_1140i_51.rtthis;
+    		IntPtr lv62_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     		string[] lv63_statement = {"select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no     from sr_sum_locality    WHERE (locality_code = ",")AND    (sum_date = ",")AND    (service_code = ",")AND    (request_code = ",")AND    (function_code = ",")AND    (postcode = ",")"};
     		Sybase.PowerBuilder.IPBValue[] lv64_vals = {ls_locality_code, ldt_request_date, ls_service_code, ls_request_code, ls_function_code, ls_postcode};
     		Sybase.PowerBuilder.DB.DBStatement clr_1140i_52 = new Sybase.PowerBuilder.DB.DBStatement(lv63_statement, lv64_vals);
@@ -608,9 +587,8 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     		lv65_outVals[6] = new DBOutputVarInfo(false);
     		Sybase.PowerBuilder.DB.DBStatement clr_1140i_53 = new Sybase.PowerBuilder.DB.DBStatement(clr_1140i_52, lv65_outVals);
     		Sybase.PowerBuilder.IPBValue[] clr_1140i_54 = {ls_locality_code, ldt_request_date, ls_service_code, ls_request_code, ls_function_code, ls_postcode};
-    		Sybase.PowerBuilder.IPBValue[] clr_1140i_55 = lv61;
     		Sybase.PowerBuilder.PBDataType[] lv66_outTypes = {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long};
-    		Sybase.PowerBuilder.DB.PBSQL.Select(lv62_rtthis, clr_1140i_53, clr_1140i_54, clr_1140i_55, lv66_outTypes, c__traveller.GetCurrentApplication().sqlca);
+    		Sybase.PowerBuilder.DB.PBSQL.Select(lv62_rtthis, clr_1140i_53, clr_1140i_54, lv61, lv66_outTypes, c__traveller.GetCurrentApplication().sqlca);
     		ll_call_no = (Sybase.PowerBuilder.PBLong)(lv61[0]);
     		ll_refer_no = (Sybase.PowerBuilder.PBLong)(lv61[1]);
     		ll_count_no = (Sybase.PowerBuilder.PBLong)(lv61[2]);
@@ -651,8 +629,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	ls_action_code = new Sybase.PowerBuilder.PBString("INPUT");
     	
     	Sybase.PowerBuilder.IPBValue[] lv67 = {ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no};
-    	Sybase.PowerBuilder.PBSessionBase clr_1140i_56 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
-    	IntPtr lv68_rtthis = clr_1140i_56.rtthis;
+    	IntPtr lv68_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     	string[] lv69_statement = {"select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no     from sr_sum_officer    WHERE (officer_code = ",")AND    (officer_type = ",")AND    (sum_date = ",")AND    (service_code = ",")AND    (request_code = ",")AND    (function_code = ",")AND    (action_code = ",")"};
     	Sybase.PowerBuilder.IPBValue[] lv70_vals = {ls_received_by, ls_officer_type, ldt_request_date, ls_service_code, ls_request_code, ls_function_code, ls_action_code};
     	Sybase.PowerBuilder.DB.DBStatement clr_1140i_57 = new Sybase.PowerBuilder.DB.DBStatement(lv69_statement, lv70_vals);
@@ -666,9 +643,8 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	lv71_outVals[6] = new DBOutputVarInfo(false);
     	Sybase.PowerBuilder.DB.DBStatement clr_1140i_58 = new Sybase.PowerBuilder.DB.DBStatement(clr_1140i_57, lv71_outVals);
     	Sybase.PowerBuilder.IPBValue[] clr_1140i_59 = {ls_received_by, ls_officer_type, ldt_request_date, ls_service_code, ls_request_code, ls_function_code, ls_action_code};
-    	Sybase.PowerBuilder.IPBValue[] clr_1140i_60 = lv67;
     	Sybase.PowerBuilder.PBDataType[] lv72_outTypes = {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long};
-    	Sybase.PowerBuilder.DB.PBSQL.Select(lv68_rtthis, clr_1140i_58, clr_1140i_59, clr_1140i_60, lv72_outTypes, c__traveller.GetCurrentApplication().sqlca);
+    	Sybase.PowerBuilder.DB.PBSQL.Select(lv68_rtthis, clr_1140i_58, clr_1140i_59, lv67, lv72_outTypes, c__traveller.GetCurrentApplication().sqlca);
     	ll_call_no = (Sybase.PowerBuilder.PBLong)(lv67[0]);
     	ll_refer_no = (Sybase.PowerBuilder.PBLong)(lv67[1]);
     	ll_count_no = (Sybase.PowerBuilder.PBLong)(lv67[2]);
@@ -708,8 +684,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	ls_action_code = new Sybase.PowerBuilder.PBString("RESPONSE");
     	
     	Sybase.PowerBuilder.IPBValue[] lv73 = {ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no};
-    	Sybase.PowerBuilder.PBSessionBase clr_1140i_61 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
-    	IntPtr lv74_rtthis = clr_1140i_61.rtthis;
+    	IntPtr lv74_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     	string[] lv75_statement = {"select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no     from sr_sum_officer    WHERE (officer_code = ",")AND    (officer_type = ",")AND    (sum_date = ",")AND    (service_code = ",")AND    (request_code = ",")AND    (function_code = ",")AND    (action_code = ",")"};
     	// The responsible officer's row is keyed by responsible_code. If the same officer both
     	// received and owns the request, that officer gets one count in the input row and one in
@@ -726,9 +701,8 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	lv77_outVals[6] = new DBOutputVarInfo(false);
     	Sybase.PowerBuilder.DB.DBStatement clr_1140i_63 = new Sybase.PowerBuilder.DB.DBStatement(clr_1140i_62, lv77_outVals);
     	Sybase.PowerBuilder.IPBValue[] clr_1140i_64 = {ls_responsible_code, ls_officer_type, ldt_request_date, ls_service_code, ls_request_code, ls_function_code, ls_action_code};
-    	Sybase.PowerBuilder.IPBValue[] clr_1140i_65 = lv73;
     	Sybase.PowerBuilder.PBDataType[] lv78_outTypes = {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long};
-    	Sybase.PowerBuilder.DB.PBSQL.Select(lv74_rtthis, clr_1140i_63, clr_1140i_64, clr_1140i_65, lv78_outTypes, c__traveller.GetCurrentApplication().sqlca);
+    	Sybase.PowerBuilder.DB.PBSQL.Select(lv74_rtthis, clr_1140i_63, clr_1140i_64, lv73, lv78_outTypes, c__traveller.GetCurrentApplication().sqlca);
     	ll_call_no = (Sybase.PowerBuilder.PBLong)(lv73[0]);
     	ll_refer_no = (Sybase.PowerBuilder.PBLong)(lv73[1]);
     	ll_count_no = (Sybase.PowerBuilder.PBLong)(lv73[2]);
