@@ -32,11 +32,11 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			// Autocommit is off so that the explicit Commit below is what ends the update. It is
 			// set back to true afterwards, whatever it was on entry.
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-			PBSession ___s = PBSession.CurrentSession;nint ___t = ___s.rtthis;
+			nint lp_rtthis = PBSession.CurrentSession.rtthis;
 			// There is one more fragment than there are values, and value i goes between fragment
 			// i and fragment i+1. Indexes 0-6 fill the SET columns and the rest fill the WHERE
 			// keys in this order; for example, index 7 follows "WHERE (provider_no = ".
-			string[] __dwp = {
+			string[] ls_sql_parts = {
 				"update sr_sum_provider    SET call_no = ",
 				",   refer_no = ",
 				",   count_no = ",
@@ -53,36 +53,36 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				};
 			// The values must follow the fragment order. Swapping two of them, say a_call and
 			// a_refer, writes the figures to the wrong columns without any error.
-			IPBValue[] __val = new IPBValue[12];
-			__val[0] =a_call;
-			__val[1] =a_refer;
-			__val[2] =a_count;
-			__val[3] =a_open;
-			__val[4] =a_closed;
-			__val[5] =a_outtime;
-			__val[6] =a_escalate;
-			__val[7] =a_prov;
-			__val[8] =a_service;
-			__val[9] =a_request;
-			__val[10] =a_function;
-			__val[11] =a_datetime;
-			DBStatement __dws = new DBStatement(__dwp, __val);
-			// This holds the same values in the same order as __val, and both arrays are passed,
+			IPBValue[] lv_sql_values = new IPBValue[12];
+			lv_sql_values[0] =a_call;
+			lv_sql_values[1] =a_refer;
+			lv_sql_values[2] =a_count;
+			lv_sql_values[3] =a_open;
+			lv_sql_values[4] =a_closed;
+			lv_sql_values[5] =a_outtime;
+			lv_sql_values[6] =a_escalate;
+			lv_sql_values[7] =a_prov;
+			lv_sql_values[8] =a_service;
+			lv_sql_values[9] =a_request;
+			lv_sql_values[10] =a_function;
+			lv_sql_values[11] =a_datetime;
+			DBStatement lst_update = new DBStatement(ls_sql_parts, lv_sql_values);
+			// This holds the same values in the same order as lv_sql_values, and both arrays are passed,
 			// so they must be kept in step.
-			IPBValue[] __valc = new IPBValue[12];
-			__valc[0] =a_call;
-			__valc[1] =a_refer;
-			__valc[2] =a_count;
-			__valc[3] =a_open;
-			__valc[4] =a_closed;
-			__valc[5] =a_outtime;
-			__valc[6] =a_escalate;
-			__valc[7] =a_prov;
-			__valc[8] =a_service;
-			__valc[9] =a_request;
-			__valc[10] =a_function;
-			__valc[11] =a_datetime;
-			PBSQL.Update(___t, __dws, __valc,  c__traveller.GetCurrentApplication().sqlca);
+			IPBValue[] lv_bound = new IPBValue[12];
+			lv_bound[0] =a_call;
+			lv_bound[1] =a_refer;
+			lv_bound[2] =a_count;
+			lv_bound[3] =a_open;
+			lv_bound[4] =a_closed;
+			lv_bound[5] =a_outtime;
+			lv_bound[6] =a_escalate;
+			lv_bound[7] =a_prov;
+			lv_bound[8] =a_service;
+			lv_bound[9] =a_request;
+			lv_bound[10] =a_function;
+			lv_bound[11] =a_datetime;
+			PBSQL.Update(lp_rtthis, lst_update, lv_bound,  c__traveller.GetCurrentApplication().sqlca);
 			// This code is replaced two lines down only when the update succeeded, so the caller
 			// receives a failed update's code.
 			rtn_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -115,8 +115,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		if (PBSystemFunctions.Upper((ls_stats)) != new PBString("N"))
 		{
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-			PBSession ___s = PBSession.CurrentSession;nint ___t = ___s.rtthis;
-			string[] __dwp = {
+			nint lp_rtthis = PBSession.CurrentSession.rtthis;
+			string[] ls_sql_parts = {
 				"update sr_sum_service    SET call_no = ",
 				",   refer_no = ",
 				",   count_no = ",
@@ -132,32 +132,32 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				};
 			// There are eleven values for twelve fragments, and indexes 7-10 fill the four WHERE
 			// keys.
-			IPBValue[] __val = new IPBValue[11];
-			__val[0] =a_call;
-			__val[1] =a_refer;
-			__val[2] =a_count;
-			__val[3] =a_open;
-			__val[4] =a_closed;
-			__val[5] =a_outtime;
-			__val[6] =a_escalate;
-			__val[7] =a_service;
-			__val[8] =a_request;
-			__val[9] =a_function;
-			__val[10] =a_datetime;
-			DBStatement __dws = new DBStatement(__dwp, __val);
-			IPBValue[] __valc = new IPBValue[11];
-			__valc[0] =a_call;
-			__valc[1] =a_refer;
-			__valc[2] =a_count;
-			__valc[3] =a_open;
-			__valc[4] =a_closed;
-			__valc[5] =a_outtime;
-			__valc[6] =a_escalate;
-			__valc[7] =a_service;
-			__valc[8] =a_request;
-			__valc[9] =a_function;
-			__valc[10] =a_datetime;
-			PBSQL.Update(___t, __dws, __valc,  c__traveller.GetCurrentApplication().sqlca);
+			IPBValue[] lv_sql_values = new IPBValue[11];
+			lv_sql_values[0] =a_call;
+			lv_sql_values[1] =a_refer;
+			lv_sql_values[2] =a_count;
+			lv_sql_values[3] =a_open;
+			lv_sql_values[4] =a_closed;
+			lv_sql_values[5] =a_outtime;
+			lv_sql_values[6] =a_escalate;
+			lv_sql_values[7] =a_service;
+			lv_sql_values[8] =a_request;
+			lv_sql_values[9] =a_function;
+			lv_sql_values[10] =a_datetime;
+			DBStatement lst_update = new DBStatement(ls_sql_parts, lv_sql_values);
+			IPBValue[] lv_bound = new IPBValue[11];
+			lv_bound[0] =a_call;
+			lv_bound[1] =a_refer;
+			lv_bound[2] =a_count;
+			lv_bound[3] =a_open;
+			lv_bound[4] =a_closed;
+			lv_bound[5] =a_outtime;
+			lv_bound[6] =a_escalate;
+			lv_bound[7] =a_service;
+			lv_bound[8] =a_request;
+			lv_bound[9] =a_function;
+			lv_bound[10] =a_datetime;
+			PBSQL.Update(lp_rtthis, lst_update, lv_bound,  c__traveller.GetCurrentApplication().sqlca);
 			rtn_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			
 			PBSQL.Commit(PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
@@ -189,8 +189,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		if (PBSystemFunctions.Upper((ls_stats)) != new PBString("N"))
 		{
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-			PBSession ___s = PBSession.CurrentSession;nint ___t = ___s.rtthis;
-			string[] __dwp = {
+			nint lp_rtthis = PBSession.CurrentSession.rtthis;
+			string[] ls_sql_parts = {
 				"update sr_sum_centre    SET call_no = ",
 				",   refer_no = ",
 				",   count_no = ",
@@ -207,34 +207,34 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				};
 			// The date is the second key here, after centre_code, so a_datetime sits at index 8
 			// rather than last.
-			IPBValue[] __val = new IPBValue[12];
-			__val[0] =a_vol;
-			__val[1] =a_ref;
-			__val[2] =a_enq;
-			__val[3] =a_ost;
-			__val[4] =a_com;
-			__val[5] =a_out;
-			__val[6] =a_esc;
-			__val[7] =a_centre;
-			__val[8] =a_datetime;
-			__val[9] =a_service;
-			__val[10] =a_request;
-			__val[11] =a_function;
-			DBStatement __dws = new DBStatement(__dwp, __val);
-			IPBValue[] __valc = new IPBValue[12];
-			__valc[0] =a_vol;
-			__valc[1] =a_ref;
-			__valc[2] =a_enq;
-			__valc[3] =a_ost;
-			__valc[4] =a_com;
-			__valc[5] =a_out;
-			__valc[6] =a_esc;
-			__valc[7] =a_centre;
-			__valc[8] =a_datetime;
-			__valc[9] =a_service;
-			__valc[10] =a_request;
-			__valc[11] =a_function;
-			PBSQL.Update(___t, __dws, __valc,  c__traveller.GetCurrentApplication().sqlca);
+			IPBValue[] lv_sql_values = new IPBValue[12];
+			lv_sql_values[0] =a_vol;
+			lv_sql_values[1] =a_ref;
+			lv_sql_values[2] =a_enq;
+			lv_sql_values[3] =a_ost;
+			lv_sql_values[4] =a_com;
+			lv_sql_values[5] =a_out;
+			lv_sql_values[6] =a_esc;
+			lv_sql_values[7] =a_centre;
+			lv_sql_values[8] =a_datetime;
+			lv_sql_values[9] =a_service;
+			lv_sql_values[10] =a_request;
+			lv_sql_values[11] =a_function;
+			DBStatement lst_update = new DBStatement(ls_sql_parts, lv_sql_values);
+			IPBValue[] lv_bound = new IPBValue[12];
+			lv_bound[0] =a_vol;
+			lv_bound[1] =a_ref;
+			lv_bound[2] =a_enq;
+			lv_bound[3] =a_ost;
+			lv_bound[4] =a_com;
+			lv_bound[5] =a_out;
+			lv_bound[6] =a_esc;
+			lv_bound[7] =a_centre;
+			lv_bound[8] =a_datetime;
+			lv_bound[9] =a_service;
+			lv_bound[10] =a_request;
+			lv_bound[11] =a_function;
+			PBSQL.Update(lp_rtthis, lst_update, lv_bound,  c__traveller.GetCurrentApplication().sqlca);
 			rtn_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			
 			PBSQL.Commit(PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
@@ -263,8 +263,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		if (PBSystemFunctions.Upper((ls_stats)) != new PBString("N"))
 		{
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-			PBSession ___s = PBSession.CurrentSession;nint ___t = ___s.rtthis;
-			string[] __dwp = {
+			nint lp_rtthis = PBSession.CurrentSession.rtthis;
+			string[] ls_sql_parts = {
 				"update sr_sum_structure    SET call_no = ",
 				",   refer_no = ",
 				",   count_no = ",
@@ -282,36 +282,36 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				};
 			// There are thirteen values, and indexes 7-12 fill div_code, dep_code, sum_date,
 			// service_code, request_code and function_code in that order.
-			IPBValue[] __val = new IPBValue[13];
-			__val[0] =a_call;
-			__val[1] =a_refer;
-			__val[2] =a_count;
-			__val[3] =a_open;
-			__val[4] =a_closed;
-			__val[5] =a_outtime;
-			__val[6] =a_escalate;
-			__val[7] =a_div;
-			__val[8] =a_dept;
-			__val[9] =a_datetime;
-			__val[10] =a_service;
-			__val[11] =a_request;
-			__val[12] =a_function;
-			DBStatement __dws = new DBStatement(__dwp, __val);
-			IPBValue[] __valc = new IPBValue[13];
-			__valc[0] =a_call;
-			__valc[1] =a_refer;
-			__valc[2] =a_count;
-			__valc[3] =a_open;
-			__valc[4] =a_closed;
-			__valc[5] =a_outtime;
-			__valc[6] =a_escalate;
-			__valc[7] =a_div;
-			__valc[8] =a_dept;
-			__valc[9] =a_datetime;
-			__valc[10] =a_service;
-			__valc[11] =a_request;
-			__valc[12] =a_function;
-			PBSQL.Update(___t, __dws, __valc,  c__traveller.GetCurrentApplication().sqlca);
+			IPBValue[] lv_sql_values = new IPBValue[13];
+			lv_sql_values[0] =a_call;
+			lv_sql_values[1] =a_refer;
+			lv_sql_values[2] =a_count;
+			lv_sql_values[3] =a_open;
+			lv_sql_values[4] =a_closed;
+			lv_sql_values[5] =a_outtime;
+			lv_sql_values[6] =a_escalate;
+			lv_sql_values[7] =a_div;
+			lv_sql_values[8] =a_dept;
+			lv_sql_values[9] =a_datetime;
+			lv_sql_values[10] =a_service;
+			lv_sql_values[11] =a_request;
+			lv_sql_values[12] =a_function;
+			DBStatement lst_update = new DBStatement(ls_sql_parts, lv_sql_values);
+			IPBValue[] lv_bound = new IPBValue[13];
+			lv_bound[0] =a_call;
+			lv_bound[1] =a_refer;
+			lv_bound[2] =a_count;
+			lv_bound[3] =a_open;
+			lv_bound[4] =a_closed;
+			lv_bound[5] =a_outtime;
+			lv_bound[6] =a_escalate;
+			lv_bound[7] =a_div;
+			lv_bound[8] =a_dept;
+			lv_bound[9] =a_datetime;
+			lv_bound[10] =a_service;
+			lv_bound[11] =a_request;
+			lv_bound[12] =a_function;
+			PBSQL.Update(lp_rtthis, lst_update, lv_bound,  c__traveller.GetCurrentApplication().sqlca);
 			rtn_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			
 			PBSQL.Commit(PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
@@ -339,8 +339,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		if (PBSystemFunctions.Upper((ls_stats)) != new PBString("N"))
 		{
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-			PBSession ___s = PBSession.CurrentSession;nint ___t = ___s.rtthis;
-			string[] __dwp = {
+			nint lp_rtthis = PBSession.CurrentSession.rtthis;
+			string[] ls_sql_parts = {
 				"update sr_sum_client    SET call_no = ",
 				",   refer_no = ",
 				",   count_no = ",
@@ -357,34 +357,34 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				};
 			// a_type at index 7 fills name_type, and the date follows at index 8, ahead of the
 			// service, request and function codes.
-			IPBValue[] __val = new IPBValue[12];
-			__val[0] =a_vol;
-			__val[1] =a_ref;
-			__val[2] =a_enq;
-			__val[3] =a_ost;
-			__val[4] =a_com;
-			__val[5] =a_out;
-			__val[6] =a_esc;
-			__val[7] =a_type;
-			__val[8] =a_datetime;
-			__val[9] =a_service;
-			__val[10] =a_request;
-			__val[11] =a_function;
-			DBStatement __dws = new DBStatement(__dwp, __val);
-			IPBValue[] __valc = new IPBValue[12];
-			__valc[0] =a_vol;
-			__valc[1] =a_ref;
-			__valc[2] =a_enq;
-			__valc[3] =a_ost;
-			__valc[4] =a_com;
-			__valc[5] =a_out;
-			__valc[6] =a_esc;
-			__valc[7] =a_type;
-			__valc[8] =a_datetime;
-			__valc[9] =a_service;
-			__valc[10] =a_request;
-			__valc[11] =a_function;
-			PBSQL.Update(___t, __dws, __valc,  c__traveller.GetCurrentApplication().sqlca);
+			IPBValue[] lv_sql_values = new IPBValue[12];
+			lv_sql_values[0] =a_vol;
+			lv_sql_values[1] =a_ref;
+			lv_sql_values[2] =a_enq;
+			lv_sql_values[3] =a_ost;
+			lv_sql_values[4] =a_com;
+			lv_sql_values[5] =a_out;
+			lv_sql_values[6] =a_esc;
+			lv_sql_values[7] =a_type;
+			lv_sql_values[8] =a_datetime;
+			lv_sql_values[9] =a_service;
+			lv_sql_values[10] =a_request;
+			lv_sql_values[11] =a_function;
+			DBStatement lst_update = new DBStatement(ls_sql_parts, lv_sql_values);
+			IPBValue[] lv_bound = new IPBValue[12];
+			lv_bound[0] =a_vol;
+			lv_bound[1] =a_ref;
+			lv_bound[2] =a_enq;
+			lv_bound[3] =a_ost;
+			lv_bound[4] =a_com;
+			lv_bound[5] =a_out;
+			lv_bound[6] =a_esc;
+			lv_bound[7] =a_type;
+			lv_bound[8] =a_datetime;
+			lv_bound[9] =a_service;
+			lv_bound[10] =a_request;
+			lv_bound[11] =a_function;
+			PBSQL.Update(lp_rtthis, lst_update, lv_bound,  c__traveller.GetCurrentApplication().sqlca);
 			rtn_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			
 			PBSQL.Commit(PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
