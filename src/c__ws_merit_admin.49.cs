@@ -28,16 +28,16 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
         // A null category or 0 is rejected before any query runs. The bitwise | evaluates both
         // operands, so the comparison with 0 runs even for a null id.
         if (!(bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)category_id) | category_id == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
-          Sybase.PowerBuilder.IPBValue[] po_ret59 = new Sybase.PowerBuilder.IPBValue[4];
-          po_ret59[0] = ls_service_code;
-          po_ret59[1] = ls_request_code;
-          po_ret59[2] = ls_function_code;
-          po_ret59[3] = ls_category_txt;
-          Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select service_code,request_code,function_code,category_txt " + "    from sr_look_category" + "    where category_id = ", " "}, new Sybase.PowerBuilder.IPBValue[]{category_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{category_id}, po_ret59, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-          ls_service_code = (Sybase.PowerBuilder.PBString)po_ret59[0];
-          ls_request_code = (Sybase.PowerBuilder.PBString)po_ret59[1];
-          ls_function_code = (Sybase.PowerBuilder.PBString)po_ret59[2];
-          ls_category_txt = (Sybase.PowerBuilder.PBString)po_ret59[3];
+          Sybase.PowerBuilder.IPBValue[] lv_category = new Sybase.PowerBuilder.IPBValue[4];
+          lv_category[0] = ls_service_code;
+          lv_category[1] = ls_request_code;
+          lv_category[2] = ls_function_code;
+          lv_category[3] = ls_category_txt;
+          Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select service_code,request_code,function_code,category_txt " + "    from sr_look_category" + "    where category_id = ", " "}, new Sybase.PowerBuilder.IPBValue[]{category_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{category_id}, lv_category, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+          ls_service_code = (Sybase.PowerBuilder.PBString)lv_category[0];
+          ls_request_code = (Sybase.PowerBuilder.PBString)lv_category[1];
+          ls_function_code = (Sybase.PowerBuilder.PBString)lv_category[2];
+          ls_category_txt = (Sybase.PowerBuilder.PBString)lv_category[3];
           // Codes are set to "" when null so that the empty checks and comparisons below work. A
           // missing sr_look_category row leaves the codes empty, which leads to the "no
           // Service/Request" error; ls_category_txt is not set to "" when null.
@@ -60,10 +60,10 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
           }
           else {
             if (ls_function_code != new Sybase.PowerBuilder.PBString("")) {
-              Sybase.PowerBuilder.IPBValue[] po_ret99 = new Sybase.PowerBuilder.IPBValue[1];
-              po_ret99[0] = ls_override_ind;
-              Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select oride_ind " + "    from sr_request_fncts" + "    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code, ls_function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code, ls_function_code}, po_ret99, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-              ls_override_ind = (Sybase.PowerBuilder.PBString)po_ret99[0];
+              Sybase.PowerBuilder.IPBValue[] lv_override = new Sybase.PowerBuilder.IPBValue[1];
+              lv_override[0] = ls_override_ind;
+              Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select oride_ind " + "    from sr_request_fncts" + "    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code, ls_function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code, ls_function_code}, lv_override, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+              ls_override_ind = (Sybase.PowerBuilder.PBString)lv_override[0];
               // A missing row, a null column or an empty value are all treated as "N", so the
               // template then comes from sr_request_types.
               if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)ls_override_ind) | ls_override_ind == new Sybase.PowerBuilder.PBString(""))) {
@@ -74,16 +74,16 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
             // lookup in sr_request_fncts happens only when a function code is set. With no
             // function code the request-level template is always used.
             if (ls_override_ind == new Sybase.PowerBuilder.PBString("Y")) {
-              Sybase.PowerBuilder.IPBValue[] po_ret119 = new Sybase.PowerBuilder.IPBValue[1];
-              po_ret119[0] = lblb_web_template;
-              Sybase.PowerBuilder.DB.PBSQL.SelectBlob(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"selectblob web_template " + "    from sr_request_fncts" + "    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code, ls_function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code, ls_function_code}, po_ret119, c__traveller.GetCurrentApplication().sqlca);
-              lblb_web_template = (Sybase.PowerBuilder.PBBlob)po_ret119[0];
+              Sybase.PowerBuilder.IPBValue[] lv_template = new Sybase.PowerBuilder.IPBValue[1];
+              lv_template[0] = lblb_web_template;
+              Sybase.PowerBuilder.DB.PBSQL.SelectBlob(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"selectblob web_template " + "    from sr_request_fncts" + "    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code, ls_function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code, ls_function_code}, lv_template, c__traveller.GetCurrentApplication().sqlca);
+              lblb_web_template = (Sybase.PowerBuilder.PBBlob)lv_template[0];
             }
             else {
-              Sybase.PowerBuilder.IPBValue[] po_ret127 = new Sybase.PowerBuilder.IPBValue[1];
-              po_ret127[0] = lblb_web_template;
-              Sybase.PowerBuilder.DB.PBSQL.SelectBlob(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"selectblob web_template " + "    from sr_request_types" + "    where service_code = ", "    and request_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code}, po_ret127, c__traveller.GetCurrentApplication().sqlca);
-              lblb_web_template = (Sybase.PowerBuilder.PBBlob)po_ret127[0];
+              Sybase.PowerBuilder.IPBValue[] lv_template = new Sybase.PowerBuilder.IPBValue[1];
+              lv_template[0] = lblb_web_template;
+              Sybase.PowerBuilder.DB.PBSQL.SelectBlob(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"selectblob web_template " + "    from sr_request_types" + "    where service_code = ", "    and request_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code}, lv_template, c__traveller.GetCurrentApplication().sqlca);
+              lblb_web_template = (Sybase.PowerBuilder.PBBlob)lv_template[0];
             }
             // The blob is converted to a string with encoding 0 before encoding. An empty result
             // is returned as "" without Base64 encoding, so callers receive "" rather than an
@@ -146,14 +146,14 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
         // The loop stops on the first SQLCode other than 0, which covers both the end of the
         // cursor and an error. Only rows fetched with SQLCode 0 are appended.
         do {
-          Sybase.PowerBuilder.IPBValue[] po_ret311 = new Sybase.PowerBuilder.IPBValue[3];
-          po_ret311[0] = ls_field_code;
-          po_ret311[1] = ls_field_type;
-          po_ret311[2] = ls_field_desc;
-          Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1_field_select, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, po_ret311);
-          ls_field_code = (Sybase.PowerBuilder.PBString)po_ret311[0];
-          ls_field_type = (Sybase.PowerBuilder.PBString)po_ret311[1];
-          ls_field_desc = (Sybase.PowerBuilder.PBString)po_ret311[2];
+          Sybase.PowerBuilder.IPBValue[] lv_field = new Sybase.PowerBuilder.IPBValue[3];
+          lv_field[0] = ls_field_code;
+          lv_field[1] = ls_field_type;
+          lv_field[2] = ls_field_desc;
+          Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1_field_select, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_field);
+          ls_field_code = (Sybase.PowerBuilder.PBString)lv_field[0];
+          ls_field_type = (Sybase.PowerBuilder.PBString)lv_field[1];
+          ls_field_desc = (Sybase.PowerBuilder.PBString)lv_field[2];
           if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)) {
             // ll_count starts at 0, so the first row goes into slot 1. Each Extend call makes the
             // array ll_count long before the field is written, so the three assignments all fill
