@@ -70,33 +70,33 @@ public partial class c__ws_merit_action : PBNonVisualObject
         {
             c__u_rs_nvo_act_process nvo_process = null;
             nvo_process = (c__u_rs_nvo_act_process)CreateInstance(typeof(c__u_rs_nvo_act_process));
-            IPBValue[] vva178;
-            vva178 = new IPBValue[3];
-            vva178[0] = apos_no;
-            vva178[1] = task;
-            vva178[2] = act_reqd;
+            IPBValue[] lv_assigned;
+            lv_assigned = new IPBValue[3];
+            lv_assigned[0] = apos_no;
+            lv_assigned[1] = task;
+            lv_assigned[2] = act_reqd;
             // Reads the assigned position, outcome code and reason for the given action_id into
             // apos_no, task and act_reqd.
-            PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select position_no,outcome_code,reason_assigned     from sr_assigned_to    where action_id = ", @" " }, new IPBValue[] { action_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { action_id }, vva178, new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
-            apos_no = (PBLong)vva178[0];
-            task = (PBString)vva178[1];
-            act_reqd = (PBString)vva178[2];
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select position_no,outcome_code,reason_assigned     from sr_assigned_to    where action_id = ", @" " }, new IPBValue[] { action_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { action_id }, lv_assigned, new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            apos_no = (PBLong)lv_assigned[0];
+            task = (PBString)lv_assigned[1];
+            act_reqd = (PBString)lv_assigned[2];
 
-            IPBValue[] vva199;
-            vva199 = new IPBValue[1];
-            vva199[0] = count;
-            PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select count (action_id)    from sr_assigned_to    where request_id = ", @" " }, new IPBValue[] { request_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { request_id }, vva199, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
-            count = (PBLong)vva199[0];
+            IPBValue[] lv_count;
+            lv_count = new IPBValue[1];
+            lv_count[0] = count;
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select count (action_id)    from sr_assigned_to    where request_id = ", @" " }, new IPBValue[] { request_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { request_id }, lv_count, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+            count = (PBLong)lv_count[0];
 
-            IPBValue[] vva206;
-            vva206 = new IPBValue[3];
-            vva206[0] = service;
-            vva206[1] = request;
-            vva206[2] = function;
-            PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select service_code,request_code,function_code     from sr_requests    where request_id = ", @" " }, new IPBValue[] { request_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { request_id }, vva206, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
-            service = (PBString)vva206[0];
-            request = (PBString)vva206[1];
-            function = (PBString)vva206[2];
+            IPBValue[] lv_codes;
+            lv_codes = new IPBValue[3];
+            lv_codes[0] = service;
+            lv_codes[1] = request;
+            lv_codes[2] = function;
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select service_code,request_code,function_code     from sr_requests    where request_id = ", @" " }, new IPBValue[] { request_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { request_id }, lv_codes, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            service = (PBString)lv_codes[0];
+            request = (PBString)lv_codes[1];
+            function = (PBString)lv_codes[2];
 
             // Null codes from sr_requests are turned into empty strings so the function check and
             // the summary fields never hold null.
@@ -121,11 +121,11 @@ public partial class c__ws_merit_action : PBNonVisualObject
 
             if ((bool)(function != new PBString(@"")))
             {
-                IPBValue[] vva225;
-                vva225 = new IPBValue[1];
-                vva225[0] = oride;
-                PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select oride_ind     from sr_request_fncts    where service_code = ", @"    and request_code = ", @"    and function_code = ", @" " }, new IPBValue[] { service, request, function }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { service, request, function }, vva225, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
-                oride = (PBString)vva225[0];
+                IPBValue[] lv_override;
+                lv_override = new IPBValue[1];
+                lv_override[0] = oride;
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select oride_ind     from sr_request_fncts    where service_code = ", @"    and request_code = ", @"    and function_code = ", @" " }, new IPBValue[] { service, request, function }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { service, request, function }, lv_override, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                oride = (PBString)lv_override[0];
 
                 if ((bool)(PBSystemFunctions.IsNull((PBAny)oride) | oride == new PBString(@"")))
                 {
@@ -161,11 +161,11 @@ public partial class c__ws_merit_action : PBNonVisualObject
             }
             else
             {
-                IPBValue[] vva275;
-                vva275 = new IPBValue[1];
-                vva275[0] = resp_code;
-                PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select responsible_code     from sr_parameters " }, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), null, vva275, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
-                resp_code = (PBString)vva275[0];
+                IPBValue[] lv_resp_code;
+                lv_resp_code = new IPBValue[1];
+                lv_resp_code[0] = resp_code;
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select responsible_code     from sr_parameters " }, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), null, lv_resp_code, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                resp_code = (PBString)lv_resp_code[0];
 
                 st_rs_req_sum.s_officer_code = resp_code;
             }
@@ -209,11 +209,11 @@ public partial class c__ws_merit_action : PBNonVisualObject
                     }
                 }
 
-                IPBValue[] vva302;
-                vva302 = new IPBValue[1];
-                vva302[0] = count;
-                PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select count (action_id)    from sr_assigned_to    where request_id = ", @" " }, new IPBValue[] { request_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { request_id }, vva302, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
-                count = (PBLong)vva302[0];
+                IPBValue[] lv_recount;
+                lv_recount = new IPBValue[1];
+                lv_recount[0] = count;
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select count (action_id)    from sr_assigned_to    where request_id = ", @" " }, new IPBValue[] { request_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { request_id }, lv_recount, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+                count = (PBLong)lv_recount[0];
 
                 // num is never assigned and stays at its default of 0, so success means at least
                 // one sr_assigned_to row exists for the request after triggering. Otherwise
