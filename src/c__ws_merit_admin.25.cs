@@ -50,23 +50,23 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 			ann_officer_options.ws_status = ll_status;
 			ann_officer_options.ws_message = ls_message;
 		} else {
-			IPBValue[] ipbva2 = new IPBValue[6];
-			ipbva2[0] = ls_security_group;
-			ipbva2[1] = ls_role_code;
-			ipbva2[2] = ls_available_ind;
-			ipbva2[3] = unavailable_from;
-			ipbva2[4] = unavailable_to;
-			ipbva2[5] = ls_alternate;
+			IPBValue[] lv_officer = new IPBValue[6];
+			lv_officer[0] = ls_security_group;
+			lv_officer[1] = ls_role_code;
+			lv_officer[2] = ls_available_ind;
+			lv_officer[3] = unavailable_from;
+			lv_officer[4] = unavailable_to;
+			lv_officer[5] = ls_alternate;
 			// The first output is responsible_code but it lands in ls_security_group, and
 			// security_group lands in ls_role_code; the six outputs bind by position, so
-			// reordering the column list or ipbva2 changes which field each value reaches.
-			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code,security_group,status_ind,unavail_from,unavail_to,other_officer     from sr_responsible    WHERE Upper (user_id)= Upper (", ")"}, new IPBValue[] { user_id}), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] { user_id}, ipbva2, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-			ls_security_group = (PBString)ipbva2[0];
-			ls_role_code = (PBString)ipbva2[1];
-			ls_available_ind = (PBString)ipbva2[2];
-			unavailable_from = (PBDateTime)ipbva2[3];
-			unavailable_to = (PBDateTime)ipbva2[4];
-			ls_alternate = (PBString)ipbva2[5];
+			// reordering the column list or lv_officer changes which field each value reaches.
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code,security_group,status_ind,unavail_from,unavail_to,other_officer     from sr_responsible    WHERE Upper (user_id)= Upper (", ")"}, new IPBValue[] { user_id}), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] { user_id}, lv_officer, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			ls_security_group = (PBString)lv_officer[0];
+			ls_role_code = (PBString)lv_officer[1];
+			ls_available_ind = (PBString)lv_officer[2];
+			unavailable_from = (PBDateTime)lv_officer[3];
+			unavailable_to = (PBDateTime)lv_officer[4];
+			ls_alternate = (PBString)lv_officer[5];
 			// A null availability flag is reported as "N".
 			if ((bool)(PBSystemFunctions.IsNull((PBAny)(ls_available_ind)) == new PBBoolean(true))) {
 				ls_available_ind = new PBString("N");
@@ -77,23 +77,23 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 			ann_officer_options.unavailable_to = unavailable_to;
 			ann_officer_options.alternate_officer_code = ls_alternate;
 			ann_officer_options.role_code = ls_role_code;
-			IPBValue[] ipbva3 = new IPBValue[1];
-			ipbva3[0] = ls_role_name;
+			IPBValue[] lv_role_name = new IPBValue[1];
+			lv_role_name[0] = ls_role_name;
 			// Looks up the role description using the value read from the second column of the
 			// previous select, not the first.
-			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", " "}, new IPBValue[] { ls_role_code}), new DBOutputVarInfo[] { new DBOutputVarInfo(false)}), new IPBValue[] { ls_role_code}, ipbva3, new PBDataType[] { PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-			ls_role_name = (PBString)ipbva3[0];
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", " "}, new IPBValue[] { ls_role_code}), new DBOutputVarInfo[] { new DBOutputVarInfo(false)}), new IPBValue[] { ls_role_code}, lv_role_name, new PBDataType[] { PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			ls_role_name = (PBString)lv_role_name[0];
 			ann_officer_options.role_name = ls_role_name;
 			ls_alternate_name = c__f_rs_get_officer_name.f_rs_get_officer_name(ls_alternate);
 			ann_officer_options.alternate_officer_name = ls_alternate_name;
-			IPBValue[] ipbva4 = new IPBValue[2];
-			ipbva4[0] = ls_start_screen_code;
-			ipbva4[1] = colour_theme;
+			IPBValue[] lv_user_options = new IPBValue[2];
+			lv_user_options[0] = ls_start_screen_code;
+			lv_user_options[1] = colour_theme;
 			// Unlike the responsible lookup, this compares user_id exactly, without Upper, so a
 			// differently cased login finds no option row.
-			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select start_window,merit_theme     from sr_user_options    where user_id = ", " "}, new IPBValue[] { user_id}), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] { user_id}, ipbva4, new PBDataType[] { PBDataType.String, PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
-			ls_start_screen_code = (PBString)ipbva4[0];
-			colour_theme = (PBInt)ipbva4[1];
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select start_window,merit_theme     from sr_user_options    where user_id = ", " "}, new IPBValue[] { user_id}), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] { user_id}, lv_user_options, new PBDataType[] { PBDataType.String, PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
+			ls_start_screen_code = (PBString)lv_user_options[0];
+			colour_theme = (PBInt)lv_user_options[1];
 			// A missing user option row or a null start window becomes an empty string so Upper
 			// and the switch below get a value; the empty code then falls to the default.
 			if ((bool)(PBSystemFunctions.IsNull((PBAny)(ls_start_screen_code)) == new PBBoolean(true))) {
@@ -162,12 +162,12 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 			// error (-1) both end the loop. The last failed fetch is ignored because values are
 			// copied into the options only when SQLCode is 0.
 			do {
-				IPBValue[] ipbva9 = new IPBValue[2];
-				ipbva9[0] = ll_filter_no;
-				ipbva9[1] = ls_entry;
-				PBSQL.Fetch(PBSession.CurrentSession.rtthis, da_mycursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String}, ipbva9);
-				ll_filter_no = (PBLong)ipbva9[0];
-				ls_entry = (PBString)ipbva9[1];
+				IPBValue[] lv_filter_entry = new IPBValue[2];
+				lv_filter_entry[0] = ll_filter_no;
+				lv_filter_entry[1] = ls_entry;
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, da_mycursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String}, lv_filter_entry);
+				ll_filter_no = (PBLong)lv_filter_entry[0];
+				ls_entry = (PBString)lv_filter_entry[1];
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0))) {
 					// Rows are restricted to window types A and C by the cursor, so any other
 					// value is never seen here. If a user has two rows of the same type, the later
@@ -211,12 +211,12 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 			
 			PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, da_mycursor2, new DBStatement("__DBVARPrefix_mycursor"), null);
 			do {
-				IPBValue[] ipbva17 = new IPBValue[2];
-				ipbva17[0] = ls_filter_name;
-				ipbva17[1] = ll_filter_no;
-				PBSQL.Fetch(PBSession.CurrentSession.rtthis, da_mycursor2, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.Long}, ipbva17);
-				ls_filter_name = (PBString)ipbva17[0];
-				ll_filter_no = (PBLong)ipbva17[1];
+				IPBValue[] lv_filter = new IPBValue[2];
+				lv_filter[0] = ls_filter_name;
+				lv_filter[1] = ll_filter_no;
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, da_mycursor2, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.Long}, lv_filter);
+				ls_filter_name = (PBString)lv_filter[0];
+				ll_filter_no = (PBLong)lv_filter[1];
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0))) {
 					// The task filter is checked first, so when both defaults name the same filter
 					// only def_act_filter_name is set and def_req_filter_name stays empty.
