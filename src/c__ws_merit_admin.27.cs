@@ -80,10 +80,10 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			}
 			else
 			{
-				Sybase.PowerBuilder.IPBValue[] temp11;
-				temp11 = new Sybase.PowerBuilder.IPBValue[]{facility_type_code};
-				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select code_code "+"    from sr_common_codes "+"   where "+"upper (code_desc)"+"= "+"upper (",") "+"  "+"and code_type = '37' "},new Sybase.PowerBuilder.IPBValue[]{facility_type}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}),new Sybase.PowerBuilder.IPBValue[]{facility_type},temp11,new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
-				facility_type_code=(PBString)(temp11[0]);
+				Sybase.PowerBuilder.IPBValue[] lv_type_code;
+				lv_type_code = new Sybase.PowerBuilder.IPBValue[]{facility_type_code};
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select code_code "+"    from sr_common_codes "+"   where "+"upper (code_desc)"+"= "+"upper (",") "+"  "+"and code_type = '37' "},new Sybase.PowerBuilder.IPBValue[]{facility_type}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}),new Sybase.PowerBuilder.IPBValue[]{facility_type},lv_type_code,new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
+				facility_type_code=(PBString)(lv_type_code[0]);
 				// A lookup that finds no row leaves the code null. It is turned into "" so the
 				// comparison below works.
 				if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(facility_type_code))
@@ -110,16 +110,16 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,mycursor,new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_mycursor"),null);
 			do
 			{
-				Sybase.PowerBuilder.IPBValue[] temp12;
-				temp12 = new Sybase.PowerBuilder.IPBValue[]{facility_id,address_id,facility_name,facility_no,facility_description,responsible_code,facility_type_desc};
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,mycursor,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)},Sybase.PowerBuilder.DB.DBFetchDirection.Next),new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long,Sybase.PowerBuilder.PBDataType.Long,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String},temp12);
-				facility_id=(PBLong)(temp12[0]);
-				address_id=(PBLong)(temp12[1]);
-				facility_name=(PBString)(temp12[2]);
-				facility_no=(PBString)(temp12[3]);
-				facility_description=(PBString)(temp12[4]);
-				responsible_code=(PBString)(temp12[5]);
-				facility_type_desc=(PBString)(temp12[6]);
+				Sybase.PowerBuilder.IPBValue[] lv_facility;
+				lv_facility = new Sybase.PowerBuilder.IPBValue[]{facility_id,address_id,facility_name,facility_no,facility_description,responsible_code,facility_type_desc};
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,mycursor,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)},Sybase.PowerBuilder.DB.DBFetchDirection.Next),new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long,Sybase.PowerBuilder.PBDataType.Long,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String},lv_facility);
+				facility_id=(PBLong)(lv_facility[0]);
+				address_id=(PBLong)(lv_facility[1]);
+				facility_name=(PBString)(lv_facility[2]);
+				facility_no=(PBString)(lv_facility[3]);
+				facility_description=(PBString)(lv_facility[4]);
+				responsible_code=(PBString)(lv_facility[5]);
+				facility_type_desc=(PBString)(lv_facility[6]);
 				// SQLCode 0 means a row was fetched. A nonzero code, such as end of rows or an
 				// error, ends the loop.
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode==(Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
@@ -143,12 +143,12 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 					{
 						surname=new Sybase.PowerBuilder.PBString("");
 						forename=new Sybase.PowerBuilder.PBString("");
-						Sybase.PowerBuilder.IPBValue[] temp13;
-						temp13 = new Sybase.PowerBuilder.IPBValue[]{surname,forename};
+						Sybase.PowerBuilder.IPBValue[] lv_officer;
+						lv_officer = new Sybase.PowerBuilder.IPBValue[]{surname,forename};
 						// Uses the local transaction object
-						Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select surname,given_names "+"    from sr_responsible "+"   where responsible_code = "," "},new Sybase.PowerBuilder.IPBValue[]{responsible_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}),new Sybase.PowerBuilder.IPBValue[]{responsible_code},temp13,new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String},ltr_localtransaction);
-						surname=(PBString)(temp13[0]);
-						forename=(PBString)(temp13[1]);
+						Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select surname,given_names "+"    from sr_responsible "+"   where responsible_code = "," "},new Sybase.PowerBuilder.IPBValue[]{responsible_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}),new Sybase.PowerBuilder.IPBValue[]{responsible_code},lv_officer,new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String},ltr_localtransaction);
+						surname=(PBString)(lv_officer[0]);
+						forename=(PBString)(lv_officer[1]);
 						// Null columns become "" so the concatenation below does not produce null.
 						if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(surname))
 						{
@@ -182,16 +182,16 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 						street_type=new Sybase.PowerBuilder.PBString("");
 						locality_name=new Sybase.PowerBuilder.PBString("");
 						postcode=new Sybase.PowerBuilder.PBString("");
-						Sybase.PowerBuilder.IPBValue[] temp14;
-						temp14 = new Sybase.PowerBuilder.IPBValue[]{full_house_no,house_no_suffix,street_name,street_type,locality_name,postcode};
+						Sybase.PowerBuilder.IPBValue[] lv_address;
+						lv_address = new Sybase.PowerBuilder.IPBValue[]{full_house_no,house_no_suffix,street_name,street_type,locality_name,postcode};
 						// Uses the local transaction object
-						Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode "+"    from sr_new_address "+"   where address_id = "," "},new Sybase.PowerBuilder.IPBValue[]{address_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}),new Sybase.PowerBuilder.IPBValue[]{address_id},temp14,new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String},ltr_localtransaction);
-						full_house_no=(PBString)(temp14[0]);
-						house_no_suffix=(PBString)(temp14[1]);
-						street_name=(PBString)(temp14[2]);
-						street_type=(PBString)(temp14[3]);
-						locality_name=(PBString)(temp14[4]);
-						postcode=(PBString)(temp14[5]);
+						Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode "+"    from sr_new_address "+"   where address_id = "," "},new Sybase.PowerBuilder.IPBValue[]{address_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}),new Sybase.PowerBuilder.IPBValue[]{address_id},lv_address,new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String},ltr_localtransaction);
+						full_house_no=(PBString)(lv_address[0]);
+						house_no_suffix=(PBString)(lv_address[1]);
+						street_name=(PBString)(lv_address[2]);
+						street_type=(PBString)(lv_address[3]);
+						locality_name=(PBString)(lv_address[4]);
+						postcode=(PBString)(lv_address[5]);
 						// When a suffix is present, it replaces the house number in the value
 						// returned as full_house_no.
 						if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull(house_no_suffix)|(house_no_suffix==new Sybase.PowerBuilder.PBString(""))))
