@@ -81,25 +81,25 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			sqlta.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 			Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlta, c__traveller.GetCurrentApplication().FreeDBLibraries);
 			//Get data group
-			Sybase.PowerBuilder.IPBValue[] __PBInlineIUO0 = new Sybase.PowerBuilder.IPBValue[] {security_group, responsible_code};
+			Sybase.PowerBuilder.IPBValue[] lv_officer = new Sybase.PowerBuilder.IPBValue[] {security_group, responsible_code};
 			// The user id is compared upper-cased on both sides, so the match ignores case. If no
 			// row matches, security_group and responsible_code keep their defaults.
 			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select security_group,responsible_code " +
 				"    from sr_responsible " +
-				"   where upper (user_id)= upper (", ")"}, new Sybase.PowerBuilder.IPBValue[] {user_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {user_id}, __PBInlineIUO0, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-			security_group = (Sybase.PowerBuilder.PBString)__PBInlineIUO0[0];
-			responsible_code = (Sybase.PowerBuilder.PBString)__PBInlineIUO0[1];
+				"   where upper (user_id)= upper (", ")"}, new Sybase.PowerBuilder.IPBValue[] {user_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {user_id}, lv_officer, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			security_group = (Sybase.PowerBuilder.PBString)lv_officer[0];
+			responsible_code = (Sybase.PowerBuilder.PBString)lv_officer[1];
 			// The data group lookup runs only when the user has a security group that is neither
 			// null nor empty. Otherwise data_group keeps its default value, and that value is
 			// passed to the data group filter in the count of today's requests.
 			if ((bool)!(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)security_group) | (security_group == new Sybase.PowerBuilder.PBString("")))) {
-				Sybase.PowerBuilder.IPBValue[] __PBInlineIUO1 = new Sybase.PowerBuilder.IPBValue[] {data_group};
+				Sybase.PowerBuilder.IPBValue[] lv_data_group = new Sybase.PowerBuilder.IPBValue[] {data_group};
 				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select wb_code " +
 					"    from sr_sys_funct_data " +
 					"   where security_group = ", 
 					"    and sys_code = 'SECURITY' " +
-					"   and function_code = 'DATAGRP' "}, new Sybase.PowerBuilder.IPBValue[] {security_group}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {security_group}, __PBInlineIUO1, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-				data_group = (Sybase.PowerBuilder.PBString)__PBInlineIUO1[0];
+					"   and function_code = 'DATAGRP' "}, new Sybase.PowerBuilder.IPBValue[] {security_group}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {security_group}, lv_data_group, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				data_group = (Sybase.PowerBuilder.PBString)lv_data_group[0];
 			}
 			priority_count = (Sybase.PowerBuilder.PBLong)0;
 			// The cursor is declared with a fixed statement and then opened. The second creation
@@ -114,10 +114,10 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			// of the rows or an error, so an empty table or a failed fetch leaves that list empty
 			// rather than raising.
 			do {
-				Sybase.PowerBuilder.IPBValue[] __PBInlineIUO2 = new Sybase.PowerBuilder.IPBValue[] {priority_code, priority_name};
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lu_priority_codes, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, __PBInlineIUO2);
-				priority_code = (Sybase.PowerBuilder.PBString)__PBInlineIUO2[0];
-				priority_name = (Sybase.PowerBuilder.PBString)__PBInlineIUO2[1];
+				Sybase.PowerBuilder.IPBValue[] lv_priority = new Sybase.PowerBuilder.IPBValue[] {priority_code, priority_name};
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lu_priority_codes, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_priority);
+				priority_code = (Sybase.PowerBuilder.PBString)lv_priority[0];
+				priority_name = (Sybase.PowerBuilder.PBString)lv_priority[1];
 				if (((c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0))) {
 					// The counter is incremented before it is used as the index, so rows land at
 					// positions 1, 2, 3 and so on. Each field line calls Extend with the same
@@ -137,11 +137,11 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			}
 			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lu_name_types);
 			do {
-				Sybase.PowerBuilder.IPBValue[] __PBInlineIUO3 = new Sybase.PowerBuilder.IPBValue[] {name_type, name_type_desc, input_add};
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lu_name_types, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, __PBInlineIUO3);
-				name_type = (Sybase.PowerBuilder.PBString)__PBInlineIUO3[0];
-				name_type_desc = (Sybase.PowerBuilder.PBString)__PBInlineIUO3[1];
-				input_add = (Sybase.PowerBuilder.PBString)__PBInlineIUO3[2];
+				Sybase.PowerBuilder.IPBValue[] lv_name_type = new Sybase.PowerBuilder.IPBValue[] {name_type, name_type_desc, input_add};
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lu_name_types, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_name_type);
+				name_type = (Sybase.PowerBuilder.PBString)lv_name_type[0];
+				name_type_desc = (Sybase.PowerBuilder.PBString)lv_name_type[1];
+				input_add = (Sybase.PowerBuilder.PBString)lv_name_type[2];
 				if (((c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0))) {
 					nm_count = (nm_count + (Sybase.PowerBuilder.PBLong)1);
 					((c__name_types_details)ls_catalog.name_types_det[ls_catalog.name_types_det.Extend((int)nm_count)]).name_type = name_type;
@@ -162,21 +162,21 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			}
 			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lu_providers);
 			do {
-				Sybase.PowerBuilder.IPBValue[] __PBInlineIUO4 = new Sybase.PowerBuilder.IPBValue[] {provider_no, provider_name, address_line_1, address_line_2, postcode, bh_telephone, ah_telephone, fax_no, contact_name, contact_phone, contact_mobile, notify_ind, email_address};
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lu_providers, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, __PBInlineIUO4);
-				provider_no = (Sybase.PowerBuilder.PBString)__PBInlineIUO4[0];
-				provider_name = (Sybase.PowerBuilder.PBString)__PBInlineIUO4[1];
-				address_line_1 = (Sybase.PowerBuilder.PBString)__PBInlineIUO4[2];
-				address_line_2 = (Sybase.PowerBuilder.PBString)__PBInlineIUO4[3];
-				postcode = (Sybase.PowerBuilder.PBString)__PBInlineIUO4[4];
-				bh_telephone = (Sybase.PowerBuilder.PBString)__PBInlineIUO4[5];
-				ah_telephone = (Sybase.PowerBuilder.PBString)__PBInlineIUO4[6];
-				fax_no = (Sybase.PowerBuilder.PBString)__PBInlineIUO4[7];
-				contact_name = (Sybase.PowerBuilder.PBString)__PBInlineIUO4[8];
-				contact_phone = (Sybase.PowerBuilder.PBString)__PBInlineIUO4[9];
-				contact_mobile = (Sybase.PowerBuilder.PBString)__PBInlineIUO4[10];
-				notify_ind = (Sybase.PowerBuilder.PBString)__PBInlineIUO4[11];
-				email_address = (Sybase.PowerBuilder.PBString)__PBInlineIUO4[12];
+				Sybase.PowerBuilder.IPBValue[] lv_provider = new Sybase.PowerBuilder.IPBValue[] {provider_no, provider_name, address_line_1, address_line_2, postcode, bh_telephone, ah_telephone, fax_no, contact_name, contact_phone, contact_mobile, notify_ind, email_address};
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lu_providers, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_provider);
+				provider_no = (Sybase.PowerBuilder.PBString)lv_provider[0];
+				provider_name = (Sybase.PowerBuilder.PBString)lv_provider[1];
+				address_line_1 = (Sybase.PowerBuilder.PBString)lv_provider[2];
+				address_line_2 = (Sybase.PowerBuilder.PBString)lv_provider[3];
+				postcode = (Sybase.PowerBuilder.PBString)lv_provider[4];
+				bh_telephone = (Sybase.PowerBuilder.PBString)lv_provider[5];
+				ah_telephone = (Sybase.PowerBuilder.PBString)lv_provider[6];
+				fax_no = (Sybase.PowerBuilder.PBString)lv_provider[7];
+				contact_name = (Sybase.PowerBuilder.PBString)lv_provider[8];
+				contact_phone = (Sybase.PowerBuilder.PBString)lv_provider[9];
+				contact_mobile = (Sybase.PowerBuilder.PBString)lv_provider[10];
+				notify_ind = (Sybase.PowerBuilder.PBString)lv_provider[11];
+				email_address = (Sybase.PowerBuilder.PBString)lv_provider[12];
 				if (((c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0))) {
 					provider_count = (provider_count + (Sybase.PowerBuilder.PBLong)1);
 					((c__provider_details)ls_catalog.provider_det[ls_catalog.provider_det.Extend((int)provider_count)]).provider_no = provider_no;
@@ -203,11 +203,11 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			}
 			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lu_localities);
 			do {
-				Sybase.PowerBuilder.IPBValue[] __PBInlineIUO5 = new Sybase.PowerBuilder.IPBValue[] {locality_code, locality_name, postcode};
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lu_localities, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, __PBInlineIUO5);
-				locality_code = (Sybase.PowerBuilder.PBString)__PBInlineIUO5[0];
-				locality_name = (Sybase.PowerBuilder.PBString)__PBInlineIUO5[1];
-				postcode = (Sybase.PowerBuilder.PBString)__PBInlineIUO5[2];
+				Sybase.PowerBuilder.IPBValue[] lv_locality = new Sybase.PowerBuilder.IPBValue[] {locality_code, locality_name, postcode};
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lu_localities, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_locality);
+				locality_code = (Sybase.PowerBuilder.PBString)lv_locality[0];
+				locality_name = (Sybase.PowerBuilder.PBString)lv_locality[1];
+				postcode = (Sybase.PowerBuilder.PBString)lv_locality[2];
 				if (((c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0))) {
 					provider_count = (provider_count + (Sybase.PowerBuilder.PBLong)1);
 					((c__locality_details)ls_catalog.locality_det[ls_catalog.locality_det.Extend((int)provider_count)]).locality_code = locality_code;
@@ -227,10 +227,10 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 				// Language rows are read into the req_type variables and stored in req_type_dets.
 				// The catalog therefore carries languages under the request type field names, and
 				// callers read them from there.
-				Sybase.PowerBuilder.IPBValue[] __PBInlineIUO6 = new Sybase.PowerBuilder.IPBValue[] {req_type_code, req_type_name};
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lu_languages, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, __PBInlineIUO6);
-				req_type_code = (Sybase.PowerBuilder.PBString)__PBInlineIUO6[0];
-				req_type_name = (Sybase.PowerBuilder.PBString)__PBInlineIUO6[1];
+				Sybase.PowerBuilder.IPBValue[] lv_req_type = new Sybase.PowerBuilder.IPBValue[] {req_type_code, req_type_name};
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lu_languages, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_req_type);
+				req_type_code = (Sybase.PowerBuilder.PBString)lv_req_type[0];
+				req_type_name = (Sybase.PowerBuilder.PBString)lv_req_type[1];
 				if (((c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0))) {
 					provider_count = (provider_count + (Sybase.PowerBuilder.PBLong)1);
 					((c__req_type_details)ls_catalog.req_type_dets[ls_catalog.req_type_dets.Extend((int)provider_count)]).req_type_code = req_type_code;
@@ -249,10 +249,10 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			}
 			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lu_address_type);
 			do {
-				Sybase.PowerBuilder.IPBValue[] __PBInlineIUO7 = new Sybase.PowerBuilder.IPBValue[] {address_type, address_type_desc};
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lu_address_type, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, __PBInlineIUO7);
-				address_type = (Sybase.PowerBuilder.PBString)__PBInlineIUO7[0];
-				address_type_desc = (Sybase.PowerBuilder.PBString)__PBInlineIUO7[1];
+				Sybase.PowerBuilder.IPBValue[] lv_address_type = new Sybase.PowerBuilder.IPBValue[] {address_type, address_type_desc};
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lu_address_type, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_address_type);
+				address_type = (Sybase.PowerBuilder.PBString)lv_address_type[0];
+				address_type_desc = (Sybase.PowerBuilder.PBString)lv_address_type[1];
 				if (((c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0))) {
 					provider_count = (provider_count + (Sybase.PowerBuilder.PBLong)1);
 					((c__address_types_details)ls_catalog.address_types_det[ls_catalog.address_types_det.Extend((int)provider_count)]).address_type = address_type;
@@ -275,13 +275,13 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			}
 			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lu_closure_codes);
 			do {
-				Sybase.PowerBuilder.IPBValue[] __PBInlineIUO8 = new Sybase.PowerBuilder.IPBValue[] {order_no, quick_description, service_code, request_code, function_code};
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lu_closure_codes, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, __PBInlineIUO8);
-				order_no = (Sybase.PowerBuilder.PBLong)__PBInlineIUO8[0];
-				quick_description = (Sybase.PowerBuilder.PBString)__PBInlineIUO8[1];
-				service_code = (Sybase.PowerBuilder.PBString)__PBInlineIUO8[2];
-				request_code = (Sybase.PowerBuilder.PBString)__PBInlineIUO8[3];
-				function_code = (Sybase.PowerBuilder.PBString)__PBInlineIUO8[4];
+				Sybase.PowerBuilder.IPBValue[] lv_closure_code = new Sybase.PowerBuilder.IPBValue[] {order_no, quick_description, service_code, request_code, function_code};
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lu_closure_codes, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_closure_code);
+				order_no = (Sybase.PowerBuilder.PBLong)lv_closure_code[0];
+				quick_description = (Sybase.PowerBuilder.PBString)lv_closure_code[1];
+				service_code = (Sybase.PowerBuilder.PBString)lv_closure_code[2];
+				request_code = (Sybase.PowerBuilder.PBString)lv_closure_code[3];
+				function_code = (Sybase.PowerBuilder.PBString)lv_closure_code[4];
 				if (((c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0))) {
 					provider_count = (provider_count + (Sybase.PowerBuilder.PBLong)1);
 					((c__closure_codes_details)ls_catalog.closure_code_dets[ls_catalog.closure_code_dets.Extend((int)provider_count)]).order_no = order_no;
@@ -297,13 +297,13 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			//get log input status
 			ld_today = Sybase.PowerBuilder.PBSystemFunctions.DateTime(Sybase.PowerBuilder.PBSystemFunctions.Today(), Sybase.PowerBuilder.PBSystemFunctions.Time(new Sybase.PowerBuilder.PBString("00:00:00")));
 			Sybase.PowerBuilder.PBLong count = Sybase.PowerBuilder.PBLong.DefaultValue;
-			Sybase.PowerBuilder.IPBValue[] __PBInlineIUO9 = new Sybase.PowerBuilder.IPBValue[] {count};
+			Sybase.PowerBuilder.IPBValue[] lv_count = new Sybase.PowerBuilder.IPBValue[] {count};
 			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select count (*) " +
 				"   from sr_requests " +
 				"   inner join sr_data_service on sr_requests.service_code = sr_data_service.service_code " +
 				"   and sr_requests.request_code = sr_data_service.request_code " +
-				"   where received_by = ", " and request_date = ", " and sr_data_service.data_group = ", " "}, new Sybase.PowerBuilder.IPBValue[] {responsible_code, ld_today, data_group}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {responsible_code, ld_today, data_group}, __PBInlineIUO9, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
-			count = (Sybase.PowerBuilder.PBLong)__PBInlineIUO9[0];
+				"   where received_by = ", " and request_date = ", " and sr_data_service.data_group = ", " "}, new Sybase.PowerBuilder.IPBValue[] {responsible_code, ld_today, data_group}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {responsible_code, ld_today, data_group}, lv_count, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+			count = (Sybase.PowerBuilder.PBLong)lv_count[0];
 			// input_log is "Y" when at least one matching request exists and "N" otherwise. A
 			// count of 0, or a value left at its default, gives "N".
 			if (((count > (Sybase.PowerBuilder.PBLong)0))) {
