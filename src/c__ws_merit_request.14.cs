@@ -36,14 +36,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		else
 		{
 			// <statement>
-			Sybase.PowerBuilder.IPBValue[] SelectInto0 = new Sybase.PowerBuilder.IPBValue[] {
+			Sybase.PowerBuilder.IPBValue[] lv_into = new Sybase.PowerBuilder.IPBValue[] {
 				ls_officer};
 			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {
 						"select responsible_code     from sr_responsible    where upper (user_id)= upper (",
 						")"}, new IPBValue[]{user_id}), new DBOutputVarInfo[] {
 							new DBOutputVarInfo(false)
-						}), new IPBValue[]{user_id}, SelectInto0, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-			ls_officer = (PBString)SelectInto0[0];
+						}), new IPBValue[]{user_id}, lv_into, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			ls_officer = (PBString)lv_into[0];
 			// </statement>
 			
 			// <statement>
@@ -160,14 +160,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			// </statement>
 			
 			// <statement>
-			Sybase.PowerBuilder.IPBValue[] SelectInto0 = new Sybase.PowerBuilder.IPBValue[] {
+			Sybase.PowerBuilder.IPBValue[] lv_into = new Sybase.PowerBuilder.IPBValue[] {
 				ls_officer};
 			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {
 						"select responsible_code     from sr_responsible    where upper (user_id)= upper (",
 						")"}, new IPBValue[]{user_id}), new DBOutputVarInfo[] {
 							new DBOutputVarInfo(false)
-						}), new IPBValue[]{user_id}, SelectInto0, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-			ls_officer = (PBString)SelectInto0[0];
+						}), new IPBValue[]{user_id}, lv_into, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			ls_officer = (PBString)lv_into[0];
 			// </statement>
 			
 			// <statement>
@@ -283,14 +283,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		else
 		{
 			// <statement>
-			Sybase.PowerBuilder.IPBValue[] SelectInto0 = new Sybase.PowerBuilder.IPBValue[] {
+			Sybase.PowerBuilder.IPBValue[] lv_into = new Sybase.PowerBuilder.IPBValue[] {
 				ll_open_actions};
 			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {
 						"select count (action_id)    from sr_assigned_to    where request_id = ",
 						"    and finalised_ind = 'N' "}, new IPBValue[]{request_id}), new DBOutputVarInfo[] {
 							new DBOutputVarInfo(false)
-						}), new IPBValue[]{request_id}, SelectInto0, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
-			ll_open_actions = (PBLong)SelectInto0[0];
+						}), new IPBValue[]{request_id}, lv_into, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+			ll_open_actions = (PBLong)lv_into[0];
 			// </statement>
 			
 			// <statement>
