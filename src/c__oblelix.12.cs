@@ -25,10 +25,10 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
 			request_cat.ws_message = message;
 		} else {
 			// ** select service and request codes from the request
-			IPBValue[] host__1 = new IPBValue[3];
-			host__1[0] = servicecode;
-			host__1[1] = requestcode;
-			host__1[2] = functioncode;
+			IPBValue[] lv_srf = new IPBValue[3];
+			lv_srf[0] = servicecode;
+			lv_srf[1] = requestcode;
+			lv_srf[2] = functioncode;
 			// The host array slots must stay in the same order as the select columns: service,
 			// request, then function code.
 			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
@@ -39,16 +39,16 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
 			new DBOutputVarInfo(false),
 			new DBOutputVarInfo(false),
 			new DBOutputVarInfo(false)}), new IPBValue[] {
-			a_request_id}, host__1, new PBDataType[] {
+			a_request_id}, lv_srf, new PBDataType[] {
 			PBDataType.String,
 			PBDataType.String,
 			PBDataType.String}, 
 			c__traveller.GetCurrentApplication().sqlca);
 			// The current codes are read back from the host array after the select. They describe
 			// the old category, which the archive step below needs.
-			servicecode = (PBString)host__1[0];
-			requestcode = (PBString)host__1[1];
-			functioncode = (PBString)host__1[2];
+			servicecode = (PBString)lv_srf[0];
+			requestcode = (PBString)lv_srf[1];
+			functioncode = (PBString)lv_srf[2];
 			
 			// ** archive existing actions for the request
 			// ** and any attached address or property
@@ -171,16 +171,16 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
         } else {
             // The host array slots must match the select column order. Slot 2 receives street_id
             // into temp, which is not used in the comparison.
-            IPBValue[] host__1 = new IPBValue[9];
-            host__1[0] = oldhouseno;
-            host__1[1] = oldsuffix;
-            host__1[2] = temp;
-            host__1[3] = oldstreet;
-            host__1[4] = oldtype;
-            host__1[5] = oldlocality;
-            host__1[6] = oldpcode;
-            host__1[7] = oldpropno;
-            host__1[8] = oldroadtype;
+            IPBValue[] lv_old_address = new IPBValue[9];
+            lv_old_address[0] = oldhouseno;
+            lv_old_address[1] = oldsuffix;
+            lv_old_address[2] = temp;
+            lv_old_address[3] = oldstreet;
+            lv_old_address[4] = oldtype;
+            lv_old_address[5] = oldlocality;
+            lv_old_address[6] = oldpcode;
+            lv_old_address[7] = oldpropno;
+            lv_old_address[8] = oldroadtype;
             PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
             "select house_number,house_no_suffix,street_id,street_name,type_name,   locality_name,postcode,property_no,road_type_code     from sr_new_address    where address_id = ", //0
             " " //1
@@ -195,7 +195,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
             new DBOutputVarInfo(false),
             new DBOutputVarInfo(false),
             new DBOutputVarInfo(false)}), new IPBValue[] {
-            addrid}, host__1, new PBDataType[] {
+            addrid}, lv_old_address, new PBDataType[] {
             PBDataType.String,
             PBDataType.String,
             PBDataType.Long,
@@ -206,15 +206,15 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
             PBDataType.String,
             PBDataType.String}, 
             c__traveller.GetCurrentApplication().sqlca);
-            oldhouseno = (PBString)host__1[0];
-            oldsuffix = (PBString)host__1[1];
-            temp = (PBLong)host__1[2];
-            oldstreet = (PBString)host__1[3];
-            oldtype = (PBString)host__1[4];
-            oldlocality = (PBString)host__1[5];
-            oldpcode = (PBString)host__1[6];
-            oldpropno = (PBString)host__1[7];
-            oldroadtype = (PBString)host__1[8];
+            oldhouseno = (PBString)lv_old_address[0];
+            oldsuffix = (PBString)lv_old_address[1];
+            temp = (PBLong)lv_old_address[2];
+            oldstreet = (PBString)lv_old_address[3];
+            oldtype = (PBString)lv_old_address[4];
+            oldlocality = (PBString)lv_old_address[5];
+            oldpcode = (PBString)lv_old_address[6];
+            oldpropno = (PBString)lv_old_address[7];
+            oldroadtype = (PBString)lv_old_address[8];
             // The incoming street, type and locality are normalised before the comparison.
             // Otherwise formatting differences would look like changes and create a new address.
             street = c__f_rs_get_str_name.f_rs_get_str_name(street);
