@@ -50,11 +50,11 @@ using Sybase.PowerBuilder.Web;
 			else
 			{
 				lb_found = new PBBoolean(false);
-				IPBValue[] uArg1 = new IPBValue[1];
-				uArg1[0] = ls_type;
+				IPBValue[] lv_type = new IPBValue[1];
+				lv_type[0] = ls_type;
 				// First treats the input as a description and fetches its code.
-				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select name_type     from sr_name_type    where type_desc = ",@" " }, new IPBValue[] {ls_desc}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {ls_desc}, uArg1, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
-				ls_type = (PBString)uArg1[0];
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select name_type     from sr_name_type    where type_desc = ",@" " }, new IPBValue[] {ls_desc}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {ls_desc}, lv_type, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+				ls_type = (PBString)lv_type[0];
 			if (!(bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode==new PBInt(0)))
 			{
 			}
