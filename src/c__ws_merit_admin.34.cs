@@ -31,7 +31,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 		c__subscription_list ls_sub_list = (c__subscription_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__subscription_list));
 		c__subscription_det ls_sub = (c__subscription_det)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__subscription_det));
 		c__login_result ls_login = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
-		DBCursor lcsr__1 = null;
+		DBCursor lc_newsletters = null;
 		IPBValue[] fetchValues;
 		// The login result is cloned, so later changes to ls_login do not touch the object the
 		// login check returned.
@@ -50,16 +50,16 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 		{
 			// Because of the left join, a mailing-list row with no matching newsletter still comes
 			// back, with empty newsletter id, name and active flag.
-			lcsr__1 = new DBCursor("__DBVARPrefix_c1", new string[] {"select n.newsletter_id,n.newsletter_name,m.email_addr,n.active_ind " +
+			lc_newsletters = new DBCursor("__DBVARPrefix_c1", new string[] {"select n.newsletter_id,n.newsletter_name,m.email_addr,n.active_ind " +
 						"from sr_enews_maillist m left join sr_enewsletter n on m.newsletter_id = n.newsletter_id " +
 						"order by newsletter_name,email_addr "}, null, c__traveller.GetCurrentApplication().sqlca);
-			if (lcsr__1 == null)
+			if (lc_newsletters == null)
 			{
-				lcsr__1 = new DBCursor("__DBVARPrefix_c1", new string[] {"select n.newsletter_id,n.newsletter_name,m.email_addr,n.active_ind " +
+				lc_newsletters = new DBCursor("__DBVARPrefix_c1", new string[] {"select n.newsletter_id,n.newsletter_name,m.email_addr,n.active_ind " +
 							"from sr_enews_maillist m left join sr_enewsletter n on m.newsletter_id = n.newsletter_id " +
 							"order by newsletter_name,email_addr "}, null, c__traveller.GetCurrentApplication().sqlca);
 			}
-			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcsr__1);
+			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_newsletters);
 			// The body runs before SQLCode is tested. The first fetch is therefore attempted even
 			// when the cursor returns no rows.
 			do
@@ -67,7 +67,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 				fetchValues = new IPBValue[] {lNewsletter_id, lNewsletter_name, lEmail_addr, lActive_ind};
 				// Fetch writes into fetchValues, so the locals must be read back from the array
 				// below. Otherwise they keep the previous row's values.
-				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcsr__1, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, fetchValues);
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_newsletters, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, fetchValues);
 				lNewsletter_id = (PBString)fetchValues[0];
 				lNewsletter_name = (PBString)fetchValues[1];
 				lEmail_addr = (PBString)fetchValues[2];
@@ -91,7 +91,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 			while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
 			// The cursor is closed on both end of data and error, because the loop only exits on a
 			// nonzero SQLCode.
-			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcsr__1);
+			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_newsletters);
 		}
 		// err_msg is set only from the login result, so the session is stopped only when the login
 		// message mentions "database". Pos returns 0 when the text is absent.
@@ -220,7 +220,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 		c__newsletter_det ls_nl = (c__newsletter_det)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__newsletter_det));
 		c__mailing_lists ls_list = (c__mailing_lists)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__mailing_lists));
 		c__login_result ls_login = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
-		DBCursor lcsr__1 = null;
+		DBCursor lc_newsletters = null;
 		PBLong lDone = new PBLong(0);
 		IPBValue[] fetchValues;
 		IPBValue[] selectValues;
@@ -235,20 +235,20 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 		}
 		else
 		{
-			lcsr__1 = new DBCursor("__DBVARPrefix_c1", new string[] {"select newsletter_id,newsletter_name,active_ind " +
+			lc_newsletters = new DBCursor("__DBVARPrefix_c1", new string[] {"select newsletter_id,newsletter_name,active_ind " +
 						"from sr_enewsletter " +
 						"order by newsletter_name "}, null, c__traveller.GetCurrentApplication().sqlca);
-			if (lcsr__1 == null)
+			if (lc_newsletters == null)
 			{
-				lcsr__1 = new DBCursor("__DBVARPrefix_c1", new string[] {"select newsletter_id,newsletter_name,active_ind " +
+				lc_newsletters = new DBCursor("__DBVARPrefix_c1", new string[] {"select newsletter_id,newsletter_name,active_ind " +
 							"from sr_enewsletter " +
 							"order by newsletter_name "}, null, c__traveller.GetCurrentApplication().sqlca);
 			}
-			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcsr__1);
+			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_newsletters);
 			while (lDone == (PBLong)new PBInt(0))
 			{
 				fetchValues = new IPBValue[] {lNewsletter_id, lNewsletter_name, lActive_ind};
-				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcsr__1, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, fetchValues);
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_newsletters, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, fetchValues);
 				lNewsletter_id = (PBString)fetchValues[0];
 				lNewsletter_name = (PBString)fetchValues[1];
 				lActive_ind = (PBString)fetchValues[2];
@@ -272,7 +272,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 					}
 				}
 			}
-			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcsr__1);
+			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_newsletters);
 			// cnt is reused as a 1-based index over the newsletters just collected. For example, 3
 			// active newsletters give indices 1 to 3 and three lookups.
 			cnt = (PBLong)new PBInt(1);
