@@ -32,9 +32,9 @@ public partial class c__ws_merit_action : PBNonVisualObject
         c__action_remarks lnv_actna = (c__action_remarks)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__action_remarks));
         c__login_result lnv_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 
-        DBCursor r1 = null;
-        DBCursor r2 = null;
-        DBCursor r3 = null;
+        DBCursor lc_comments = null;
+        DBCursor lc_escalate_log = null;
+        DBCursor lc_events = null;
 
         // The login result is cloned, so later reads use a copy that is separate from whatever
         // f_check_login returned.
@@ -80,15 +80,15 @@ public partial class c__ws_merit_action : PBNonVisualObject
             }
             // key_code is compared with the action id in string form, and only key classes 'A' and
             // 'Y' are included. The other two cursors bind the numeric action_id directly.
-            r1 = new DBCursor("__DBVARPrefix_c1", new string[] { "   SELECT key_time,key_type,responsible_code,comment_txt    FROM sr_comments    where key_code = ", " and key_class in ('A','Y')" }, new IPBValue[] { (IPBValue)(object)l_action_id }, c__traveller.GetCurrentApplication().sqlca);
-            PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, r1);
+            lc_comments = new DBCursor("__DBVARPrefix_c1", new string[] { "   SELECT key_time,key_type,responsible_code,comment_txt    FROM sr_comments    where key_code = ", " and key_class in ('A','Y')" }, new IPBValue[] { (IPBValue)(object)l_action_id }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_comments);
             do
             {
                 // curr_dt and the lger_* variables are shared by all three cursors. Values left
                 // over from an earlier row or cursor stay in them and are only replaced when a
                 // fetch returns a row.
                 IPBValue[] comment_vals = new IPBValue[] { (IPBValue)(object)curr_dt, (IPBValue)(object)lger_type, (IPBValue)(object)lger_officer, (IPBValue)(object)lger_comment };
-                PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, r1,
+                PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_comments,
                     new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
                     new PBDataType[] { PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String }, comment_vals);
                 curr_dt = (PBDateTime)(object)comment_vals[0];
@@ -111,13 +111,13 @@ public partial class c__ws_merit_action : PBNonVisualObject
                     ((c__action_remark_details)((PBArray)lnv_actna.act_remark_dets)[lnv_actna.act_remark_dets.Extend((int)l_count)]).comment = c__f_encode_base64_string.f_encode_base64_string(lger_comment);
                 }
             } while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
-            PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, r1);
-            r2 = new DBCursor("__DBVARPrefix_c2", new string[] { "   SELECT escalate_time,log_type,responsible_code,comments,sender_code    FROM sr_escalate_log    where action_id = ", " " }, new IPBValue[] { (IPBValue)(object)action_id }, c__traveller.GetCurrentApplication().sqlca);
-            PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, r2);
+            PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_comments);
+            lc_escalate_log = new DBCursor("__DBVARPrefix_c2", new string[] { "   SELECT escalate_time,log_type,responsible_code,comments,sender_code    FROM sr_escalate_log    where action_id = ", " " }, new IPBValue[] { (IPBValue)(object)action_id }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_escalate_log);
             do
             {
                 IPBValue[] escalate_vals = new IPBValue[] { (IPBValue)(object)curr_dt, (IPBValue)(object)lger_type, (IPBValue)(object)lger_officer, (IPBValue)(object)lger_comment, (IPBValue)(object)lger_sent_by };
-                PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, r2,
+                PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_escalate_log,
                     new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
                     new PBDataType[] { PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, escalate_vals);
                 curr_dt = (PBDateTime)(object)escalate_vals[0];
@@ -136,13 +136,13 @@ public partial class c__ws_merit_action : PBNonVisualObject
                     ((c__action_remark_details)((PBArray)lnv_actna.act_remark_dets)[lnv_actna.act_remark_dets.Extend((int)l_count)]).sent_by = lger_sent_by;
                 }
             } while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
-            PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, r2);
-            r3 = new DBCursor("__DBVARPrefix_c3", new string[] { "   SELECT event_datetime,event_type,responsible_code,event_desc    FROM sr_event_det    where key_id = ", " and key_class = 'A' " }, new IPBValue[] { (IPBValue)(object)action_id }, c__traveller.GetCurrentApplication().sqlca);
-            PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, r3);
+            PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_escalate_log);
+            lc_events = new DBCursor("__DBVARPrefix_c3", new string[] { "   SELECT event_datetime,event_type,responsible_code,event_desc    FROM sr_event_det    where key_id = ", " and key_class = 'A' " }, new IPBValue[] { (IPBValue)(object)action_id }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_events);
             do
             {
                 IPBValue[] event_vals = new IPBValue[] { (IPBValue)(object)curr_dt, (IPBValue)(object)lger_type, (IPBValue)(object)lger_officer, (IPBValue)(object)lger_comment };
-                PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, r3,
+                PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_events,
                     new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
                     new PBDataType[] { PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String }, event_vals);
                 curr_dt = (PBDateTime)(object)event_vals[0];
@@ -159,7 +159,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                     ((c__action_remark_details)((PBArray)lnv_actna.act_remark_dets)[lnv_actna.act_remark_dets.Extend((int)l_count)]).comment = c__f_encode_base64_string.f_encode_base64_string(lger_comment);
                 }
             } while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
-            PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, r3);
+            PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_events);
             // l_count is reused here to hold a string position, so it no longer counts remarks.
             // The transaction is stopped only when the login message does not contain "database".
             // When that word is present, the connection is left as it is.
