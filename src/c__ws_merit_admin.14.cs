@@ -49,10 +49,10 @@ public virtual PBString ws_change_password (PBString user_id, PBString password,
 			{
 				PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				ls_return_value = new PBString("Success");
-				IPBValue[] refArray_17_all = { ls_responsible_code };
+				IPBValue[] lv_into = { ls_responsible_code };
 				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_responsible    where upper (user_id)= upper (", 
-					")"}, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, refArray_17_all, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-				ls_responsible_code = (PBString)(refArray_17_all[0]);
+					")"}, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, lv_into, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				ls_responsible_code = (PBString)(lv_into[0]);
 				c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref  user_id, new PBString("OFFICER"), new PBString("OFFICER OPTIONS"), new PBString("PASSWORD"), new PBString("M"), ls_responsible_code, new PBString(""), new PBString(""));
 			}
 			else
