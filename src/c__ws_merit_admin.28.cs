@@ -65,9 +65,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
             PBSQL.Open(PBSession.CurrentSession.rtthis, closure_types);
             do
             {
-                IPBValue[] obj1 = new IPBValue[2] { system_type, closure_description };
-                nint pBSessionRtthis1 = PBSession.CurrentSession.rtthis;
-                DBCursor cursorInfo1 = closure_types;
+                IPBValue[] lv_closure_type = new IPBValue[2] { system_type, closure_description };
                 DBOutputVarInfo[] outputVariables1 = new DBOutputVarInfo[2]
                 {
                     new DBOutputVarInfo(false),
@@ -77,11 +75,9 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 PBDataType[] type1 = new PBDataType[2];
                 type1[0] = PBDataType.String;
                 type1[1] = PBDataType.String;
-                PBDataType[] obj2 = type1;
-                IPBValue[] variables1 = obj1;
-                PBSQL.Fetch(pBSessionRtthis1, cursorInfo1, statement1, obj2, variables1);
-                system_type = (PBString)obj1[0];
-                closure_description = (PBString)obj1[1];
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, closure_types, statement1, type1, lv_closure_type);
+                system_type = (PBString)lv_closure_type[0];
+                closure_description = (PBString)lv_closure_type[1];
                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
                 {
                     // The type counter moves forward only on a successful fetch, so the entries
@@ -111,9 +107,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                     PBSQL.Open(PBSession.CurrentSession.rtthis, closure_codes);
                     do
                     {
-                        IPBValue[] obj3 = new IPBValue[5] { order_no, quick_description, service_code, request_code, function_code };
-                        nint pBSessionRtthis2 = PBSession.CurrentSession.rtthis;
-                        DBCursor cursorInfo2 = closure_codes;
+                        IPBValue[] lv_closure_code = new IPBValue[5] { order_no, quick_description, service_code, request_code, function_code };
                         DBOutputVarInfo[] outputVariables2 = new DBOutputVarInfo[5]
                         {
                             new DBOutputVarInfo(false),
@@ -129,15 +123,13 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                         type2[2] = PBDataType.String;
                         type2[3] = PBDataType.String;
                         type2[4] = PBDataType.String;
-                        PBDataType[] obj4 = type2;
-                        IPBValue[] variables2 = obj3;
-                        PBSQL.Fetch(pBSessionRtthis2, cursorInfo2, statement2, obj4, variables2);
+                        PBSQL.Fetch(PBSession.CurrentSession.rtthis, closure_codes, statement2, type2, lv_closure_code);
                         // order_no is fetched as a decimal and then cast to PBLong here.
-                        order_no = (PBLong)obj3[0];
-                        quick_description = (PBString)obj3[1];
-                        service_code = (PBString)obj3[2];
-                        request_code = (PBString)obj3[3];
-                        function_code = (PBString)obj3[4];
+                        order_no = (PBLong)lv_closure_code[0];
+                        quick_description = (PBString)lv_closure_code[1];
+                        service_code = (PBString)lv_closure_code[2];
+                        request_code = (PBString)lv_closure_code[3];
+                        function_code = (PBString)lv_closure_code[4];
                         // The inner loop checks sqlca1 while the outer loop checks the
                         // application's sqlca. Reaching the end of the codes for one type
                         // therefore does not end the loop over types.
@@ -241,7 +233,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
             PBSQL.Open(PBSession.CurrentSession.rtthis, provider_det);
             do
             {
-                IPBValue[] obj1 = new IPBValue[13]
+                IPBValue[] lv_provider = new IPBValue[13]
                 {
                     provider_no,
                     provider_name,
@@ -257,8 +249,6 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                     notify_ind,
                     email_address
                 };
-                nint pBSessionRtthis = PBSession.CurrentSession.rtthis;
-                DBCursor cursorInfo = provider_det;
                 DBOutputVarInfo[] outputVariables = new DBOutputVarInfo[13]
                 {
                     new DBOutputVarInfo(false),
@@ -290,22 +280,20 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 type[10] = PBDataType.String;
                 type[11] = PBDataType.String;
                 type[12] = PBDataType.String;
-                PBDataType[] obj2 = type;
-                IPBValue[] variables = obj1;
-                PBSQL.Fetch(pBSessionRtthis, cursorInfo, statement, obj2, variables);
-                provider_no = (PBString)obj1[0];
-                provider_name = (PBString)obj1[1];
-                address_line_1 = (PBString)obj1[2];
-                address_line_2 = (PBString)obj1[3];
-                postcode = (PBString)obj1[4];
-                bh_telephone = (PBString)obj1[5];
-                ah_telephone = (PBString)obj1[6];
-                fax_no = (PBString)obj1[7];
-                contact_name = (PBString)obj1[8];
-                contact_phone = (PBString)obj1[9];
-                contact_mobile = (PBString)obj1[10];
-                notify_ind = (PBString)obj1[11];
-                email_address = (PBString)obj1[12];
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, provider_det, statement, type, lv_provider);
+                provider_no = (PBString)lv_provider[0];
+                provider_name = (PBString)lv_provider[1];
+                address_line_1 = (PBString)lv_provider[2];
+                address_line_2 = (PBString)lv_provider[3];
+                postcode = (PBString)lv_provider[4];
+                bh_telephone = (PBString)lv_provider[5];
+                ah_telephone = (PBString)lv_provider[6];
+                fax_no = (PBString)lv_provider[7];
+                contact_name = (PBString)lv_provider[8];
+                contact_phone = (PBString)lv_provider[9];
+                contact_mobile = (PBString)lv_provider[10];
+                notify_ind = (PBString)lv_provider[11];
+                email_address = (PBString)lv_provider[12];
                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
                 {
                     // The list index moves forward only on a successful fetch, so the entries run
