@@ -117,15 +117,14 @@ public partial class c__oblelix : PBNonVisualObject {
 		//* **************************
 		IPBValue[] tempArg0 = new IPBValue[1];
 		tempArg0[0] = ls_update_by;
-		IPBValue[] tempArg1 = tempArg0;
 		// Looks up the entering officer's user id. If no row matches, ls_update_by stays at its
 		// default and nothing checks SQLCode here.
 		DBStatement tempArg2 = new DBStatement(new string[] {"select user_id "
 			+ "    from sr_responsible "
 			+ "   where responsible_code = ", " "}, new IPBValue[] {officer_code});
 		DBStatement tempArg3 = new DBStatement(tempArg2, new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-		Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, tempArg3, new IPBValue[] {officer_code}, tempArg1, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-		ls_update_by = (PBString)tempArg1[0];
+		Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, tempArg3, new IPBValue[] {officer_code}, tempArg0, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		ls_update_by = (PBString)tempArg0[0];
 		// This helper removes the request from the statistics before the change and adds it back
 		// under the new codes afterwards.
 		nvo_req_process = (c__u_rs_nvo_req_process)base.CreateInstance(typeof(c__u_rs_nvo_req_process));
@@ -149,7 +148,6 @@ public partial class c__oblelix : PBNonVisualObject {
 		tempArg4[13] = ls_request_code;
 		tempArg4[14] = ls_function_code;
 		tempArg4[15] = ls_in_time_ind;
-		IPBValue[] tempArg5 = tempArg4;
 		// Reads the pre-change values in one row. The old service/request/function codes feed the
 		// audit text and the UDF name lookups, so they must be read before the update overwrites
 		// them.
@@ -163,25 +161,25 @@ public partial class c__oblelix : PBNonVisualObject {
 			new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
 		// The output order must match the select column list and tempArg4 slot for slot;
 		// booked_time lands in ldt_due_date, the value the due date is compared against later.
-		Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, tempArg7, new IPBValue[] {a_request_id}, tempArg5, new PBDataType[] {PBDataType.DateTime, PBDataType.DateTime, PBDataType.String,
+		Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, tempArg7, new IPBValue[] {a_request_id}, tempArg4, new PBDataType[] {PBDataType.DateTime, PBDataType.DateTime, PBDataType.String,
 			PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String,
 			PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-		ldt_status_date = (PBDateTime)tempArg5[0];
-		ldt_status_time = (PBDateTime)tempArg5[1];
-		ls_old_div = (PBString)tempArg5[2];
-		ls_old_dep = (PBString)tempArg5[3];
-		ls_area = (PBString)tempArg5[4];
-		ls_subarea = (PBString)tempArg5[5];
-		ls_officer_code = (PBString)tempArg5[6];
-		ls_provider = (PBString)tempArg5[7];
-		ls_req_status = (PBString)tempArg5[8];
-		ls_priority = (PBString)tempArg5[9];
-		ls_received_by = (PBString)tempArg5[10];
-		ldt_due_date = (PBDateTime)tempArg5[11];
-		ls_service_code = (PBString)tempArg5[12];
-		ls_request_code = (PBString)tempArg5[13];
-		ls_function_code = (PBString)tempArg5[14];
-		ls_in_time_ind = (PBString)tempArg5[15];
+		ldt_status_date = (PBDateTime)tempArg4[0];
+		ldt_status_time = (PBDateTime)tempArg4[1];
+		ls_old_div = (PBString)tempArg4[2];
+		ls_old_dep = (PBString)tempArg4[3];
+		ls_area = (PBString)tempArg4[4];
+		ls_subarea = (PBString)tempArg4[5];
+		ls_officer_code = (PBString)tempArg4[6];
+		ls_provider = (PBString)tempArg4[7];
+		ls_req_status = (PBString)tempArg4[8];
+		ls_priority = (PBString)tempArg4[9];
+		ls_received_by = (PBString)tempArg4[10];
+		ldt_due_date = (PBDateTime)tempArg4[11];
+		ls_service_code = (PBString)tempArg4[12];
+		ls_request_code = (PBString)tempArg4[13];
+		ls_function_code = (PBString)tempArg4[14];
+		ls_in_time_ind = (PBString)tempArg4[15];
 		
 		// This SQLCode is overwritten by the update below before it is ever tested, so a missing
 		// request is not detected at this point.
@@ -201,28 +199,26 @@ public partial class c__oblelix : PBNonVisualObject {
 		IPBValue[] tempArg8 = new IPBValue[2];
 		tempArg8[0] = ls_div;
 		tempArg8[1] = ls_dep;
-		IPBValue[] tempArg9 = tempArg8;
 		DBStatement tempArg10 = new DBStatement(new string[] {"select div_code,dep_code "
 			+ "    from sr_responsible"
 			+ "    Where responsible_code = ", " "}, new IPBValue[] {ls_responsible_code});
 		DBStatement tempArg11 = new DBStatement(tempArg10, new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
 		// The division and department are taken from the newly chosen responsible officer, not
 		// from the request, so they follow the reassignment.
-		Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, tempArg11, new IPBValue[] {ls_responsible_code}, tempArg9, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-		ls_div = (PBString)tempArg9[0];
-		ls_dep = (PBString)tempArg9[1];
+		Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, tempArg11, new IPBValue[] {ls_responsible_code}, tempArg8, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		ls_div = (PBString)tempArg8[0];
+		ls_dep = (PBString)tempArg8[1];
 		ls_provider_no = ls_provider;
 		// If Provider Provided Get 'sr_parameters' default if not... 20-04-04
 		if((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull((PBAny)ls_provider_no) | ls_provider_no == new PBString("")))
 		{
 			IPBValue[] tempArg12 = new IPBValue[1];
 			tempArg12[0] = ls_prov;
-			IPBValue[] tempArg13 = tempArg12;
 			DBStatement tempArg14 = new DBStatement(new string[] {"select default_prov "
 				+ "    from sr_parameters "}, null);
 			DBStatement tempArg15 = new DBStatement(tempArg14, new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-			Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, tempArg15, null, tempArg13, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-			ls_prov = (PBString)tempArg13[0];
+			Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, tempArg15, null, tempArg12, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			ls_prov = (PBString)tempArg12[0];
 			ls_provider_no = ls_prov;
 		}
 		// Status
@@ -398,12 +394,10 @@ public partial class c__oblelix : PBNonVisualObject {
 			tempArg17[1] = ls_u_type;
 			tempArg17[2] = ll_udf_no;
 			tempArg17[3] = ls_u_data;
-			IPBValue[] tempArg18 = tempArg17;
-			DBCursor cursor1 = lcur_udf;
 			DBStatement tempArg19 = new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next);
 			// order_no and udf_no are fetched as decimals into long variables. The loop stops on
 			// the first non-zero SQLCode, whether 100 for end of data or an error.
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor1, tempArg19, new PBDataType[] {PBDataType.Int, PBDataType.String, PBDataType.Int, PBDataType.String}, tempArg18);
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(PBSession.CurrentSession.rtthis, lcur_udf, tempArg19, new PBDataType[] {PBDataType.Int, PBDataType.String, PBDataType.Int, PBDataType.String}, tempArg17);
 			ll_order = (PBLong)tempArg17[0];
 			ls_u_type = (PBString)tempArg17[1];
 			ll_udf_no = (PBLong)tempArg17[2];
@@ -437,40 +431,37 @@ public partial class c__oblelix : PBNonVisualObject {
 			{
 				IPBValue[] tempArg20 = new IPBValue[1];
 				tempArg20[0] = ls_udf_name;
-				IPBValue[] tempArg21 = tempArg20;
 				DBStatement tempArg22 = new DBStatement(new string[] {"select udf_name "
 					+ "    from sr_serv_udf "
 					+ "   where service_code = ", "    and request_code = '*ALL*'"
 					+ "    and function_code = '*ALL*'"
 					+ "    and order_no = ", "    and udf_no = ", " "}, new IPBValue[] {ls_service_code, ll_order, ll_udf_no});
 				DBStatement tempArg23 = new DBStatement(tempArg22, new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-				Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, tempArg23, new IPBValue[] {ls_service_code, ll_order, ll_udf_no}, tempArg21, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-				ls_udf_name = (PBString)tempArg21[0];
+				Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, tempArg23, new IPBValue[] {ls_service_code, ll_order, ll_udf_no}, tempArg20, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				ls_udf_name = (PBString)tempArg20[0];
 			}
 			else if((bool)(ls_u_type == new PBString("R")))
 			{
 				IPBValue[] tempArg24 = new IPBValue[1];
 				tempArg24[0] = ls_udf_name;
-				IPBValue[] tempArg25 = tempArg24;
 				DBStatement tempArg26 = new DBStatement(new string[] {"select udf_name "
 					+ "    from sr_serv_udf "
 					+ "   where service_code = ", "    and request_code = ", "    and function_code = '*ALL*'"
 					+ "    and order_no = ", "    and udf_no = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ll_order, ll_udf_no});
 				DBStatement tempArg27 = new DBStatement(tempArg26, new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-				Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, tempArg27, new IPBValue[] {ls_service_code, ls_request_code, ll_order, ll_udf_no}, tempArg25, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-				ls_udf_name = (PBString)tempArg25[0];
+				Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, tempArg27, new IPBValue[] {ls_service_code, ls_request_code, ll_order, ll_udf_no}, tempArg24, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				ls_udf_name = (PBString)tempArg24[0];
 			}
 			else if((bool)(ls_u_type == new PBString("F")))
 			{
 				IPBValue[] tempArg28 = new IPBValue[1];
 				tempArg28[0] = ls_udf_name;
-				IPBValue[] tempArg29 = tempArg28;
 				DBStatement tempArg30 = new DBStatement(new string[] {"select udf_name "
 					+ "    from sr_serv_udf "
 					+ "   where service_code = ", "    and request_code = ", "    and function_code = ", "    and order_no = ", "    and udf_no = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_function_code, ll_order, ll_udf_no});
 				DBStatement tempArg31 = new DBStatement(tempArg30, new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-				Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, tempArg31, new IPBValue[] {ls_service_code, ls_request_code, ls_function_code, ll_order, ll_udf_no}, tempArg29, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-				ls_udf_name = (PBString)tempArg29[0];
+				Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, tempArg31, new IPBValue[] {ls_service_code, ls_request_code, ls_function_code, ll_order, ll_udf_no}, tempArg28, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				ls_udf_name = (PBString)tempArg28[0];
 			}
 			// Uses the SQLCode of the last statement. If udf_level is none of S, R or F, no select
 			// runs: the test then sees the previous statement and ls_udf_name may still hold the
@@ -498,16 +489,15 @@ public partial class c__oblelix : PBNonVisualObject {
 		IPBValue[] tempArg33 = new IPBValue[2];
 		tempArg33[0] = ls_sname;
 		tempArg33[1] = ls_givennames;
-		IPBValue[] tempArg34 = tempArg33;
 		// The name for the event text comes from the officer_code argument, not from the request's
 		// previous officer.
 		DBStatement tempArg35 = new DBStatement(new string[] {"select surname,given_names "
 			+ "    from sr_responsible "
 			+ "   where responsible_code = ", " "}, new IPBValue[] {officer_code});
 		DBStatement tempArg36 = new DBStatement(tempArg35, new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-		Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, tempArg36, new IPBValue[] {officer_code}, tempArg34, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-		ls_sname = (PBString)tempArg34[0];
-		ls_givennames = (PBString)tempArg34[1];
+		Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, tempArg36, new IPBValue[] {officer_code}, tempArg33, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		ls_sname = (PBString)tempArg33[0];
+		ls_givennames = (PBString)tempArg33[1];
 		if((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull((PBAny)ls_sname))
 			ls_sname = new PBString("");
 		if((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull((PBAny)ls_givennames))
