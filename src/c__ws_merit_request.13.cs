@@ -124,7 +124,6 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					rcmdtext1[3] = " and    udf_level = ";
 					rcmdtext1[4] = " and    udf_type = ";
 					rcmdtext1[5] = " ";
-					string[] rtmsg1 = rcmdtext1;
 					IPBValue[] rvalues1 = new IPBValue[5];
 					rvalues1[0] = request_id;
 					rvalues1[1] = (PBLong)((PBArray)ll_udf_order)[ll_udf_order.Extend((int)li_Counter)];
@@ -134,7 +133,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					// The statement text and its parameters are built first. They are then wrapped
 					// with a single string output column, and the parameters are supplied again
 					// for the actual select.
-					DBStatement rsqlstat1 = new DBStatement(rtmsg1, rvalues1);
+					DBStatement rsqlstat1 = new DBStatement(rcmdtext1, rvalues1);
 					DBOutputVarInfo[] rout1 = new DBOutputVarInfo[1];
 					rout1[0] = new DBOutputVarInfo(false);
 					DBStatement rnewsqlstat1 = new DBStatement(rsqlstat1, rout1);
@@ -144,11 +143,9 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					rvalues1[2] = (PBLong)((PBArray)ll_udf_number)[ll_udf_number.Extend((int)li_Counter)];
 					rvalues1[3] = (PBString)((PBArray)lsa_udf_level)[lsa_udf_level.Extend((int)li_Counter)];
 					rvalues1[4] = (PBString)((PBArray)lsa_udf_type)[lsa_udf_type.Extend((int)li_Counter)];
-					IPBValue[] rparams1 = rvalues1;
-					IPBValue[] rinto1 = values1;
 					PBDataType[] rcoltypes1 = new PBDataType[1];
 					rcoltypes1[0] = PBDataType.String;
-					PBSQL.Select(rtargetsess1, rnewsqlstat1, rparams1, rinto1, rcoltypes1, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(rtargetsess1, rnewsqlstat1, rvalues1, values1, rcoltypes1, c__traveller.GetCurrentApplication().sqlca);
 					ls_udf_value = (PBString)values1[0];
 				}
 				else
@@ -165,14 +162,13 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					rcmdtext2[3] = " and    act_level_ind = ";
 					rcmdtext2[4] = " and    udf_type = ";
 					rcmdtext2[5] = " ";
-					string[] rtmsg2 = rcmdtext2;
 					IPBValue[] rvalues2 = new IPBValue[5];
 					rvalues2[0] = (PBLong)((PBArray)ll_action_id)[ll_action_id.Extend((int)li_Counter)];
 					rvalues2[1] = (PBLong)((PBArray)ll_udf_order)[ll_udf_order.Extend((int)li_Counter)];
 					rvalues2[2] = (PBLong)((PBArray)ll_udf_number)[ll_udf_number.Extend((int)li_Counter)];
 					rvalues2[3] = (PBString)((PBArray)lsa_udf_level)[lsa_udf_level.Extend((int)li_Counter)];
 					rvalues2[4] = (PBString)((PBArray)lsa_udf_type)[lsa_udf_type.Extend((int)li_Counter)];
-					DBStatement rsqlstat2 = new DBStatement(rtmsg2, rvalues2);
+					DBStatement rsqlstat2 = new DBStatement(rcmdtext2, rvalues2);
 					DBOutputVarInfo[] rout2 = new DBOutputVarInfo[1];
 					rout2[0] = new DBOutputVarInfo(false);
 					DBStatement rnewsqlstat2 = new DBStatement(rsqlstat2, rout2);
@@ -182,11 +178,9 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					rvalues2[2] = (PBLong)((PBArray)ll_udf_number)[ll_udf_number.Extend((int)li_Counter)];
 					rvalues2[3] = (PBString)((PBArray)lsa_udf_level)[lsa_udf_level.Extend((int)li_Counter)];
 					rvalues2[4] = (PBString)((PBArray)lsa_udf_type)[lsa_udf_type.Extend((int)li_Counter)];
-					IPBValue[] rparams2 = rvalues2;
-					IPBValue[] rinto2 = values2;
 					PBDataType[] rcoltypes2 = new PBDataType[1];
 					rcoltypes2[0] = PBDataType.String;
-					PBSQL.Select(rtargetsess2, rnewsqlstat2, rparams2, rinto2, rcoltypes2, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(rtargetsess2, rnewsqlstat2, rvalues2, values2, rcoltypes2, c__traveller.GetCurrentApplication().sqlca);
 					ls_udf_value = (PBString)values2[0];
 					rc__ = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 					if (rc__ != (PBLong)(PBInt)0) ls_udf_value = (PBString)"";
