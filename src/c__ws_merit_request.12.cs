@@ -272,7 +272,6 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				}
 				;
 				
-				Sybase.PowerBuilder.DB.DBCursor dbparms__1 = lc_1;
 				
 				Sybase.PowerBuilder.DB.DBOutputVarInfo[] dbrows__1 = new Sybase.PowerBuilder.DB.DBOutputVarInfo[]
 				{
@@ -287,7 +286,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 					Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String
 				}
 				;
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dbparms__1, lpbdyn_7, lpbout_3, 
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_1, lpbdyn_7, lpbout_3, 
 				                                   dynprbs__1);
 				// Fetch writes into dynprbs__1. The previous row's values remain there when the
 				// fetch returns no row, but they are stored only on SQLCode 0.
@@ -349,7 +348,6 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				}
 				;
 				
-				Sybase.PowerBuilder.DB.DBCursor dbparms__2 = lc_2;
 				
 				Sybase.PowerBuilder.DB.DBOutputVarInfo[] dbrows__2 = new Sybase.PowerBuilder.DB.DBOutputVarInfo[]
 				{
@@ -364,7 +362,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 					Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String
 				}
 				;
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dbparms__2, lpbdyn_8, lpbout_4, 
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_2, lpbdyn_8, lpbout_4, 
 				                                   dynprbs__2);
 				li_position = (Sybase.PowerBuilder.PBLong)dynprbs__2[0];
 				ls_action = (Sybase.PowerBuilder.PBString)dynprbs__2[1];
