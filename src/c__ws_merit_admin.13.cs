@@ -378,7 +378,6 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                                                  ls_esc5_priority,
                                                  ls_allow_man_ind};
         IntPtr __sessionhandle2 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-        Sybase.PowerBuilder.DB.DBCursor __dbcsr3 = __dbcursor0;
         // One DBOutputVarInfo is needed per selected column, so the length 80 must equal the
         // number of columns in the select list, the number of slots in __dbdata1 and the number of
         // entries in __inoutTypes.
@@ -471,7 +470,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
         // Fetch moves the cursor forward one row per call because dbstmt4 was built with
         // FETCH_NEXT. Calling it again after SQLCode has become nonzero does not return the
         // earlier rows again.
-        Sybase.PowerBuilder.DB.PBSQL.Fetch(__sessionhandle2, __dbcsr3, 
+        Sybase.PowerBuilder.DB.PBSQL.Fetch(__sessionhandle2, __dbcursor0, 
         dbstmt4, 
         __inoutTypes,
         __dbdata1); 
