@@ -128,7 +128,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
       }, c__traveller.GetCurrentApplication().sqlca);
       terminate_ind = (PBString) responsible_out[0];
       status_ind = (PBString) responsible_out[1];
-      // These overwrite the division and department read from sr_assigned_to at line 85, so the
+      // These overwrite the division and department read from sr_assigned_to above, so the
       // reopened action takes the new officer's division and department, not the old assignment's.
       div_code = (PBString) responsible_out[2];
       dep_code = (PBString) responsible_out[3];
