@@ -25,7 +25,7 @@ using Sybase.PowerBuilder.Web;
 		// 
 		// Description	: function returns user's intray display configuration
 
-		PBLong ws_status = PBLong.DefaultValue;
+		PBLong ll_status_or_slot = PBLong.DefaultValue;
 		PBLong ll_slot = PBLong.DefaultValue;
 		PBLong ll_found_row = PBLong.DefaultValue;
 		PBLong ll_col_count = PBLong.DefaultValue;
@@ -119,7 +119,7 @@ using Sybase.PowerBuilder.Web;
 		      // The login result is cloned, so later changes to it do not touch the object
 		      // returned by the login check.
 		      lb_validated = lstr_login_result.validated;
-		      ws_status = lstr_login_result.ws_status;
+		      ll_status_or_slot = lstr_login_result.ws_status;
 		      // This message is also inspected at the end to decide whether to stop the database
 		      // transaction.
 		      ws_message = lstr_login_result.ws_message;
@@ -133,7 +133,7 @@ using Sybase.PowerBuilder.Web;
 			{
 				// A failed login copies the status and message from the login check and skips all
 				// database work.
-				lstr_column_order.ws_status = ws_status;
+				lstr_column_order.ws_status = ll_status_or_slot;
 				lstr_column_order.ws_message = ws_message;
 			}
 			else
@@ -619,308 +619,308 @@ using Sybase.PowerBuilder.Web;
 					}
 				}
 
-				// Walks all 50 slots in saved order. ws_status mirrors ll_slot only so the chain below can pick
+				// Walks all 50 slots in saved order. ll_status_or_slot mirrors ll_slot only so the chain below can pick
 				// the slot's field name into ls_slot_field. Slot n maps to the variable packed at lv_slot_values[n-1].
 				for (ll_slot = new PBLong(1); ll_slot <= new PBLong(50); ll_slot += (PBLong) 1)
 				{
-					// ws_status previously held the login status. It is reused here as the slot number, so
+					// ll_status_or_slot previously held the login status. It is reused here as the slot number, so
 					// that status is no longer available after this point.
-					ws_status = ll_slot;
- 					if (ws_status == 1)
+					ll_status_or_slot = ll_slot;
+ 					if (ll_status_or_slot == 1)
 					{
 						ls_slot_field = ls_slot_01;
 					}
 					else
 					{
-						if (ws_status == 2)
+						if (ll_status_or_slot == 2)
 						{
 							ls_slot_field = ls_slot_02;
 						}
 						else
 						{
-							if (ws_status == 3)
+							if (ll_status_or_slot == 3)
 							{
 								ls_slot_field = ls_slot_03;
 							}
 							else
 							{
-								if (ws_status == 4)
+								if (ll_status_or_slot == 4)
 								{
 									ls_slot_field = ls_slot_04;
 								}
 								else
 								{
-									if (ws_status == 5)
+									if (ll_status_or_slot == 5)
 									{
 										ls_slot_field = ls_slot_05;
 									}
 									else
 									{
-										if (ws_status == 6)
+										if (ll_status_or_slot == 6)
 										{
 											ls_slot_field = ls_slot_06;
 										}
 										else
 										{
-											if (ws_status == 7)
+											if (ll_status_or_slot == 7)
 											{
 												ls_slot_field = ls_slot_07;
 											}
 											else
 											{
-												if (ws_status == 8)
+												if (ll_status_or_slot == 8)
 												{
 													ls_slot_field = ls_slot_08;
 												}
 												else
 												{
-													if (ws_status == 9)
+													if (ll_status_or_slot == 9)
 													{
 														ls_slot_field = ls_slot_09;
 													}
 													else
 													{
-														if (ws_status == 10)
+														if (ll_status_or_slot == 10)
 														{
 															ls_slot_field = ls_slot_10;
 														}
 														else
 														{
-															if (ws_status == 11)
+															if (ll_status_or_slot == 11)
 															{
 																ls_slot_field = ls_slot_11;
 															}
 															else
 															{
-																if (ws_status == 12)
+																if (ll_status_or_slot == 12)
 																{
 																	ls_slot_field = ls_slot_12;
 																}
 																else
 																{
-																	if (ws_status == 13)
+																	if (ll_status_or_slot == 13)
 																	{
 																		ls_slot_field = ls_slot_13;
 																	}
 																	else
 																	{
-																		if (ws_status == 14)
+																		if (ll_status_or_slot == 14)
 																		{
 																			ls_slot_field = ls_slot_14;
 																		}
 																		else
 																		{
-																			if (ws_status == 15)
+																			if (ll_status_or_slot == 15)
 																			{
 																				ls_slot_field = ls_slot_15;
 																			}
 																			else
 																			{
-																				if (ws_status == 16)
+																				if (ll_status_or_slot == 16)
 																				{
 																					ls_slot_field = ls_slot_16;
 																				}
 																				else
 																				{
-																					if (ws_status == 17)
+																					if (ll_status_or_slot == 17)
 																					{
 																						ls_slot_field = ls_slot_17;
 																					}
 																					else
 																					{
-																						if (ws_status == 18)
+																						if (ll_status_or_slot == 18)
 																						{
 																							ls_slot_field = ls_slot_18;
 																						}
 																						else
 																						{
-																							if (ws_status == 19)
+																							if (ll_status_or_slot == 19)
 																							{
 																								ls_slot_field = ls_slot_19;
 																							}
 																							else
 																							{
-																								if (ws_status == 20)
+																								if (ll_status_or_slot == 20)
 																								{
 																									ls_slot_field = ls_slot_20;
 																								}
 																								else
 																								{
-																									if (ws_status == 21)
+																									if (ll_status_or_slot == 21)
 																									{
 																										ls_slot_field = ls_slot_21;
 																									}
 																									else
 																									{
-																										if (ws_status == 22)
+																										if (ll_status_or_slot == 22)
 																										{
 																											ls_slot_field = ls_slot_22;
 																										}
 																										else
 																										{
-																											if (ws_status == 23)
+																											if (ll_status_or_slot == 23)
 																											{
 																												ls_slot_field = ls_slot_23;
 																											}
 																											else
 																											{
-																												if (ws_status == 24)
+																												if (ll_status_or_slot == 24)
 																												{
 																													ls_slot_field = ls_slot_24;
 																												}
 																												else
 																												{
-																													if (ws_status == 25)
+																													if (ll_status_or_slot == 25)
 																													{
 																														ls_slot_field = ls_slot_25;
 																													}
 																													else
 																													{
-																														if (ws_status == 26)
+																														if (ll_status_or_slot == 26)
 																														{
 																															ls_slot_field = ls_slot_26;
 																														}
 																														else
 																														{
-																															if (ws_status == 27)
+																															if (ll_status_or_slot == 27)
 																															{
 																																ls_slot_field = ls_slot_27;
 																															}
 																															else
 																															{
-																																if (ws_status == 28)
+																																if (ll_status_or_slot == 28)
 																																{
 																																	ls_slot_field = ls_slot_28;
 																																}
 																																else
 																																{
-																																	if (ws_status == 29)
+																																	if (ll_status_or_slot == 29)
 																																	{
 																																		ls_slot_field = ls_slot_29;
 																																	}
 																																	else
 																																	{
-																																		if (ws_status == 30)
+																																		if (ll_status_or_slot == 30)
 																																		{
 																																			ls_slot_field = ls_slot_30;
 																																		}
 																																		else
 																																		{
-																																			if (ws_status == 31)
+																																			if (ll_status_or_slot == 31)
 																																			{
 																																				ls_slot_field = ls_slot_31;
 																																			}
 																																			else
 																																			{
-																																				if (ws_status == 32)
+																																				if (ll_status_or_slot == 32)
 																																				{
 																																					ls_slot_field = ls_slot_32;
 																																				}
 																																				else
 																																				{
-																																					if (ws_status == 33)
+																																					if (ll_status_or_slot == 33)
 																																					{
 																																						ls_slot_field = ls_slot_33;
 																																					}
 																																					else
 																																					{
-																																						if (ws_status == 34)
+																																						if (ll_status_or_slot == 34)
 																																						{
 																																							ls_slot_field = ls_slot_34;
 																																						}
 																																						else
 																																						{
-																																							if (ws_status == 35)
+																																							if (ll_status_or_slot == 35)
 																																							{
 																																								ls_slot_field = ls_slot_35;
 																																							}
 																																							else
 																																							{
-																																								if (ws_status == 36)
+																																								if (ll_status_or_slot == 36)
 																																								{
 																																									ls_slot_field = ls_slot_36;
 																																								}
 																																								else
 																																								{
-																																									if (ws_status == 37)
+																																									if (ll_status_or_slot == 37)
 																																									{
 																																										ls_slot_field = ls_slot_37;
 																																									}
 																																									else
 																																									{
-																																										if (ws_status == 38)
+																																										if (ll_status_or_slot == 38)
 																																										{
 																																											ls_slot_field = ls_slot_38;
 																																										}
 																																										else
 																																										{
-																																											if (ws_status == 39)
+																																											if (ll_status_or_slot == 39)
 																																											{
 																																												ls_slot_field = ls_slot_39;
 																																											}
 																																											else
 																																											{
-																																												if (ws_status == 40)
+																																												if (ll_status_or_slot == 40)
 																																												{
 																																													ls_slot_field = ls_slot_40;
 																																												}
 																																												else
 																																												{
-																																													if (ws_status == 41)
+																																													if (ll_status_or_slot == 41)
 																																													{
 																																														ls_slot_field = ls_slot_41;
 																																													}
 																																													else
 																																													{
-																																														if (ws_status == 42)
+																																														if (ll_status_or_slot == 42)
 																																														{
 																																															ls_slot_field = ls_slot_42;
 																																														}
 																																														else
 																																														{
-																																															if (ws_status == 43)
+																																															if (ll_status_or_slot == 43)
 																																															{
 																																																ls_slot_field = ls_slot_43;
 																																															}
 																																															else
 																																															{
-																																																if (ws_status == 44)
+																																																if (ll_status_or_slot == 44)
 																																																{
 																																																	ls_slot_field = ls_slot_44;
 																																																}
 																																																else
 																																																{
-																																																	if (ws_status == 45)
+																																																	if (ll_status_or_slot == 45)
 																																																	{
 																																																		ls_slot_field = ls_slot_45;
 																																																	}
 																																																	else
 																																																	{
-																																																		if (ws_status == 46)
+																																																		if (ll_status_or_slot == 46)
 																																																		{
 																																																			ls_slot_field = ls_slot_46;
 																																																		}
 																																																		else
 																																																		{
-																																																			if (ws_status == 47)
+																																																			if (ll_status_or_slot == 47)
 																																																			{
 																																																				ls_slot_field = ls_slot_47;
 																																																			}
 																																																			else
 																																																			{
-																																																				if (ws_status == 48)
+																																																				if (ll_status_or_slot == 48)
 																																																				{
 																																																					ls_slot_field = ls_slot_48;
 																																																				}
 																																																				else
 																																																				{
-																																																					if (ws_status == 49)
+																																																					if (ll_status_or_slot == 49)
 																																																					{
 																																																						ls_slot_field = ls_slot_49;
 																																																					}
 																																																					else
 																																																					{
-																																																						if (ws_status == 50)
+																																																						if (ll_status_or_slot == 50)
 																																																						{
 																																																							ls_slot_field = ls_slot_50;
 																																																						}
