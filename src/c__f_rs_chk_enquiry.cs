@@ -87,29 +87,29 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 		lst_local = Sybase.PowerBuilder.PBSystemFunctions.PBClone(a_param);
 
 
-		l_s_avail_ind = lst_local.@s_avail_ind;
+		l_s_avail_ind = lst_local.s_avail_ind;
 
-		l_s_add_ind = lst_local.@s_add_ind;
+		l_s_add_ind = lst_local.s_add_ind;
 
-		l_s_modify_ind = lst_local.@s_modify_ind;
+		l_s_modify_ind = lst_local.s_modify_ind;
 
-		l_s_delete_ind = lst_local.@s_delete_ind;
+		l_s_delete_ind = lst_local.s_delete_ind;
 
-		l_s_other1_ind = lst_local.@s_other1_ind;
+		l_s_other1_ind = lst_local.s_other1_ind;
 
-		l_s_other2_ind = lst_local.@s_other2_ind;
+		l_s_other2_ind = lst_local.s_other2_ind;
 
-		l_s_other3_ind = lst_local.@s_other3_ind;
+		l_s_other3_ind = lst_local.s_other3_ind;
 
-		l_s_other4_ind = lst_local.@s_other4_ind;
+		l_s_other4_ind = lst_local.s_other4_ind;
 
-		l_s_other5_ind = lst_local.@s_other5_ind;
+		l_s_other5_ind = lst_local.s_other5_ind;
 
-		l_s_sys = lst_local.@s_sys;
+		l_s_sys = lst_local.s_sys;
 
-		l_s_funct = lst_local.@s_funct;
+		l_s_funct = lst_local.s_funct;
 
-		l_s_op = lst_local.@s_op;
+		l_s_op = lst_local.s_op;
 
 		// Default answer for a combination that is not listed. It is deny, not allow.
 		l_b_chk = new PBBoolean(false)

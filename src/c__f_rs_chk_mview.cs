@@ -33,18 +33,18 @@ public class c__f_rs_chk_mview : PBFunction_Object {
         lstr_empty = PBSystemFunctions.PBClone(a_param);
 
 
-        ls_avail_ind=lstr_empty.@s_avail_ind;
-        ls_add_ind=lstr_empty.@s_add_ind;
-        ls_modify_ind=lstr_empty.@s_modify_ind;
-        ls_delete_ind=lstr_empty.@s_delete_ind;
-        ls_other1_ind=lstr_empty.@s_other1_ind;
-        ls_other2_ind=lstr_empty.@s_other2_ind;
-        ls_other3_ind=lstr_empty.@s_other3_ind;
-        ls_other4_ind=lstr_empty.@s_other4_ind;
-        ls_other5_ind=lstr_empty.@s_other5_ind;
-        ls_sys=lstr_empty.@s_sys;
-        ls_funct=lstr_empty.@s_funct;
-        ls_op=lstr_empty.@s_op;
+        ls_avail_ind=lstr_empty.s_avail_ind;
+        ls_add_ind=lstr_empty.s_add_ind;
+        ls_modify_ind=lstr_empty.s_modify_ind;
+        ls_delete_ind=lstr_empty.s_delete_ind;
+        ls_other1_ind=lstr_empty.s_other1_ind;
+        ls_other2_ind=lstr_empty.s_other2_ind;
+        ls_other3_ind=lstr_empty.s_other3_ind;
+        ls_other4_ind=lstr_empty.s_other4_ind;
+        ls_other5_ind=lstr_empty.s_other5_ind;
+        ls_sys=lstr_empty.s_sys;
+        ls_funct=lstr_empty.s_funct;
+        ls_op=lstr_empty.s_op;
 
 
         // Default for a function and operation pair not listed below; only the final else returns

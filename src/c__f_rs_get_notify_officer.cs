@@ -1,7 +1,7 @@
 using system = global::System;
 using pb = global::Sybase.PowerBuilder;
 
-[@pb::PBGroupAttribute("f_rs_get_notify_officer", @pb::PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[pb::PBGroupAttribute("f_rs_get_notify_officer", pb::PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_rs_get_notify_officer : pb::PBFunction_Object
 {
 
@@ -36,13 +36,13 @@ public class c__f_rs_get_notify_officer : pb::PBFunction_Object
     // // Action type =A
 
 
-    [@pb::PBFunctionAttribute("f_rs_get_notify_officer", @pb::PBModifier.Public, @pb::PBFunctionType.Function)]
-    public static @pb::PBString f_rs_get_notify_officer(@pb::PBString a_type, @pb::PBString t_action)
+    [pb::PBFunctionAttribute("f_rs_get_notify_officer", pb::PBModifier.Public, pb::PBFunctionType.Function)]
+    public static pb::PBString f_rs_get_notify_officer(pb::PBString a_type, pb::PBString t_action)
     {
         #region Local Declarations
 
-        @pb::PBString l_notify_officer = @pb::PBString.DefaultValue;
-        @pb::PBString l_notification_type = @pb::PBString.DefaultValue;
+        pb::PBString l_notify_officer = pb::PBString.DefaultValue;
+        pb::PBString l_notification_type = pb::PBString.DefaultValue;
 
         #endregion
 
@@ -51,47 +51,47 @@ public class c__f_rs_get_notify_officer : pb::PBFunction_Object
         // An unknown code is returned unchanged as its own label.
         l_notify_officer = l_notification_type;
         // For code "A" the label is the caller's t_action text instead of a fixed word.
-        if ((bool)(l_notification_type == new @pb::PBString("A")))
+        if ((bool)(l_notification_type == new pb::PBString("A")))
         {
             l_notify_officer = t_action;
         }
         // The checks are separate ifs rather than else-ifs. Each code matches at most one of them,
         // so the order does not matter here.
-        if ((bool)(l_notification_type == new @pb::PBString("R")))
+        if ((bool)(l_notification_type == new pb::PBString("R")))
         {
-            l_notify_officer = new @pb::PBString("Responsible");
+            l_notify_officer = new pb::PBString("Responsible");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("S")))
+        if ((bool)(l_notification_type == new pb::PBString("S")))
         {
-            l_notify_officer = new @pb::PBString("Supervisor");
+            l_notify_officer = new pb::PBString("Supervisor");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("I")))
+        if ((bool)(l_notification_type == new pb::PBString("I")))
         {
-            l_notify_officer = new @pb::PBString("Input");
+            l_notify_officer = new pb::PBString("Input");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("O")))
+        if ((bool)(l_notification_type == new pb::PBString("O")))
         {
-            l_notify_officer = new @pb::PBString("Other");
+            l_notify_officer = new pb::PBString("Other");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("E")))
+        if ((bool)(l_notification_type == new pb::PBString("E")))
         {
-            l_notify_officer = new @pb::PBString("Escalation");
+            l_notify_officer = new pb::PBString("Escalation");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("M")))
+        if ((bool)(l_notification_type == new pb::PBString("M")))
         {
-            l_notify_officer = new @pb::PBString("Sender");
+            l_notify_officer = new pb::PBString("Sender");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("X")))
+        if ((bool)(l_notification_type == new pb::PBString("X")))
         {
-            l_notify_officer = new @pb::PBString("External");
+            l_notify_officer = new pb::PBString("External");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("P")))
+        if ((bool)(l_notification_type == new pb::PBString("P")))
         {
-            l_notify_officer = new @pb::PBString("Ad hoc");
+            l_notify_officer = new pb::PBString("Ad hoc");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("B")))
+        if ((bool)(l_notification_type == new pb::PBString("B")))
         {
-            l_notify_officer = new @pb::PBString("Insurance");
+            l_notify_officer = new pb::PBString("Insurance");
         }
         return l_notify_officer;
 

@@ -1,7 +1,7 @@
 using system = global::System;
 using pb = global::Sybase.PowerBuilder;
 
-[@pb::PBGroupAttribute("f_rs_get_notify_type", @pb::PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[pb::PBGroupAttribute("f_rs_get_notify_type", pb::PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_rs_get_notify_type : pb::PBFunction_Object
 {
 
@@ -52,14 +52,14 @@ public class c__f_rs_get_notify_type : pb::PBFunction_Object
     // // 06/09/99         2.0.0           Added '7','8','9'
 
 
-    [@pb::PBFunctionAttribute("f_rs_get_notify_type", @pb::PBModifier.Public, @pb::PBFunctionType.Function)]
-    public static @pb::PBString f_rs_get_notify_type(@pb::PBString a_type, @pb::PBString t_entity, @pb::PBString
+    [pb::PBFunctionAttribute("f_rs_get_notify_type", pb::PBModifier.Public, pb::PBFunctionType.Function)]
+    public static pb::PBString f_rs_get_notify_type(pb::PBString a_type, pb::PBString t_entity, pb::PBString
         t_action)
     {
         #region Local Declarations
 
-        @pb::PBString l_notify_type = @pb::PBString.DefaultValue;
-        @pb::PBString l_notification_type = @pb::PBString.DefaultValue;
+        pb::PBString l_notify_type = pb::PBString.DefaultValue;
+        pb::PBString l_notification_type = pb::PBString.DefaultValue;
 
         #endregion
 
@@ -69,148 +69,148 @@ public class c__f_rs_get_notify_type : pb::PBFunction_Object
         // than once, the last matching assignment wins.
         l_notify_type = l_notification_type;
         // This is overridden further down: "U" finally yields "Undertime".
-        if ((bool)(l_notification_type == new @pb::PBString("U")))
+        if ((bool)(l_notification_type == new pb::PBString("U")))
         {
-            l_notify_type = new @pb::PBString("Under time");
+            l_notify_type = new pb::PBString("Under time");
         }
         // This is overridden further down: "T" finally yields "At Time".
-        if ((bool)(l_notification_type == new @pb::PBString("T")))
+        if ((bool)(l_notification_type == new pb::PBString("T")))
         {
-            l_notify_type = new @pb::PBString("At time");
+            l_notify_type = new pb::PBString("At time");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("O")))
+        if ((bool)(l_notification_type == new pb::PBString("O")))
         {
-            l_notify_type = new @pb::PBString("Escalate level 1");
+            l_notify_type = new pb::PBString("Escalate level 1");
         }
         // Codes "2" to "4" are assigned again further down. The final labels have no space before
         // the digit, as in "Escalate level2".
-        if ((bool)(l_notification_type == new @pb::PBString("2")))
+        if ((bool)(l_notification_type == new pb::PBString("2")))
         {
-            l_notify_type = new @pb::PBString("Escalate level 2");
+            l_notify_type = new pb::PBString("Escalate level 2");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("3")))
+        if ((bool)(l_notification_type == new pb::PBString("3")))
         {
-            l_notify_type = new @pb::PBString("Escalate level 3");
+            l_notify_type = new pb::PBString("Escalate level 3");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("4")))
+        if ((bool)(l_notification_type == new pb::PBString("4")))
         {
-            l_notify_type = new @pb::PBString("Escalate level 4");
+            l_notify_type = new pb::PBString("Escalate level 4");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("A")))
+        if ((bool)(l_notification_type == new pb::PBString("A")))
         {
-            l_notify_type = new @pb::PBString("Ad hoc");
+            l_notify_type = new pb::PBString("Ad hoc");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("B")))
+        if ((bool)(l_notification_type == new pb::PBString("B")))
         {
             // Codes B, C, D, E and N build their labels from t_entity or t_action. A null argument
             // makes the result null under PowerBuilder string concatenation.
-            l_notify_type = (t_entity + new @pb::PBString(" finalised"));
+            l_notify_type = (t_entity + new pb::PBString(" finalised"));
         }
-        if ((bool)(l_notification_type == new @pb::PBString("C")))
+        if ((bool)(l_notification_type == new pb::PBString("C")))
         {
-            l_notify_type = (t_entity + new @pb::PBString(" reassigned"));
+            l_notify_type = (t_entity + new pb::PBString(" reassigned"));
         }
-        if ((bool)(l_notification_type == new @pb::PBString("D")))
+        if ((bool)(l_notification_type == new pb::PBString("D")))
         {
-            l_notify_type = (new @pb::PBString("Suspend ") + t_entity);
+            l_notify_type = (new pb::PBString("Suspend ") + t_entity);
         }
-        if ((bool)(l_notification_type == new @pb::PBString("E")))
+        if ((bool)(l_notification_type == new pb::PBString("E")))
         {
-            l_notify_type = (new @pb::PBString("Suspend ") + t_action);
+            l_notify_type = (new pb::PBString("Suspend ") + t_action);
         }
-        if ((bool)(l_notification_type == new @pb::PBString("F")))
+        if ((bool)(l_notification_type == new pb::PBString("F")))
         {
-            l_notify_type = new @pb::PBString("Assigned");
+            l_notify_type = new pb::PBString("Assigned");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("G")))
+        if ((bool)(l_notification_type == new pb::PBString("G")))
         {
-            l_notify_type = new @pb::PBString("Notified");
+            l_notify_type = new pb::PBString("Notified");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("H")))
+        if ((bool)(l_notification_type == new pb::PBString("H")))
         {
-            l_notify_type = new @pb::PBString("Comment");
+            l_notify_type = new pb::PBString("Comment");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("I")))
+        if ((bool)(l_notification_type == new pb::PBString("I")))
         {
-            l_notify_type = new @pb::PBString("Activate");
+            l_notify_type = new pb::PBString("Activate");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("J")))
+        if ((bool)(l_notification_type == new pb::PBString("J")))
         {
-            l_notify_type = new @pb::PBString("Reassign Task");
+            l_notify_type = new pb::PBString("Reassign Task");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("K")))
+        if ((bool)(l_notification_type == new pb::PBString("K")))
         {
-            l_notify_type = new @pb::PBString("Attachment");
+            l_notify_type = new pb::PBString("Attachment");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("L")))
+        if ((bool)(l_notification_type == new pb::PBString("L")))
         {
-            l_notify_type = new @pb::PBString("Changes");
+            l_notify_type = new pb::PBString("Changes");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("M")))
+        if ((bool)(l_notification_type == new pb::PBString("M")))
         {
-            l_notify_type = new @pb::PBString("Reopen");
+            l_notify_type = new pb::PBString("Reopen");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("N")))
+        if ((bool)(l_notification_type == new pb::PBString("N")))
         {
-            l_notify_type = (new @pb::PBString("Delete ") + t_action);
+            l_notify_type = (new pb::PBString("Delete ") + t_action);
         }
-        if ((bool)(l_notification_type == new @pb::PBString("S")))
+        if ((bool)(l_notification_type == new pb::PBString("S")))
         {
-            l_notify_type = new @pb::PBString("Email");
+            l_notify_type = new pb::PBString("Email");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("T")))
+        if ((bool)(l_notification_type == new pb::PBString("T")))
         {
-            l_notify_type = new @pb::PBString("At Time");
+            l_notify_type = new pb::PBString("At Time");
         }
         // Because this comes later, it replaces the "Under time" set earlier.
-        if ((bool)(l_notification_type == new @pb::PBString("U")))
+        if ((bool)(l_notification_type == new pb::PBString("U")))
         {
-            l_notify_type = new @pb::PBString("Undertime");
+            l_notify_type = new pb::PBString("Undertime");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("W")))
+        if ((bool)(l_notification_type == new pb::PBString("W")))
         {
-            l_notify_type = new @pb::PBString("Web");
+            l_notify_type = new pb::PBString("Web");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("V")))
+        if ((bool)(l_notification_type == new pb::PBString("V")))
         {
-            l_notify_type = new @pb::PBString("Adhoc Allocation");
+            l_notify_type = new pb::PBString("Adhoc Allocation");
         }
         // Because these come later, they replace the earlier "Escalate level N" labels.
-        if ((bool)(l_notification_type == new @pb::PBString("2")))
+        if ((bool)(l_notification_type == new pb::PBString("2")))
         {
-            l_notify_type = new @pb::PBString("Escalate level2");
+            l_notify_type = new pb::PBString("Escalate level2");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("3")))
+        if ((bool)(l_notification_type == new pb::PBString("3")))
         {
-            l_notify_type = new @pb::PBString("Escalate level3");
+            l_notify_type = new pb::PBString("Escalate level3");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("4")))
+        if ((bool)(l_notification_type == new pb::PBString("4")))
         {
-            l_notify_type = new @pb::PBString("Escalate level4");
+            l_notify_type = new pb::PBString("Escalate level4");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("5")))
+        if ((bool)(l_notification_type == new pb::PBString("5")))
         {
-            l_notify_type = new @pb::PBString("Message");
+            l_notify_type = new pb::PBString("Message");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("6")))
+        if ((bool)(l_notification_type == new pb::PBString("6")))
         {
-            l_notify_type = new @pb::PBString("SMS");
+            l_notify_type = new pb::PBString("SMS");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("7")))
+        if ((bool)(l_notification_type == new pb::PBString("7")))
         {
-            l_notify_type = new @pb::PBString("On Input");
+            l_notify_type = new pb::PBString("On Input");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("8")))
+        if ((bool)(l_notification_type == new pb::PBString("8")))
         {
-            l_notify_type = new @pb::PBString("On Completion");
+            l_notify_type = new pb::PBString("On Completion");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("9")))
+        if ((bool)(l_notification_type == new pb::PBString("9")))
         {
-            l_notify_type = new @pb::PBString("Workflow");
+            l_notify_type = new pb::PBString("Workflow");
         }
-        if ((bool)(l_notification_type == new @pb::PBString("0")))
+        if ((bool)(l_notification_type == new pb::PBString("0")))
         {
-            l_notify_type = new @pb::PBString("Allocation");
+            l_notify_type = new pb::PBString("Allocation");
         }
         return l_notify_type;
 

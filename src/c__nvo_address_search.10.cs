@@ -1,4 +1,4 @@
-public partial class @c__nvo_address_search : Sybase.PowerBuilder.PBNonVisualObject
+public partial class c__nvo_address_search : Sybase.PowerBuilder.PBNonVisualObject
 {
 	/// <summary>
 	/// Appends one row to dw_addr_list for each assessment whose address matches the non-empty
@@ -42,7 +42,7 @@ public partial class @c__nvo_address_search : Sybase.PowerBuilder.PBNonVisualObj
 		Sybase.PowerBuilder.PBUnboundedDecimalArray ldc_assess = new Sybase.PowerBuilder.PBUnboundedDecimalArray(6);
 		Sybase.PowerBuilder.PBDecimal ldc_AssessNum = new Sybase.PowerBuilder.PBDecimal(new decimal(0), 6);
 		c__search_details lstr_search = (c__search_details)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__search_details));
-		Sybase.PowerBuilder.DB.@DBCursor lc_mycursor = null;
+		Sybase.PowerBuilder.DB.DBCursor lc_mycursor = null;
 		Sybase.PowerBuilder.IPBValue[] __DBVAROutVar;
 		if (istr_property_sys != new Sybase.PowerBuilder.PBString(@"G"))
 		{
@@ -80,15 +80,15 @@ public partial class @c__nvo_address_search : Sybase.PowerBuilder.PBNonVisualObj
 				ls_where += new Sybase.PowerBuilder.PBString(@"and Locality_Name = '") + of_escape_sql_text(istr_locality) + new Sybase.PowerBuilder.PBString(@"' ");
 			}
 			ls_text += ls_where;
-			lc_mycursor = new Sybase.PowerBuilder.DB.@DBCursor(@"__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
+			lc_mycursor = new Sybase.PowerBuilder.DB.DBCursor(@"__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
 			// The SQL text is prepared into the application's dynamic staging area before the
 			// cursor is opened. OpenDynamically3 then executes whatever text was prepared there.
 			Sybase.PowerBuilder.DB.PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_text.Value, proptransobj);
 			if ((lc_mycursor == null))
 			{
-				lc_mycursor = new Sybase.PowerBuilder.DB.@DBCursor(@"__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
+				lc_mycursor = new Sybase.PowerBuilder.DB.DBCursor(@"__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
 			}
-			Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor, new Sybase.PowerBuilder.DB.@DBStatement(@"__DBVARPrefix_lc_mycursor"), null as Sybase.PowerBuilder.IPBValue[]);
+			Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor, new Sybase.PowerBuilder.DB.DBStatement(@"__DBVARPrefix_lc_mycursor"), null as Sybase.PowerBuilder.IPBValue[]);
 			ll_L = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 			ll_FetchCode = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 			do

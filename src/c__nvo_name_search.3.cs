@@ -195,7 +195,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			} 
 			l_where_clause = l_field_list + l_more_where + new PBString("ORDER BY sr_new_name.surname ASC,sr_new_name.given_names ASC,sr_new_name.name_id ASC");
 			dw_list2.DataObject = "d_rs_chk_name_list";
-			dw_list2.SetTransObject(c__traveller.GetCurrentApplication().@sqlca);
+			dw_list2.SetTransObject(c__traveller.GetCurrentApplication().sqlca);
 			l_errval = (PBLong) dw_list2.SetSQLSelect(l_where_clause);
 			l_rows = dw_list2.Retrieve();
 			istr_db_error = dw_list2.istr_err;

@@ -52,7 +52,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 
 			// The document id is escaped once here and reused as the object key in every request
 			// below.
-			property_id = EscapeXml(@doc_id);
+			property_id = EscapeXml(doc_id);
 
 
 			ls_xml = new PBString("<?xml version=\"1.0\" encoding=\"UTF-8\"?>") 
@@ -88,10 +88,10 @@ public partial class c__nvo_objective : PBNonVisualObject
 			}
 
 		// The request_id value is passed as a bound argument rather than joined into the SQL text.
-		__DBVARPrefix_c1 = new DBCursor("__DBVARPrefix_c1", new string[] { "select name_id from sr_req_names where request_id = ", " " }, new IPBValue[] { @request_id }, c__traveller.GetCurrentApplication().sqlca);
+		__DBVARPrefix_c1 = new DBCursor("__DBVARPrefix_c1", new string[] { "select name_id from sr_req_names where request_id = ", " " }, new IPBValue[] { request_id }, c__traveller.GetCurrentApplication().sqlca);
 		if (__DBVARPrefix_c1 == null)
 		{
-			__DBVARPrefix_c1 = new DBCursor("__DBVARPrefix_c1", new string[] { "select name_id from sr_req_names where request_id = ", " " }, new IPBValue[] { @request_id }, c__traveller.GetCurrentApplication().sqlca);
+			__DBVARPrefix_c1 = new DBCursor("__DBVARPrefix_c1", new string[] { "select name_id from sr_req_names where request_id = ", " " }, new IPBValue[] { request_id }, c__traveller.GetCurrentApplication().sqlca);
 		}
 		;
 		PBSQL.Open(PBSession.CurrentSession.rtthis, __DBVARPrefix_c1);
@@ -122,10 +122,10 @@ public partial class c__nvo_objective : PBNonVisualObject
 		// idx is reset because the address fetch below uses it again as its row counter.
 		idx = 0;
 
-		__DBVARPrefix_c2 = new DBCursor("__DBVARPrefix_c2", new string[] { "select address_id from sr_req_addrs where request_id = ", " " }, new IPBValue[] { @request_id }, c__traveller.GetCurrentApplication().sqlca);
+		__DBVARPrefix_c2 = new DBCursor("__DBVARPrefix_c2", new string[] { "select address_id from sr_req_addrs where request_id = ", " " }, new IPBValue[] { request_id }, c__traveller.GetCurrentApplication().sqlca);
 		if (__DBVARPrefix_c2 == null)
 		{
-			__DBVARPrefix_c2 = new DBCursor("__DBVARPrefix_c2", new string[] { "select address_id from sr_req_addrs where request_id = ", " " }, new IPBValue[] { @request_id }, c__traveller.GetCurrentApplication().sqlca);
+			__DBVARPrefix_c2 = new DBCursor("__DBVARPrefix_c2", new string[] { "select address_id from sr_req_addrs where request_id = ", " " }, new IPBValue[] { request_id }, c__traveller.GetCurrentApplication().sqlca);
 		}
 		;
 		PBSQL.Open(PBSession.CurrentSession.rtthis, __DBVARPrefix_c2);
@@ -167,7 +167,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 
 				// A null or empty property_no is skipped. prop_ctr counts only the kept values, so
 				// props has no gaps.
-				if (!(((bool)(PBSystemFunctions.IsNull((PBAny)property_no))) || (bool)(@property_no == new PBString(""))))
+				if (!(((bool)(PBSystemFunctions.IsNull((PBAny)property_no))) || (bool)(property_no == new PBString(""))))
 				{
 					prop_ctr += (PBLong)(1);
 					((PBArray)props)[props.Extend((int)prop_ctr)] = property_no;

@@ -151,7 +151,7 @@ public partial class c__nvo_search : PBNonVisualObject
                 PBSQL.Close(PBSession.CurrentSession.rtthis, c3);
                 // The assessment is turned into text because sr_new_address.property_no is
                 // compared as a string; a null assessment becomes an empty key.
-                ls_property_num = PBSystemFunctions.@String((PBAny)ll_property_no);
+                ls_property_num = PBSystemFunctions.String((PBAny)ll_property_no);
                 if ((bool)PBSystemFunctions.IsNull((PBAny)ls_property_num))
                 {
                     ls_property_num = new PBString("");
@@ -169,7 +169,7 @@ public partial class c__nvo_search : PBNonVisualObject
                 }
                 else
                 {
-                    ls_db_house = PBSystemFunctions.@String((PBAny)ll_house_num);
+                    ls_db_house = PBSystemFunctions.String((PBAny)ll_house_num);
                     if ((bool)PBSystemFunctions.IsNull((PBAny)ls_db_house))
                     {
                         ls_db_house = new PBString("");
@@ -198,7 +198,7 @@ public partial class c__nvo_search : PBNonVisualObject
                         ls_postcode_result = new PBString("");
                     }
 
-                    lstr_det_temp.key_id = PBSystemFunctions.@String((PBAny)ll_cur_parcel_number);
+                    lstr_det_temp.key_id = PBSystemFunctions.String((PBAny)ll_cur_parcel_number);
                     lstr_det_temp.result_type = ls_tablename;
                     lstr_det_temp.result_code = new PBString("praddress");
                     // The formatted house number is preferred when present, because it can carry

@@ -198,7 +198,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 
 						IPBValue[] params5 = new IPBValue[2];
 						params5[0] = ls_temp;
-						params5[1] = PBSystemFunctions.@String(request_id);
+						params5[1] = PBSystemFunctions.String(request_id);
 						// The record_key is the request id converted to a string, so it must match
 						// the string form that f_rs_write_audit_entry stores.
 						DBStatement stmt5 = new DBStatement(
@@ -214,7 +214,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 						// value and the submitted value.
 						if(PBCont.cb((li_count)==(new PBInt(0))))
 						{
-							c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id,new PBString("REQUEST"),new PBString("ALLOCATION"),ls_temp,new PBString("M"),PBSystemFunctions.@String(request_id),ls_data_value,(PBString)((PBArray)l_udf_values)[l_Counter])
+							c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id,new PBString("REQUEST"),new PBString("ALLOCATION"),ls_temp,new PBString("M"),PBSystemFunctions.String(request_id),ls_data_value,(PBString)((PBArray)l_udf_values)[l_Counter])
 ;
 						}
 						else
@@ -232,7 +232,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 								IPBValue[] params6 = new IPBValue[3];
 								params6[0] = (PBString)((PBArray)l_udf_values)[l_udf_values.Extend((int)(l_Counter))];
 								params6[1] = ls_temp;
-								params6[2] = PBSystemFunctions.@String(request_id);
+								params6[2] = PBSystemFunctions.String(request_id);
 								PBSQL.Update(PBSession.CurrentSession.rtthis,
 									new DBStatement(new string[]{
 										"update pb_audit    set new_data = ",

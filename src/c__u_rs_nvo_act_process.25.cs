@@ -2,7 +2,7 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
-public partial class @c__u_rs_nvo_act_process : PBNonVisualObject
+public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 {
     /// <summary>
     /// Adds a manual follow-up action to a service request. Returns ws_status -1 with a message on
@@ -10,31 +10,31 @@ public partial class @c__u_rs_nvo_act_process : PBNonVisualObject
     /// carries the text returned by uf_create_action.
     /// </summary>
     [PBFunction("uf_create_manual_action")]
-    public virtual c__ws_result @uf_create_manual_action(PBLong @request_id, PBString @action_required, PBString @officer_assigned, PBDate @due_date, PBString @email_officer, PBString @comment_text, PBBoolean @reopen, PBString @time_calc, PBString @created_by)
+    public virtual c__ws_result uf_create_manual_action(PBLong request_id, PBString action_required, PBString officer_assigned, PBDate due_date, PBString email_officer, PBString comment_text, PBBoolean reopen, PBString time_calc, PBString created_by)
     {
 
-        PBLong @ls_act_found = 0;
-        PBLong @ll_position = 0;
-        PBLong @ll_action_id = 0;
-        PBLong @ll_count = 0;
-        PBString @ls_service = "";
-        PBString @ls_request = "";
-        PBString @ls_function = "";
-        PBString @ls_oride_ind = "";
-        PBString @ls_finalise_ind = "";
-        PBString @ls_finalised = "";
-        PBString @ls_status = "";
-        PBString @ls_terminate = "";
-        PBString @ls_user_id = "";
-        PBString @ls_ret_text = "";
-        PBDateTime @ldt_today = PBDateTime.DefaultValue;
-        PBDateTime @ldt_trigger_date = PBDateTime.DefaultValue;
-        PBDateTime @ldt_sql_time = PBDateTime.DefaultValue;
-        IPBValue[] @lv_out;
+        PBLong ls_act_found = 0;
+        PBLong ll_position = 0;
+        PBLong ll_action_id = 0;
+        PBLong ll_count = 0;
+        PBString ls_service = "";
+        PBString ls_request = "";
+        PBString ls_function = "";
+        PBString ls_oride_ind = "";
+        PBString ls_finalise_ind = "";
+        PBString ls_finalised = "";
+        PBString ls_status = "";
+        PBString ls_terminate = "";
+        PBString ls_user_id = "";
+        PBString ls_ret_text = "";
+        PBDateTime ldt_today = PBDateTime.DefaultValue;
+        PBDateTime ldt_trigger_date = PBDateTime.DefaultValue;
+        PBDateTime ldt_sql_time = PBDateTime.DefaultValue;
+        IPBValue[] lv_out;
 
-        c__st_rs_event_ret @lst_eve = (c__st_rs_event_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_event_ret));
-        c__ws_result @lst_ret = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
-        ls_user_id = @created_by;
+        c__st_rs_event_ret lst_eve = (c__st_rs_event_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_event_ret));
+        c__ws_result lst_ret = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
+        ls_user_id = created_by;
         // Each select reads its columns into lv_out positionally, so the array must list the
         // targets in the same order as the selected columns; the values are copied back out below.
         lv_out = new IPBValue[] { ls_service, ls_request, ls_function };

@@ -34,7 +34,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		
 		// The audit table matches record_key against text, so the numeric id is converted once
 		// here and reused in that query.
-		pbstr_req_id = Sybase.PowerBuilder.PBSystemFunctions.@String(a_id);
+		pbstr_req_id = Sybase.PowerBuilder.PBSystemFunctions.String(a_id);
 		pbstr_result = mlr_result.ws_message;
 		// A failed login leaves pbl_tot at its default, so the caller gets zero; the status and
 		// message go only onto lds_temp, which is never returned.

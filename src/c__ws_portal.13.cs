@@ -90,7 +90,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
                 Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                 sqlca_other,
                 c__traveller.GetCurrentApplication().FreeDBLibraries);
-            ls_systemtype = @c__f_rs_get_ini_value.f_rs_get_ini_value(
+            ls_systemtype = c__f_rs_get_ini_value.f_rs_get_ini_value(
                 new Sybase.PowerBuilder.PBString("APPLICATION"),
                 new Sybase.PowerBuilder.PBString("SYSTEMTYPE"),
                 new Sybase.PowerBuilder.PBString("S"));
@@ -238,14 +238,14 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
                 if ((bool)(ls_desc != new Sybase.PowerBuilder.PBString(""))) {
                     lnv_rsp_activity_detail.category_desc = ls_desc;
                 } else {
-                    ls_desc = @of_get_srf_desc(ls_service_code, ls_request_code, ls_function_code);
+                    ls_desc = of_get_srf_desc(ls_service_code, ls_request_code, ls_function_code);
                     lnv_rsp_activity_detail.category_desc = ls_desc;
                 }
                 ls_categ = new Sybase.PowerBuilder.PBString("");
                 if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)ll_location_id) | ll_location_id == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
                     ls_categ = new Sybase.PowerBuilder.PBString("");
                 } else {
-                    ls_categ = @of_get_address_txt(ll_location_id);
+                    ls_categ = of_get_address_txt(ll_location_id);
                 }
                 lnv_rsp_activity_detail.location_txt = ls_categ;
                 lnv_rsp_activity_detail.request_id = ll_request_id;

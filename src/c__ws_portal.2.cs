@@ -117,10 +117,10 @@ public virtual PBString of_get_srf_desc(
 	if ((bool)PBSystemFunctions.IsNull((PBAny)ls_function_code)) ls_function_code = new PBString("");
 	
 	// Each part is null-checked because a null part would make the whole concatenation null.
-	ls_svc_type = @of_get_service_type(ls_service_code);
+	ls_svc_type = of_get_service_type(ls_service_code);
 	if ((bool)PBSystemFunctions.IsNull((PBAny)ls_svc_type)) ls_svc_type = new PBString("");
 	
-	ls_req_type = @of_get_request_type(ls_service_code,ls_request_code);
+	ls_req_type = of_get_request_type(ls_service_code,ls_request_code);
 	if ((bool)PBSystemFunctions.IsNull((PBAny)ls_req_type)) ls_req_type = new PBString("");
 	
 	// Without a function code the result is "service - request", e.g. "Water - Leak"; with one it
@@ -132,7 +132,7 @@ public virtual PBString of_get_srf_desc(
 	}
 	else
 	{
-		ls_fn_type = @of_get_function_type(ls_service_code,ls_request_code,ls_function_code);
+		ls_fn_type = of_get_function_type(ls_service_code,ls_request_code,ls_function_code);
 		if ((bool)PBSystemFunctions.IsNull((PBAny)ls_fn_type)) ls_fn_type = new PBString("");
 		
 		ls_return = ls_svc_type + new PBString(" - ") + ls_req_type + new PBString(" - ") + ls_fn_type;

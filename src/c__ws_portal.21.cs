@@ -26,11 +26,11 @@ public partial class c__ws_portal : PBNonVisualObject
         DBCursor cur_appt_avail = null;
         DBCursor cur_appt_dates = null;
         uo_login = PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
-        s_validated = uo_login.@s_validated;
-        ws_status = uo_login.@ws_status;
-        ws_message = uo_login.@ws_message;
-        s_user_type = uo_login.@s_user_type;
-        s_portal_id = uo_login.@s_portal_id;
+        s_validated = uo_login.s_validated;
+        ws_status = uo_login.ws_status;
+        ws_message = uo_login.ws_message;
+        s_user_type = uo_login.s_user_type;
+        s_portal_id = uo_login.s_portal_id;
         if (s_validated == new PBBoolean(false))
         {
             ds_date_list.ws_message = ws_message;

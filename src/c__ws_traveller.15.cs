@@ -3,24 +3,24 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
-public partial class @c__ws_traveller : PBNonVisualObject {
+public partial class c__ws_traveller : PBNonVisualObject {
 	#region Functions
 
-	[@PBFunctionAttribute("of_get_addr_txt", PBModifier.Public, PBFunctionType.Function)]
+	[PBFunctionAttribute("of_get_addr_txt", PBModifier.Public, PBFunctionType.Function)]
 	public virtual PBString of_get_addr_txt (PBLong a_addr_id) {
-		@PBLong l_ctr = new PBLong();
-		@PBLong l_address_ctr = new PBLong();
-		@PBLong l_street_no = new PBLong();
-		@PBLong l_house_no = new PBLong();
-		@PBLong l_unit_no = new PBLong();
-		@PBLong l_locality_ctr = new PBLong();
-		@PBString l_addr_txt = new PBString();
-		@PBString l_house_no_suffix = new PBString();
-		@PBString l_unit_desc = new PBString();
-		@PBString l_unit_no_suffix = new PBString();
-		@PBString l_street_name = new PBString();
-		@PBString l_locality_name = new PBString();
-		@PBString l_postcode = new PBString();
+		PBLong l_ctr = new PBLong();
+		PBLong l_address_ctr = new PBLong();
+		PBLong l_street_no = new PBLong();
+		PBLong l_house_no = new PBLong();
+		PBLong l_unit_no = new PBLong();
+		PBLong l_locality_ctr = new PBLong();
+		PBString l_addr_txt = new PBString();
+		PBString l_house_no_suffix = new PBString();
+		PBString l_unit_desc = new PBString();
+		PBString l_unit_no_suffix = new PBString();
+		PBString l_street_name = new PBString();
+		PBString l_locality_name = new PBString();
+		PBString l_postcode = new PBString();
 		// The key is copied into a local so the embedded SELECT binds its value as the address_ctr
 		// parameter.
 		l_address_ctr = a_addr_id;
@@ -48,12 +48,12 @@ public partial class @c__ws_traveller : PBNonVisualObject {
 			var temp8 = temp0;
 			PBDataType[] temp9 = { PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String};
 			PBSQL.Select (temp2_handle, temp6, temp7, temp8, temp9, proptransobj);
-			l_street_no = (@PBLong) temp0 [0];
-			l_house_no = (@PBLong) temp0 [1];
-			l_house_no_suffix = (@PBString) temp0 [2];
-			l_unit_desc = (@PBString) temp0 [3];
-			l_unit_no = (@PBLong) temp0 [4];
-			l_unit_no_suffix = (@PBString) temp0 [5];
+			l_street_no = (PBLong) temp0 [0];
+			l_house_no = (PBLong) temp0 [1];
+			l_house_no_suffix = (PBString) temp0 [2];
+			l_unit_desc = (PBString) temp0 [3];
+			l_unit_no = (PBLong) temp0 [4];
+			l_unit_no_suffix = (PBString) temp0 [5];
 		}
 		l_ctr = proptransobj.SQLCode;
 		// A nonzero SQLCode, whether no matching row or a database error, returns the empty
@@ -81,8 +81,8 @@ public partial class @c__ws_traveller : PBNonVisualObject {
 			var temp18 = temp10;
 			PBDataType[] temp19 = { PBDataType.String, PBDataType.Long};
 			PBSQL.Select (temp12_handle, temp16, temp17, temp18, temp19, proptransobj);
-			l_street_name = (@PBString) temp10 [0];
-			l_locality_ctr = (@PBLong) temp10 [1];
+			l_street_name = (PBString) temp10 [0];
+			l_locality_ctr = (PBLong) temp10 [1];
 		}
 		// A street_no that has no nucStreet row ends here with the empty string, even though the
 		// address row itself was found.
@@ -110,8 +110,8 @@ public partial class @c__ws_traveller : PBNonVisualObject {
 			var temp28 = temp20;
 			PBDataType[] temp29 = { PBDataType.String, PBDataType.String};
 			PBSQL.Select (temp22_handle, temp26, temp27, temp28, temp29, proptransobj);
-			l_locality_name = (@PBString) temp20 [0];
-			l_postcode = (@PBString) temp20 [1];
+			l_locality_name = (PBString) temp20 [0];
+			l_postcode = (PBString) temp20 [1];
 		}
 		// A missing locality also returns the empty string, so a complete address needs all three
 		// rows.
@@ -163,27 +163,27 @@ public partial class @c__ws_traveller : PBNonVisualObject {
 		return PBSystemFunctions.Trim (l_addr_txt);
 	}
 
-	[@PBFunctionAttribute("ws_get_addr_alias", PBModifier.Public, PBFunctionType.Function)]
+	[PBFunctionAttribute("ws_get_addr_alias", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__alias_sum_list ws_get_addr_alias (PBString user_id, PBString password, PBLong address_id) {
-		@PBLong l_type_cnt = new PBLong();
-		@PBLong l_type_cnt_count = new PBLong();
-		@PBLong l_existing = new PBLong();
-		@PBLong l_ws_status = new PBLong();
-		@PBLong l_db_status = new PBLong();
-		@PBLong l_sqlcode = new PBLong();
-		@PBLong l_pos = new PBLong();
-		@PBLong l_int = new PBLong();
-		@PBString l_current_group = new PBString();
-		@PBString l_alias_type = new PBString();
-		@PBString l_description = new PBString();
-		@PBString l_status_ind = new PBString();
-		@PBString l_last_user = new PBString();
-		@PBString l_dim = new PBString();
-		@PBString l_type_key = new PBString();
-		@PBString l_ws_message = new PBString();
-		@PBBoolean l_login_validated = new PBBoolean();
-		@PBBoolean l_able_work_addr = new PBBoolean();
-		@PBTransaction lx_sqlca = null;
+		PBLong l_type_cnt = new PBLong();
+		PBLong l_type_cnt_count = new PBLong();
+		PBLong l_existing = new PBLong();
+		PBLong l_ws_status = new PBLong();
+		PBLong l_db_status = new PBLong();
+		PBLong l_sqlcode = new PBLong();
+		PBLong l_pos = new PBLong();
+		PBLong l_int = new PBLong();
+		PBString l_current_group = new PBString();
+		PBString l_alias_type = new PBString();
+		PBString l_description = new PBString();
+		PBString l_status_ind = new PBString();
+		PBString l_last_user = new PBString();
+		PBString l_dim = new PBString();
+		PBString l_type_key = new PBString();
+		PBString l_ws_message = new PBString();
+		PBBoolean l_login_validated = new PBBoolean();
+		PBBoolean l_able_work_addr = new PBBoolean();
+		PBTransaction lx_sqlca = null;
 		c__alias_sum_list lstr_alias_list = (c__alias_sum_list)CreateInstance(typeof(c__alias_sum_list));
 		c__alias_sum_details lstr_alias_details = (c__alias_sum_details)CreateInstance(typeof(c__alias_sum_details));
 		c__login_result lstr_login = (c__login_result)CreateInstance(typeof(c__login_result));
@@ -202,7 +202,7 @@ public partial class @c__ws_traveller : PBNonVisualObject {
 		} else {
 			// A separate transaction object takes the connection settings of the application's
 			// sqlca before it is started.
-			lx_sqlca = (@PBTransaction) CreateInstance(typeof(@PBTransaction));
+			lx_sqlca = (PBTransaction) CreateInstance(typeof(PBTransaction));
 			lx_sqlca.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 			lx_sqlca.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			lx_sqlca.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
@@ -226,8 +226,8 @@ public partial class @c__ws_traveller : PBNonVisualObject {
 				var temp8 = temp0;
 				PBDataType[] temp9 = { PBDataType.String, PBDataType.String};
 				PBSQL.Select (temp2_handle, temp6, temp7, temp8, temp9, c__traveller.GetCurrentApplication().sqlca);
-				l_last_user = (@PBString) temp0 [0];
-				l_current_group = (@PBString) temp0 [1];
+				l_last_user = (PBString) temp0 [0];
+				l_current_group = (PBString) temp0 [1];
 			}
 			l_dim = PBSystemFunctions.String (address_id);
 			// The permission check uses the value selected above. If it is not true, the list
@@ -252,8 +252,8 @@ public partial class @c__ws_traveller : PBNonVisualObject {
 					var temp18 = temp10;
 					PBDataType[] temp19 = { PBDataType.String, PBDataType.Long};
 					PBSQL.Select (temp12_handle, temp16, temp17, temp18, temp19, c__traveller.GetCurrentApplication().sqlca);
-					l_status_ind = (@PBString) temp10 [0];
-					l_int = (@PBLong) temp10 [1];
+					l_status_ind = (PBString) temp10 [0];
+					l_int = (PBLong) temp10 [1];
 				}
 				lstr_status = PBSystemFunctions.PBClone (ws_connect_prop_sys());
 				l_db_status = lstr_status.ws_status;
@@ -292,9 +292,9 @@ public partial class @c__ws_traveller : PBNonVisualObject {
 								var temp23 = new DBStatement (temp25, DBFetchDirection.Next);
 								PBDataType[] temp24 = { PBDataType.String, PBDataType.String, PBDataType.Long};
 								PBSQL.Fetch (temp22_handle, lds_alias, temp23, temp24, temp20);
-								l_alias_type = (@PBString) temp20 [0];
-								l_description = (@PBString) temp20 [1];
-								l_type_cnt_count = (@PBLong) temp20 [2];
+								l_alias_type = (PBString) temp20 [0];
+								l_description = (PBString) temp20 [1];
+								l_type_cnt_count = (PBLong) temp20 [2];
 							}
 							// The status is read from proptransobj, the same transaction the
 							// cursor was opened on.

@@ -297,7 +297,7 @@ public partial class c__traveller : PBApplication {
 	public override void systemerror() {
 		PBString errlog = PBString.DefaultValue;
 
-		errlog = " ++++++ RalriRix Application Error: " + "\r\n     PowerBuilder error number\t: " + PBSystemFunctions.String(error.Number) + "\r\n     Error Message\t\t: " + error.Text + "\r\n     Window/Menu in error\t: " + error.WindowMenu + "\r\n     Object in error\t\t: " + error.@Object + "\r\n     Event in error\t\t: " + error.ObjectEvent + "\r\n     Line in error\t\t: " + PBSystemFunctions.String(error.Line);
+		errlog = " ++++++ RalriRix Application Error: " + "\r\n     PowerBuilder error number\t: " + PBSystemFunctions.String(error.Number) + "\r\n     Error Message\t\t: " + error.Text + "\r\n     Window/Menu in error\t: " + error.WindowMenu + "\r\n     Object in error\t\t: " + error.Object + "\r\n     Event in error\t\t: " + error.ObjectEvent + "\r\n     Line in error\t\t: " + PBSystemFunctions.String(error.Line);
 
 		c__f_rs_write_error_log.f_rs_write_error_log(errlog);
 

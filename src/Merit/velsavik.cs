@@ -288,7 +288,7 @@ public class c__f_rs_write_error_log : PBFunction_Object
 		#endregion //lBlocked PreBodyCodeRegion ~Pre-Body code~ 
 
 		#region \{Body}
-		msg = new PBString("[") + PBSystemFunctions.@String(PBSystemFunctions.Today()) + new PBString(" ") + PBSystemFunctions.@String(PBSystemFunctions.Now()) + new PBString("] ") + error_message; 
+		msg = new PBString("[") + PBSystemFunctions.String(PBSystemFunctions.Today()) + new PBString(" ") + PBSystemFunctions.String(PBSystemFunctions.Now()) + new PBString("] ") + error_message; 
 
 		//Write a line to an external error logging file 
 		ll_filenumber = Sybase.PowerBuilder.Web.PBSystemFunctions.FileOpen(new PBString(@"c:\ralririx.log"), new PBFileModeValue(PBFileMode.LineMode), new PBFileAccessValue(PBFileAccess.Write), new PBFileLockValue(PBFileLock.Shared), new PBWriteModeValue(PBWriteMode.Append)); 

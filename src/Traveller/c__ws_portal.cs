@@ -80,7 +80,7 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 					// The join keeps only messages whose sender exists in sr_responsible.
 					// OfficerName is the given names and surname joined by a space, with a null
 					// part becoming empty.
-					csr_1 = new Sybase.PowerBuilder.DB.DBCursor(@s_ref_1, new string[] { "select chat_guid,from_officer,to_officer,chat_date,chat_txt," + 
+					csr_1 = new Sybase.PowerBuilder.DB.DBCursor(s_ref_1, new string[] { "select chat_guid,from_officer,to_officer,chat_date,chat_txt," + 
 						"   'OfficerName' = isnull (given_names,'')+ ' ' + isnull (surname,'')" + 
 						"     from sr_portal_chat_log " + 
 						"     join sr_responsible on sr_portal_chat_log.from_officer = sr_responsible.responsible_code " + 
@@ -91,7 +91,7 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 					// If the cursor could not be built the first time, it is declared once more
 					// with the same statement and bindings.
 					if(csr_1 == null) {
-						csr_1 = new Sybase.PowerBuilder.DB.DBCursor((@s_ref_1), new string[] { "select chat_guid,from_officer,to_officer,chat_date,chat_txt," + 
+						csr_1 = new Sybase.PowerBuilder.DB.DBCursor((s_ref_1), new string[] { "select chat_guid,from_officer,to_officer,chat_date,chat_txt," + 
 					"   'OfficerName' = isnull (given_names,'')+ ' ' + isnull (surname,'')" + 
 					"     from sr_portal_chat_log " + 
 					"     join sr_responsible on sr_portal_chat_log.from_officer = sr_responsible.responsible_code " + 
@@ -163,7 +163,7 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 						// Matches messages in both directions between the caller and the chosen
 						// officer, newest first. The four bound values must stay in the same order
 						// as the placeholders: caller, other officer, other officer, caller.
-						csr_2 = new Sybase.PowerBuilder.DB.DBCursor(@s_ref_2, new string[] { "select chat_guid,from_officer,to_officer,chat_date,chat_txt" + 
+						csr_2 = new Sybase.PowerBuilder.DB.DBCursor(s_ref_2, new string[] { "select chat_guid,from_officer,to_officer,chat_date,chat_txt" + 
 							"   ,'OfficerName' = isnull (given_names,'')+ ' ' + isnull (surname,'')" + 
 							"   from sr_portal_chat_log " + 
 							"   join sr_responsible on sr_portal_chat_log.from_officer = sr_responsible.responsible_code " + 
@@ -179,7 +179,7 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 						// If the cursor could not be built the first time, it is declared once
 						// more with the same statement and bindings.
 						if(csr_2 == null) {
-							csr_2 = new Sybase.PowerBuilder.DB.DBCursor((@s_ref_2), new string[] { "select chat_guid,from_officer,to_officer,chat_date,chat_txt" + 
+							csr_2 = new Sybase.PowerBuilder.DB.DBCursor((s_ref_2), new string[] { "select chat_guid,from_officer,to_officer,chat_date,chat_txt" + 
 						"   ,'OfficerName' = isnull (given_names,'')+ ' ' + isnull (surname,'')" + 
 						"   from sr_portal_chat_log " + 
 						"   join sr_responsible on sr_portal_chat_log.from_officer = sr_responsible.responsible_code " + 

@@ -117,10 +117,10 @@ using Sybase.PowerBuilder.DB;
 							ls_sql = ls_sql + new PBString(" (house = ") + PBSystemFunctions.String(li_house) + new PBString(" ) AND ");
 						}
 						ls_sql = ls_sql + new PBString("Upper(suburb) like '") + ls_locality + new PBString("%' AND ") + new PBString("Upper(street) like '") + ls_street_qry + new PBString("'");
-						c1 = new DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().@sqlsa);
-						PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj);
+						c1 = new DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa);
+						PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
 						if (c1 == null) {
-							c1 = new DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().@sqlsa);
+							c1 = new DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa);
 						}
 						PBSQL.Open(PBSession.CurrentSession.rtthis, c1);
 						do {
@@ -176,10 +176,10 @@ using Sybase.PowerBuilder.DB;
 							ls_sql = ls_sql + new PBString(" (a.strhousnum = ") + PBSystemFunctions.String(li_house) + new PBString(" ) AND ");
 						}
 						ls_sql = ls_sql + new PBString("Upper(l.SUBURBNAME) like '") + ls_locality + new PBString("' AND ") + new PBString("Upper(s.streetname) like '") + ls_street_qry + new PBString("'");
-						c2 = new DBCursor("__DBVARPrefix_c2", c__traveller.GetCurrentApplication().@sqlsa);
-						PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj);
+						c2 = new DBCursor("__DBVARPrefix_c2", c__traveller.GetCurrentApplication().sqlsa);
+						PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
 						if (c2 == null) {
-							c2 = new DBCursor("__DBVARPrefix_c2", c__traveller.GetCurrentApplication().@sqlsa);
+							c2 = new DBCursor("__DBVARPrefix_c2", c__traveller.GetCurrentApplication().sqlsa);
 						}
 						PBSQL.Open(PBSession.CurrentSession.rtthis, c2);
 						do {
@@ -244,10 +244,10 @@ using Sybase.PowerBuilder.DB;
 							"( nuclocality.locality_name = '") + ls_locality + new PBString("') AND ") + new PBString(
 							"( nucaddress.property_no > 0 ) AND  ") + new PBString(
 							"( nucproperty.status in ('C',  'F') ) )  ");
-						c3 = new DBCursor("__DBVARPrefix_c3", c__traveller.GetCurrentApplication().@sqlsa);
-						PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj2);
+						c3 = new DBCursor("__DBVARPrefix_c3", c__traveller.GetCurrentApplication().sqlsa);
+						PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj2);
 						if (c3 == null) {
-							c3 = new DBCursor("__DBVARPrefix_c3", c__traveller.GetCurrentApplication().@sqlsa);
+							c3 = new DBCursor("__DBVARPrefix_c3", c__traveller.GetCurrentApplication().sqlsa);
 						}
 						PBSQL.Open(PBSession.CurrentSession.rtthis, c3);
 						do {
@@ -311,10 +311,10 @@ using Sybase.PowerBuilder.DB;
 								" AND (merit_properties.street = '") + ls_street + new PBString("')") + new PBString(
 								" AND (merit_properties.street_type = '") + ls_type + new PBString("')") + new PBString(
 								" AND (merit_properties.suburb = '") + ls_locality + new PBString("')");
-							c4 = new DBCursor("__DBVARPrefix_c4", c__traveller.GetCurrentApplication().@sqlsa);
-							PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj);
+							c4 = new DBCursor("__DBVARPrefix_c4", c__traveller.GetCurrentApplication().sqlsa);
+							PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
 							if (c4 == null) {
-								c4 = new DBCursor("__DBVARPrefix_c4", c__traveller.GetCurrentApplication().@sqlsa);
+								c4 = new DBCursor("__DBVARPrefix_c4", c__traveller.GetCurrentApplication().sqlsa);
 							}
 							PBSQL.Open(PBSession.CurrentSession.rtthis, c4);
 							do {
@@ -373,10 +373,10 @@ using Sybase.PowerBuilder.DB;
 									"( upper(auprstad.str_typ) like '") + PBSystemFunctions.Upper(ls_type) + new PBString("%' ) AND ") + new PBString(
 									"( upper(auprstad.sbr_nme) like '") + PBSystemFunctions.Upper(ls_locality) + new PBString("%') AND ") + new PBString(
 									"( auprparc.pcl_flg = 'R' ) )");
-								c5 = new DBCursor("__DBVARPrefix_c5", c__traveller.GetCurrentApplication().@sqlsa);
-								PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj);
+								c5 = new DBCursor("__DBVARPrefix_c5", c__traveller.GetCurrentApplication().sqlsa);
+								PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
 								if (c5 == null) {
-									c5 = new DBCursor("__DBVARPrefix_c5", c__traveller.GetCurrentApplication().@sqlsa);
+									c5 = new DBCursor("__DBVARPrefix_c5", c__traveller.GetCurrentApplication().sqlsa);
 								}
 								PBSQL.Open(PBSession.CurrentSession.rtthis, c5);
 								do {
@@ -468,10 +468,10 @@ using Sybase.PowerBuilder.DB;
 									}
 									ls_sql = ls_sql + new PBString("assess_property_address like '") + ls_street_qry + new PBString("' AND ") + new PBString(
 										"assess_property_locality = '") + ls_locality + new PBString("' ORDER BY assess_property_address");
-									c6 = new DBCursor("__DBVARPrefix_c6", c__traveller.GetCurrentApplication().@sqlsa);
-									PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj);
+									c6 = new DBCursor("__DBVARPrefix_c6", c__traveller.GetCurrentApplication().sqlsa);
+									PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
 									if (c6 == null) {
-										c6 = new DBCursor("__DBVARPrefix_c6", c__traveller.GetCurrentApplication().@sqlsa);
+										c6 = new DBCursor("__DBVARPrefix_c6", c__traveller.GetCurrentApplication().sqlsa);
 									}
 									PBSQL.Open(PBSession.CurrentSession.rtthis, c6);
 									do {
@@ -539,10 +539,10 @@ using Sybase.PowerBuilder.DB;
 												" (p.StreetNumber like '%") + PBSystemFunctions.String(li_house) + new PBString("%' and ((p.StreetNumber like '%") + PBSystemFunctions.String(li_house) + new PBString("-%') or (p.StreetNumber like '%-") + PBSystemFunctions.String(li_house) + new PBString("%')))) AND ");
 										}
 										ls_sql = ls_sql + new PBString("Upper(l.Name) like '") + ls_locality + new PBString("%' AND ") + new PBString("s.Name like '") + ls_street_qry + new PBString("' ORDER by p.StreetNumber");
-										c7 = new DBCursor("__DBVARPrefix_c7", c__traveller.GetCurrentApplication().@sqlsa);
-										PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj);
+										c7 = new DBCursor("__DBVARPrefix_c7", c__traveller.GetCurrentApplication().sqlsa);
+										PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
 										if (c7 == null) {
-											c7 = new DBCursor("__DBVARPrefix_c7", c__traveller.GetCurrentApplication().@sqlsa);
+											c7 = new DBCursor("__DBVARPrefix_c7", c__traveller.GetCurrentApplication().sqlsa);
 										}
 										PBSQL.Open(PBSession.CurrentSession.rtthis, c7);
 										do {
@@ -604,10 +604,10 @@ using Sybase.PowerBuilder.DB;
 											if ((bool)!(PBSystemFunctions.IsNull(ls_type) | ls_type == new PBString("-") | PBSystemFunctions.Trim(ls_type) == new PBString(""))) {
 												ls_sql = ls_sql + new PBString(" AND t.Type like '") + ls_type + new PBString("'");
 											}
-											c8 = new DBCursor("__DBVARPrefix_c8", c__traveller.GetCurrentApplication().@sqlsa);
-											PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj);
+											c8 = new DBCursor("__DBVARPrefix_c8", c__traveller.GetCurrentApplication().sqlsa);
+											PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
 											if (c8 == null) {
-												c8 = new DBCursor("__DBVARPrefix_c8", c__traveller.GetCurrentApplication().@sqlsa);
+												c8 = new DBCursor("__DBVARPrefix_c8", c__traveller.GetCurrentApplication().sqlsa);
 											}
 											PBSQL.Open(PBSession.CurrentSession.rtthis, c8);
 											do {
@@ -690,10 +690,10 @@ using Sybase.PowerBuilder.DB;
 												}
 												ls_sql = ls_sql + new PBString("street_address_1 like '") + ls_street_qry + new PBString("' AND ") + new PBString(
 													"street_address_2 = '") + ls_locality + new PBString("' ORDER BY location");
-												c9 = new DBCursor("__DBVARPrefix_c9", c__traveller.GetCurrentApplication().@sqlsa);
-												PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj);
+												c9 = new DBCursor("__DBVARPrefix_c9", c__traveller.GetCurrentApplication().sqlsa);
+												PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
 												if (c9 == null) {
-													c9 = new DBCursor("__DBVARPrefix_c9", c__traveller.GetCurrentApplication().@sqlsa);
+													c9 = new DBCursor("__DBVARPrefix_c9", c__traveller.GetCurrentApplication().sqlsa);
 												}
 												PBSQL.Open(PBSession.CurrentSession.rtthis, c9);
 												do {

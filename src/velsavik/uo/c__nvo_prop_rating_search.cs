@@ -4,7 +4,7 @@ using PowerBuilder = Sybase.PowerBuilder;
 	public partial class c__nvo_prop_rating_search : PowerBuilder.PBNonVisualObject
 	{
 		[PowerBuilder.PBFunctionAttribute("of_name_search", PowerBuilder.PBModifier.Public, PowerBuilder.PBFunctionType.Function)]
-		public virtual c__name_search_result @of_name_search(c__name_search a_name_search)
+		public virtual c__name_search_result of_name_search(c__name_search a_name_search)
 		{
 			c__name_search_result result = (c__name_search_result)((PowerBuilder.IPBSession)PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__name_search_result));
 			c__db_connection_result connectResult = (c__db_connection_result)((PowerBuilder.IPBSession)PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__db_connection_result));
@@ -32,7 +32,7 @@ using PowerBuilder = Sybase.PowerBuilder;
 			{
 				PowerBuilder.PBDataType.String,
 				PowerBuilder.PBDataType.String
-			}, c__traveller.GetCurrentApplication().@sqlca);
+			}, c__traveller.GetCurrentApplication().sqlca);
 			this.istr_addr_type = (PowerBuilder.PBString)args_[0];
 			this.istr_prop_type = (PowerBuilder.PBString)args_[1];
 			// The code is compared exactly as read, with no Trim. If nothing matches,
@@ -86,7 +86,7 @@ using PowerBuilder = Sybase.PowerBuilder;
 		/// through proptransobj, so the property connection must already be open.
 		/// </summary>
 		[PowerBuilder.PBFunctionAttribute("of_cm_setup", PowerBuilder.PBModifier.Public, PowerBuilder.PBFunctionType.Function)]
-		public virtual void @of_cm_setup()
+		public virtual void of_cm_setup()
 		{
 			PowerBuilder.PBLong position = PowerBuilder.PBLong.DefaultValue;
 			PowerBuilder.PBLong counter = PowerBuilder.PBLong.DefaultValue;
@@ -185,7 +185,7 @@ using PowerBuilder = Sybase.PowerBuilder;
 		/// connect. Otherwise the result is returned as created.
 		/// </summary>
 		[PowerBuilder.PBFunctionAttribute("of_connect_prop_sys", PowerBuilder.PBModifier.Public, PowerBuilder.PBFunctionType.Function)]
-		public virtual c__db_connection_result @of_connect_prop_sys()
+		public virtual c__db_connection_result of_connect_prop_sys()
 		{
 			c__vl_cst_encryptor encryptor = null;
 			PowerBuilder.PBString sectionName = PowerBuilder.PBString.DefaultValue;
@@ -214,7 +214,7 @@ using PowerBuilder = Sybase.PowerBuilder;
 			}), null, outputs, new PowerBuilder.PBDataType[]
 			{
 				PowerBuilder.PBDataType.String
-			}, c__traveller.GetCurrentApplication().@sqlca);
+			}, c__traveller.GetCurrentApplication().sqlca);
 			this.istr_prop_type = (PowerBuilder.PBString)outputs[0];
 			// Unlike of_name_search, this method trims the code before matching. F and Z share one
 			// section, as do V and W. B and D use separate Pathway sections.
@@ -317,7 +317,7 @@ using PowerBuilder = Sybase.PowerBuilder;
 			((PowerBuilder.IPBSession)PowerBuilder.Web.PBSession.CurrentSession).DestroyObject(encryptor);
 			// The encryptor is destroyed only after all three decrypts are done. A non-zero
 			// SQLCode after the connect is reported along with SQLErrText.
-			PowerBuilder.DB.PBSQL.Start(PowerBuilder.Web.PBSession.CurrentSession.rtthis, this.proptransobj, c__traveller.GetCurrentApplication().@FreeDBLibraries);
+			PowerBuilder.DB.PBSQL.Start(PowerBuilder.Web.PBSession.CurrentSession.rtthis, this.proptransobj, c__traveller.GetCurrentApplication().FreeDBLibraries);
 			sqlCode = this.proptransobj.SQLCode;
 			if (sqlCode != new PowerBuilder.PBInt(0))
 			{
@@ -332,7 +332,7 @@ using PowerBuilder = Sybase.PowerBuilder;
 		/// istr_pt_desc. Each entry is trimmed.
 		/// </summary>
 		[PowerBuilder.PBFunctionAttribute("of_stack_excludes", PowerBuilder.PBModifier.Public, PowerBuilder.PBFunctionType.Function)]
-		public virtual void @of_stack_excludes()
+		public virtual void of_stack_excludes()
 		{
 			PowerBuilder.PBLong position = PowerBuilder.PBLong.DefaultValue;
 			PowerBuilder.PBLong length = PowerBuilder.PBLong.DefaultValue;
