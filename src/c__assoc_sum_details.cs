@@ -1,167 +1,104 @@
-using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
 
 /// <summary>
-/// Field order here is the native layout, since Sequential keeps declaration order and Pack = 1
-/// leaves no padding between fields; reordering or inserting a field changes the layout seen by
-/// external code.
+/// One type of associated data of an address or name with its count, an entry of
+/// c__assoc_sum_list.assoc_sum_det. The field order is that of the native companions in
+/// c__assoc_sum_details.cs.
 /// </summary>
-[StructLayout(LayoutKind.Sequential, Pack = 1)]
-public struct c__assoc_sum_details_ansi
-{
-    /// <summary>
-    /// With no CharSet given, the marshaller's default for this struct applies to every string
-    /// field, unlike the Unicode twin below, which pins CharSet.Unicode.
-    /// </summary>
-    public string type_txt;
-    
-    public string type_desc;
-    
-    public int type_cnt;
-    
-    public string type_key;
-    
-    public string status_ind;
-    
-    public int type_code;
-    
-    public string form_name;
-    
-    public string key_name;
-    
-    public string type_text;
-    
-    public string assoc_type;
-    
-    public string property_no;
-    
-    public string sys_name;
-    
-    public int address_ctr;
-    
-    public int name_ctr;
-    
-    /// <summary>
-    /// Copies every field one to one; a field added to the class must be added here and in the
-    /// three sibling operators, or it silently comes through as its default.
-    /// </summary>
-    public static implicit operator c__assoc_sum_details_ansi(c__assoc_sum_details other)
-    {
-        c__assoc_sum_details_ansi ret = new c__assoc_sum_details_ansi();
-        ret.type_txt = other.type_txt;
-        ret.type_desc = other.type_desc;
-        ret.type_cnt = other.type_cnt;
-        ret.type_key = other.type_key;
-        ret.status_ind = other.status_ind;
-        ret.type_code = other.type_code;
-        ret.form_name = other.form_name;
-        ret.key_name = other.key_name;
-        ret.type_text = other.type_text;
-        ret.assoc_type = other.assoc_type;
-        ret.property_no = other.property_no;
-        ret.sys_name = other.sys_name;
-        ret.address_ctr = other.address_ctr;
-        ret.name_ctr = other.name_ctr;
-        return ret;
-    }
-    
-    /// <summary>
-    /// Builds a fresh instance on each conversion, so changes made to the result never reach the
-    /// struct it came from.
-    /// </summary>
-    public static implicit operator c__assoc_sum_details(c__assoc_sum_details_ansi other)
-    {
-        c__assoc_sum_details ret = new c__assoc_sum_details();
-        ret.type_txt = other.type_txt;
-        ret.type_desc = other.type_desc;
-        ret.type_cnt = other.type_cnt;
-        ret.type_key = other.type_key;
-        ret.status_ind = other.status_ind;
-        ret.type_code = other.type_code;
-        ret.form_name = other.form_name;
-        ret.key_name = other.key_name;
-        ret.type_text = other.type_text;
-        ret.assoc_type = other.assoc_type;
-        ret.property_no = other.property_no;
-        ret.sys_name = other.sys_name;
-        ret.address_ctr = other.address_ctr;
-        ret.name_ctr = other.name_ctr;
-        return ret;
-    }
-}
+[PBGroup("assoc_sum_details", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+public class c__assoc_sum_details : PBStructure {
+	public PBString type_txt = PBString.DefaultValue;
 
-/// <summary>
-/// Same field order and packing as the ANSI struct; only the string encoding differs, so both must
-/// change together.
-/// </summary>
-[StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
-public struct c__assoc_sum_details_unicode
-{
-    public string type_txt;
-    
-    public string type_desc;
-    
-    public int type_cnt;
-    
-    public string type_key;
-    
-    public string status_ind;
-    
-    public int type_code;
-    
-    public string form_name;
-    
-    public string key_name;
-    
-    public string type_text;
-    
-    public string assoc_type;
-    
-    public string property_no;
-    
-    public string sys_name;
-    
-    public int address_ctr;
-    
-    public int name_ctr;
-    
-    public static implicit operator c__assoc_sum_details_unicode(c__assoc_sum_details other)
-    {
-        c__assoc_sum_details_unicode ret = new c__assoc_sum_details_unicode();
-        ret.type_txt = other.type_txt;
-        ret.type_desc = other.type_desc;
-        ret.type_cnt = other.type_cnt;
-        ret.type_key = other.type_key;
-        ret.status_ind = other.status_ind;
-        ret.type_code = other.type_code;
-        ret.form_name = other.form_name;
-        ret.key_name = other.key_name;
-        ret.type_text = other.type_text;
-        ret.assoc_type = other.assoc_type;
-        ret.property_no = other.property_no;
-        ret.sys_name = other.sys_name;
-        ret.address_ctr = other.address_ctr;
-        ret.name_ctr = other.name_ctr;
-        return ret;
-    }
-    
-    public static implicit operator c__assoc_sum_details(c__assoc_sum_details_unicode other)
-    {
-        c__assoc_sum_details ret = new c__assoc_sum_details();
-        ret.type_txt = other.type_txt;
-        ret.type_desc = other.type_desc;
-        ret.type_cnt = other.type_cnt;
-        ret.type_key = other.type_key;
-        ret.status_ind = other.status_ind;
-        ret.type_code = other.type_code;
-        ret.form_name = other.form_name;
-        ret.key_name = other.key_name;
-        ret.type_text = other.type_text;
-        ret.assoc_type = other.assoc_type;
-        ret.property_no = other.property_no;
-        ret.sys_name = other.sys_name;
-        ret.address_ctr = other.address_ctr;
-        ret.name_ctr = other.name_ctr;
-        return ret;
-    }
+	public PBString type_desc = PBString.DefaultValue;
+
+	public PBLong type_cnt = PBLong.DefaultValue;
+
+	public PBString type_key = PBString.DefaultValue;
+
+	public PBString status_ind = PBString.DefaultValue;
+
+	public PBLong type_code = PBLong.DefaultValue;
+
+	public PBString form_name = PBString.DefaultValue;
+
+	public PBString key_name = PBString.DefaultValue;
+
+	public PBString type_text = PBString.DefaultValue;
+
+	public PBString assoc_type = PBString.DefaultValue;
+
+	public PBString property_no = PBString.DefaultValue;
+
+	public PBString sys_name = PBString.DefaultValue;
+
+	public PBLong address_ctr = PBLong.DefaultValue;
+
+	public PBLong name_ctr = PBLong.DefaultValue;
+
+	public c__assoc_sum_details() {
+	}
+
+	public override object Clone() {
+		c__assoc_sum_details o = (c__assoc_sum_details)base.Clone();
+		o.type_txt = this.type_txt;
+		o.type_desc = this.type_desc;
+		o.type_cnt = this.type_cnt;
+		o.type_key = this.type_key;
+		o.status_ind = this.status_ind;
+		o.type_code = this.type_code;
+		o.form_name = this.form_name;
+		o.key_name = this.key_name;
+		o.type_text = this.type_text;
+		o.assoc_type = this.assoc_type;
+		o.property_no = this.property_no;
+		o.sys_name = this.sys_name;
+		o.address_ctr = this.address_ctr;
+		o.name_ctr = this.name_ctr;
+		return o;
+	}
+
+	public static explicit operator c__assoc_sum_details(PBAny v) {
+		// A bare array is read back by position, in the order ToUnboundedAnyArray writes it.
+		if (v.Value is PBUnboundedArray)
+		{
+			PBUnboundedArray o = (PBUnboundedArray)(PBArray)v;
+			c__assoc_sum_details r = new c__assoc_sum_details();
+			r.type_txt = (PBString)(PBAny)o[1];
+			r.type_desc = (PBString)(PBAny)o[2];
+			r.type_cnt = (PBLong)(PBAny)o[3];
+			r.type_key = (PBString)(PBAny)o[4];
+			r.status_ind = (PBString)(PBAny)o[5];
+			r.type_code = (PBLong)(PBAny)o[6];
+			r.form_name = (PBString)(PBAny)o[7];
+			r.key_name = (PBString)(PBAny)o[8];
+			r.type_text = (PBString)(PBAny)o[9];
+			r.assoc_type = (PBString)(PBAny)o[10];
+			r.property_no = (PBString)(PBAny)o[11];
+			r.sys_name = (PBString)(PBAny)o[12];
+			r.address_ctr = (PBLong)(PBAny)o[13];
+			r.name_ctr = (PBLong)(PBAny)o[14];
+			return r;
+		}
+		else
+			return (c__assoc_sum_details)v.Value;
+	}
+
+	public override PBUnboundedAnyArray ToUnboundedAnyArray() {
+		PBUnboundedAnyArray arr = new PBUnboundedAnyArray();
+		arr.Add(new PBAny(type_txt));
+		arr.Add(new PBAny(type_desc));
+		arr.Add(new PBAny(type_cnt));
+		arr.Add(new PBAny(type_key));
+		arr.Add(new PBAny(status_ind));
+		arr.Add(new PBAny(type_code));
+		arr.Add(new PBAny(form_name));
+		arr.Add(new PBAny(key_name));
+		arr.Add(new PBAny(type_text));
+		arr.Add(new PBAny(assoc_type));
+		arr.Add(new PBAny(property_no));
+		arr.Add(new PBAny(sys_name));
+		arr.Add(new PBAny(address_ctr));
+		arr.Add(new PBAny(name_ctr));
+		return arr;
+	}
 }

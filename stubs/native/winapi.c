@@ -1,6 +1,6 @@
 /* Stand-in for the two Windows API functions the application object declares and calls
- * (src/ralririx.3.cs): there is no Windows domain here, so LogonUserA refuses every sign-in and
- * hands back no token, and CloseHandle knows no handle, as Windows answers for an invalid one.
+ * (src/ralririx.s_actionreq_esc_to_traveller.cs): there is no Windows domain here, so LogonUserA
+ * refuses every sign-in and hands back no token, and CloseHandle knows no handle, as Windows answers for an invalid one.
  * Mono finds this library through traveller.dll.config (dllmap). */
 #include <stdint.h>
 
