@@ -20,7 +20,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject {
 		PBString ls_work_phone = PBString.DefaultValue;
 		PBString ls_criteria = PBString.DefaultValue;
         // Initialise Locals
-        c__name_search lnvo_params = (c__name_search)PBSessionManager.GetCurrentSession().CreateInstance(typeof(c__name_search));
+        c__name_search lnvo_params = (c__name_search)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__name_search));
         lnvo_params = PBSystemFunctions.PBClone(a_params);
 		if (!(bool)(PBSystemFunctions.IsNull(lnvo_params.surname) | lnvo_params.surname == new PBString(""))) {
 			ls_surname = PBSystemFunctions.WordCap(lnvo_params.surname);
@@ -141,7 +141,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject {
 		PBString ls_work_phone = PBString.DefaultValue;
 		PBString ls_criteria = PBString.DefaultValue;
         // Initialise Locals
-        c__name_search lnvo_params = (c__name_search)PBSessionManager.GetCurrentSession().CreateInstance(typeof(c__name_search));
+        c__name_search lnvo_params = (c__name_search)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__name_search));
         lnvo_params = PBSystemFunctions.PBClone(a_params);
 		if (!(bool)(PBSystemFunctions.IsNull(lnvo_params.surname) | lnvo_params.surname == new PBString(""))) {
 			ls_surname = PBSystemFunctions.WordCap(lnvo_params.surname);

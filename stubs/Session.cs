@@ -82,11 +82,6 @@ namespace Sybase.PowerBuilder
 			throw new TypeLoadException("Cannot create object of unknown class " + className);
 		}
 	}
-
-	public static class PBSessionManager
-	{
-		public static IPBSession GetCurrentSession() { return PBSession.CurrentSession; }
-	}
 }
 
 namespace Sybase.PowerBuilder.Web
