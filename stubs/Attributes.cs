@@ -64,7 +64,6 @@ namespace Sybase.PowerBuilder
 		public string PBComment { get; set; }
 		public string Group { get; set; }
 		public string Declaration { get; set; }
-		public string Alias { get { return PBName; } set { PBName = value; } }
 
 		public PBVariableAttribute() { }
 		public PBVariableAttribute(VariableTypeKind kind) { PBVariableType = kind; }
