@@ -67,12 +67,12 @@ public class c__f_rs_get_sent_to : PBFunction_Object
 		il_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
 
-		if (((PBBool)(!(PBSystemFunctions.IsNull(ls_org_code) || ls_org_code == new PBString(""))))) 
+		if (((bool)(!(PBSystemFunctions.IsNull(ls_org_code) || ls_org_code == new PBString(""))))) 
 		{
 
 			ls_name = c__f_rs_get_officer_name.f_rs_get_officer_name(ls_org_code);
 		}
-		if (((PBBool)(PBSystemFunctions.IsNull(ls_org_desc) || ls_org_desc == new PBString("")))) 
+		if (((bool)(PBSystemFunctions.IsNull(ls_org_desc) || ls_org_desc == new PBString("")))) 
 		{
 
 			ls_org_desc = new PBString("");
@@ -84,7 +84,7 @@ public class c__f_rs_get_sent_to : PBFunction_Object
 			ls_org_desc = new PBString("(") + ls_org_desc + new PBString(")");
 		}
 
-		if (((PBBool)(!(PBSystemFunctions.IsNull(ls_name) || ls_name == new PBString(""))))) 
+		if (((bool)(!(PBSystemFunctions.IsNull(ls_name) || ls_name == new PBString(""))))) 
 		{
 
 			ls_ret = ls_name + ls_org_desc;

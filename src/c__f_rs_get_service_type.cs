@@ -21,7 +21,7 @@ public class c__f_rs_get_service_type : PBFunction_Object
 		ls_service_code = a_service;
 
 		// A null code becomes an empty string so the select binds a value instead of null.
-		if (((PBBool)(PBSystemFunctions.IsNull(ls_service_code)))) 
+		if (((bool)(PBSystemFunctions.IsNull(ls_service_code)))) 
 		{
 
 			ls_service_code = new PBString("");
@@ -45,7 +45,7 @@ public class c__f_rs_get_service_type : PBFunction_Object
 		il_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
 
-		if (((PBBool)(il_rc == new PBInt(0)))) 
+		if (((bool)(il_rc == new PBInt(0)))) 
 		{
 
 			ls_service_type = PBSystemFunctions.Trim(ls_name);

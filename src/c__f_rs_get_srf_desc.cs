@@ -25,7 +25,7 @@ public class c__f_rs_get_srf_desc : PBFunction_Object
 		ls_function = a_function;
 
 		// Null function is treated as empty so the shorter two-part form is chosen below.
-		if (((PBBool)(PBSystemFunctions.IsNull(ls_function)))) 
+		if (((bool)(PBSystemFunctions.IsNull(ls_function)))) 
 		{
 
 			ls_function = new PBString("");
@@ -34,19 +34,19 @@ public class c__f_rs_get_srf_desc : PBFunction_Object
 		ls_desc = c__f_rs_get_service_type.f_rs_get_service_type(ls_service);
 		// Each lookup result is forced from null to empty so the concatenation never produces
 		// null.
-		if (((PBBool)(PBSystemFunctions.IsNull(ls_desc)))) 
+		if (((bool)(PBSystemFunctions.IsNull(ls_desc)))) 
 		{
 
 			ls_desc = new PBString("");
 		}
 		ls_request_desc = c__f_rs_get_request_type.f_rs_get_request_type(ls_service, ls_request);
-		if (((PBBool)(PBSystemFunctions.IsNull(ls_request_desc)))) 
+		if (((bool)(PBSystemFunctions.IsNull(ls_request_desc)))) 
 		{
 
 			ls_request_desc = new PBString("");
 		}
 
-		if (((PBBool)(PBSystemFunctions.IsNull(ls_function) || ls_function == new PBString("")))) 
+		if (((bool)(PBSystemFunctions.IsNull(ls_function) || ls_function == new PBString("")))) 
 		{
 
 			ls_return = ls_desc + new PBString(" - ") + ls_request_desc;
@@ -56,7 +56,7 @@ public class c__f_rs_get_srf_desc : PBFunction_Object
 
 			// The function lookup is only made when a function code is present.
 			ls_function_desc = c__f_rs_get_function_type.f_rs_get_function_type(ls_service, ls_request, ls_function);
-			if (((PBBool)(PBSystemFunctions.IsNull(ls_function_desc)))) 
+			if (((bool)(PBSystemFunctions.IsNull(ls_function_desc)))) 
 			{
 
 				ls_function_desc = new PBString("");

@@ -22,7 +22,7 @@ public class c__f_rs_get_str_locality : PBFunction_Object
 
 		// A null code becomes an empty string so the select binds a value and the fallback returns
 		// empty rather than null.
-		if (((PBBool)(PBSystemFunctions.IsNull(ls_locality_code)))) 
+		if (((bool)(PBSystemFunctions.IsNull(ls_locality_code)))) 
 		{
 
 			ls_locality_code = new PBString("");
@@ -46,7 +46,7 @@ public class c__f_rs_get_str_locality : PBFunction_Object
 		il_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
 
-		if (((PBBool)(il_rc == new PBInt(0)))) 
+		if (((bool)(il_rc == new PBInt(0)))) 
 		{
 
 			ls_locality = PBSystemFunctions.Trim(ls_name);

@@ -21,7 +21,7 @@ public class c__f_rs_get_str_name : PBFunction_Object
 		ls_street_code = a_street;
 
 		// A null code becomes an empty string so the lookup and fallback never carry null.
-		if (((PBBool)(PBSystemFunctions.IsNull(ls_street_code)))) 
+		if (((bool)(PBSystemFunctions.IsNull(ls_street_code)))) 
 		{
 
 			ls_street_code = new PBString("");
@@ -45,7 +45,7 @@ public class c__f_rs_get_str_name : PBFunction_Object
 		il_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
 
-		if (((PBBool)(il_rc == new PBInt(0)))) 
+		if (((bool)(il_rc == new PBInt(0)))) 
 		{
 
 			ls_street = PBSystemFunctions.Trim(ls_name);

@@ -30,7 +30,7 @@ public class c__f_rs_get_street_id : PBFunction_Object
 		// and are compared with the odd range.
 		li_unit = PBSystemFunctions.Integer(a_ref);
 
-		if (((PBBool)(!(li_unit < new PBInt(1))))) 
+		if (((bool)(!(li_unit < new PBInt(1))))) 
 		{
 
 			// Halving then doubling detects even numbers: for 7, 7/2 gives 3 and 3*2 = 6, so 7 is
@@ -38,14 +38,14 @@ public class c__f_rs_get_street_id : PBFunction_Object
 			li_one = (PBInt)((PBDouble)li_unit / (PBDouble)new PBInt(2));
 			li_two = li_one * new PBInt(2);
 
-			if (((PBBool)(li_two == li_unit))) 
+			if (((bool)(li_two == li_unit))) 
 			{
 
 				ls_type = new PBString("N");
 			}
 		}
 
-		if (((PBBool)(!(PBSystemFunctions.IsNull(a_street) || a_street == new PBString(""))))) 
+		if (((bool)(!(PBSystemFunctions.IsNull(a_street) || a_street == new PBString(""))))) 
 		{
 
 			#region 'DECLARE lc_get_street_id CURSOR FOR SELECT street_id, range_odd_low, range_odd_high, range_even_low, range_even_high FROM sr_street_detail w WHERE ...';
@@ -69,7 +69,7 @@ public class c__f_rs_get_street_id : PBFunction_Object
 
 			il_rc = new PBInt(0);
 
-			while (((PBBool)(il_rc == new PBInt(0))))
+			while (((bool)(il_rc == new PBInt(0))))
 			{
 
 				#region 'FETCH lc_get_street_id INTO :ll_id,:li_odd_lo,:li_odd_hi,:li_even_lo,:li_even_hi';
@@ -104,14 +104,14 @@ public class c__f_rs_get_street_id : PBFunction_Object
 
 
 				// Any non-zero code, including end of rows, ends the loop with the current result.
-				if (((PBBool)(il_rc != new PBInt(0))))
+				if (((bool)(il_rc != new PBInt(0))))
 					break;
 
 
-				if (((PBBool)(ls_type == new PBString("Y")))) 
+				if (((bool)(ls_type == new PBString("Y")))) 
 				{
 
-					if (((PBBool)(!(li_unit < li_odd_lo || li_unit > li_odd_hi)))) 
+					if (((bool)(!(li_unit < li_odd_lo || li_unit > li_odd_hi)))) 
 					{
 
 						ll_ret = ll_id;
@@ -123,7 +123,7 @@ public class c__f_rs_get_street_id : PBFunction_Object
 				else
 				{
 
-					if (((PBBool)(!(li_unit < li_even_lo || li_unit > li_even_hi)))) 
+					if (((bool)(!(li_unit < li_even_lo || li_unit > li_even_hi)))) 
 					{
 
 						ll_ret = ll_id;

@@ -71,7 +71,7 @@ using Sybase.PowerBuilder.Web;
                 service_name = (PBString) service_into[0];
                 // A null name is turned into an empty string so the concatenations and comparisons
                 // below work with a defined value.
-                if ((PBBool)PBSystemFunctions.IsNull((PBAny)service_name)) {
+                if ((bool)PBSystemFunctions.IsNull((PBAny)service_name)) {
                     service_name = new PBString("");
                 }
 
@@ -88,13 +88,13 @@ using Sybase.PowerBuilder.Web;
                 into_types = new PBDataType[] {PBDataType.String};
                 PBSQL.Select(rt_this, statement, new IPBValue[] {service, request}, request_name_into, into_types, c__traveller.GetCurrentApplication().sqlca);
                 request_name = (PBString) request_name_into[0];
-                if ((PBBool)PBSystemFunctions.IsNull((PBAny)request_name)) {
+                if ((bool)PBSystemFunctions.IsNull((PBAny)request_name)) {
                     request_name = new PBString("");
                 }
 
                 // A missing or empty function code skips the lookup and leaves the function name
                 // empty, since the lookup needs all three codes.
-                if (!(((PBBool)PBSystemFunctions.IsNull((PBAny)function)) || function == new PBString(""))) {
+                if (!(((bool)PBSystemFunctions.IsNull((PBAny)function)) || function == new PBString(""))) {
                     IPBValue[] function_into = new IPBValue[] {function_name};
                     rt_this = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                     sql_parts = new string[] {
@@ -109,7 +109,7 @@ using Sybase.PowerBuilder.Web;
                     into_types = new PBDataType[] {PBDataType.String};
                     PBSQL.Select(rt_this, statement, new IPBValue[] {service, request, function}, function_into, into_types, c__traveller.GetCurrentApplication().sqlca);
                     function_name = (PBString) function_into[0];
-                    if ((PBBool)PBSystemFunctions.IsNull((PBAny)function_name)) {
+                    if ((bool)PBSystemFunctions.IsNull((PBAny)function_name)) {
                         function_name = new PBString("");
                     }
                 } else {
@@ -140,7 +140,7 @@ using Sybase.PowerBuilder.Web;
                 // Appends a random number of up to 32700 as a query value, so repeated calls
                 // differ in URL and a cached response is not reused.
                 rand = PBSystemFunctions.String((PBAny)PBSystemFunctions.Rand((PBLong)new PBInt(32700)));
-                if (!((PBBool)PBSystemFunctions.IsNull((PBAny)rand)) && rand != new PBString("")) {
+                if (!((bool)PBSystemFunctions.IsNull((PBAny)rand)) && rand != new PBString("")) {
                     objective_webservice_url = objective_webservice_url + new PBString("?dummyVal=") + rand;
                 }
 

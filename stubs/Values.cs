@@ -360,18 +360,6 @@ namespace Sybase.PowerBuilder
         public static PBBoolean operator !=(PBBoolean a, PBBoolean b) => Eq(a, b, false);
     }
 
-    /// <summary>Older spelling of PBBoolean used by a few files.</summary>
-    public class PBBool : PBScalar<PBBool, bool>
-    {
-        public PBBool() { }
-        public PBBool(bool? value) { if (value.HasValue) v = value.Value; else isNull = true; }
-        public override PBDataType PBType => PBDataType.Boolean;
-        protected internal override void SetFromNative(object value) { PBBoolean b = new PBBoolean(); b.Assign(value); Value = b.Value; }
-        public static explicit operator PBBool(PBBoolean b) => new PBBool(IsNullRef(b) ? (bool?)null : b.Value);
-        public static explicit operator PBBool(PBAny a) => (PBBool)(PBBoolean)a;
-        public static implicit operator bool(PBBool b) => !IsNullRef(b) && b.Value;
-    }
-
     public abstract class PBDateBase<TSelf> : PBScalar<TSelf, DateTime> where TSelf : PBDateBase<TSelf>, new()
     {
         protected PBDateBase() { v = Normal(BaseDate); }
