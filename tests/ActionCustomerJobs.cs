@@ -588,25 +588,8 @@ insert into sr_telephone_nos (rel_no, telephone_no, system_no, key_id, key_code)
     [Fact]
     public void J69_cloud_address_search_lists_a_street_whose_name_holds_err()
     {
-        System.Net.HttpListener cloud = new System.Net.HttpListener();
-        System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-        free.Start();
-        int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
-        free.Stop();
-        cloud.Prefixes.Add("http://127.0.0.1:" + port + "/");
-        cloud.Start();
-        new System.Threading.Thread(() =>
-        {
-            try
-            {
-                System.Net.HttpListenerContext c = cloud.GetContext();
-                byte[] reply = System.Text.Encoding.UTF8.GetBytes("<ws_searchResult><ws_status>1</ws_status><search_details><result_type>Address</result_type><key_id>77</key_id><description>1 Ferry Tce</description><result_code>P</result_code></search_details></ws_searchResult>");
-                c.Response.OutputStream.Write(reply, 0, reply.Length);
-                c.Response.Close();
-            }
-            catch { }
-        }) { IsBackground = true }.Start();
-        File.AppendAllText(Path.Combine(drive, "visiondb.ini"), "\n[ZenleBexSettings]\nzenlebex=Y\nZenleBexURL=http://127.0.0.1:" + port + "/\n");
+        System.Net.HttpListener cloud = Serve("127.0.0.1", c => "<ws_searchResult><ws_status>1</ws_status><search_details><result_type>Address</result_type><key_id>77</key_id><description>1 Ferry Tce</description><result_code>P</result_code></search_details></ws_searchResult>", out string url);
+        File.AppendAllText(Path.Combine(drive, "visiondb.ini"), "\n[ZenleBexSettings]\nzenlebex=Y\nZenleBexURL=" + url + "\n");
         Sql("insert into sr_sys_funct_data (security_group, sys_code, function_code, avail_ind, add_ind, modify_ind, delete_ind, other1_ind, other2_ind, other3_ind, other4_ind, other5_ind) values ('ADMIN', 'ENQUIRY', 'QUICK', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y')");
         using (cloud)
         {

@@ -5,7 +5,11 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Runtime.CompilerServices;
+using System.Text;
+using System.Threading;
 using Mono.Data.Sqlite;
 using Xunit;
 
@@ -54,6 +58,32 @@ public abstract class JobTest : IDisposable
             for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
             return cmd.ExecuteScalar();
         }
+    }
+
+    /// <summary>A web server on a free port of this machine that answers every call with
+    /// reply(call); host is "127.0.0.1", or "*" to take any Host header. url is its address.</summary>
+    protected static HttpListener Serve(string host, Func<HttpListenerContext, string> reply, out string url)
+    {
+        TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+        free.Start();
+        int port = ((IPEndPoint)free.LocalEndpoint).Port;
+        free.Stop();
+        HttpListener http = new HttpListener();
+        http.Prefixes.Add("http://" + host + ":" + port + "/");
+        http.Start();
+        new Thread(() =>
+        {
+            while (true)
+            {
+                HttpListenerContext c;
+                try { c = http.GetContext(); } catch { return; }
+                byte[] bytes = Encoding.UTF8.GetBytes(reply(c));
+                c.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                c.Response.Close();
+            }
+        }) { IsBackground = true }.Start();
+        url = "http://127.0.0.1:" + port + "/";
+        return http;
     }
 
     /// <summary>An active officer whose login the services accept.</summary>

@@ -4,9 +4,6 @@
 using System;
 using System.Collections.Generic;
 using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
 using Xunit;
 
 public class PortalDocumentJobs : JobTest
@@ -28,35 +25,20 @@ public class PortalDocumentJobs : JobTest
     /// succeeds.</summary>
     HttpListener DorsaRix()
     {
-        TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-        free.Start();
-        int port = ((IPEndPoint)free.LocalEndpoint).Port;
-        free.Stop();
-        HttpListener http = new HttpListener();
-        http.Prefixes.Add("http://127.0.0.1:" + port + "/");
-        http.Start();
-        new Thread(() =>
+        HttpListener http = Serve("127.0.0.1", c =>
         {
-            while (true)
-            {
-                HttpListenerContext c;
-                try { c = http.GetContext(); } catch { return; }
-                string call = Uri.UnescapeDataString(c.Request.Url.PathAndQuery);
-                lock (dorsarixCalls) dorsarixCalls.Add(call);
-                if (c.Request.QueryString["xmlpset"] != null) lock (dorsarixCalls) dorsarixPropertySets.Add(c.Request.QueryString["xmlpset"]);
-                string body = c.Request.HttpMethod == "POST" ? dorsarixUploadReply
-                    : call.Contains("/DocumentExists") ? "<r success=\"false\"/>"
-                    : call.Contains("/AuthenticateUser") ? (call.Contains("UID=eddie&PWD=pw") ? "<r success=\"true\" ticket=\"TK42\"/>" : "<r success=\"false\"/>")
-                    : call.Contains("/GetNextSearchPage") ? "<r success=\"true\" LastPage=\"true\"><document DocumentID=\"D7\" Description=\"Fence plan\" Name=\"fence.pdf\"></document></r>"
-                    : call.Contains("/fetchsearch?") ? "<urn:object idObject=\"A9\"><urn:properties><urn:property name=\"name\"><urn:value>Site plan</urn:value></urn:property></urn:properties></urn:object>"
-                    : call.Contains("/search?") ? "<urn:searchId>S1</urn:searchId><urn:numresults>1</urn:numresults>"
-                    : "<r success=\"true\"/>";
-                byte[] bytes = Encoding.UTF8.GetBytes(body);
-                c.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                c.Response.Close();
-            }
-        }) { IsBackground = true }.Start();
-        Sql("insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('DocMgmt', 'System', 'DorsaRix'), ('DocMgmt', 'DorsaRixWSURL', @p0), ('DocMgmt', 'DorsaRixAppURL', 'http://docs/')", "http://127.0.0.1:" + port + "/ws");
+            string call = Uri.UnescapeDataString(c.Request.Url.PathAndQuery);
+            lock (dorsarixCalls) dorsarixCalls.Add(call);
+            if (c.Request.QueryString["xmlpset"] != null) lock (dorsarixCalls) dorsarixPropertySets.Add(c.Request.QueryString["xmlpset"]);
+            return c.Request.HttpMethod == "POST" ? dorsarixUploadReply
+                : call.Contains("/DocumentExists") ? "<r success=\"false\"/>"
+                : call.Contains("/AuthenticateUser") ? (call.Contains("UID=eddie&PWD=pw") ? "<r success=\"true\" ticket=\"TK42\"/>" : "<r success=\"false\"/>")
+                : call.Contains("/GetNextSearchPage") ? "<r success=\"true\" LastPage=\"true\"><document DocumentID=\"D7\" Description=\"Fence plan\" Name=\"fence.pdf\"></document></r>"
+                : call.Contains("/fetchsearch?") ? "<urn:object idObject=\"A9\"><urn:properties><urn:property name=\"name\"><urn:value>Site plan</urn:value></urn:property></urn:properties></urn:object>"
+                : call.Contains("/search?") ? "<urn:searchId>S1</urn:searchId><urn:numresults>1</urn:numresults>"
+                : "<r success=\"true\"/>";
+        }, out string url);
+        Sql("insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('DocMgmt', 'System', 'DorsaRix'), ('DocMgmt', 'DorsaRixWSURL', @p0), ('DocMgmt', 'DorsaRixAppURL', 'http://docs/')", url + "ws");
         return http;
     }
 
@@ -65,13 +47,6 @@ public class PortalDocumentJobs : JobTest
     /// a date, a class and a path but no precis and no registered flag.</summary>
     HttpListener Ecm()
     {
-        TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-        free.Start();
-        int port = ((IPEndPoint)free.LocalEndpoint).Port;
-        free.Stop();
-        HttpListener http = new HttpListener();
-        http.Prefixes.Add("http://*:" + port + "/"); // ECM calls send the fixed Host docserver.example
-        http.Start();
         const string doc = "<cmisra:object><cmis:properties>"
             + "<cmis:propertyInteger propertyDefinitionId=\"cmis:documentId\" localName=\"DocId\" displayName=\"cmis:documentId\" queryName=\"cmis:documentId\"><cmis:value>42</cmis:value></cmis:propertyInteger>"
             + "<cmis:propertyString propertyDefinitionId=\"cmis:author\" localName=\"Author\" displayName=\"cmis:author\" queryName=\"cmis:author\"><cmis:value>Ann Smith</cmis:value></cmis:propertyString>"
@@ -79,23 +54,16 @@ public class PortalDocumentJobs : JobTest
             + "<cmis:propertyInteger propertyDefinitionId=\"cmis:classId\" localName=\"cmis:classId\" displayName=\"cmis:classId\" queryName=\"cmis:classId\"><cmis:value>7</cmis:value></cmis:propertyInteger>"
             + "<cmis:propertyString propertyDefinitionId=\"cmis:path\" localName=\"Path\" displayName=\"Path\" queryName=\"cmis:path\"><cmis:value>/555/plan.pdf</cmis:value></cmis:propertyString>"
             + "</cmis:properties></cmisra:object>";
-        new Thread(() =>
+        // ECM calls send the fixed Host docserver.example
+        HttpListener http = Serve("*", c =>
         {
-            while (true)
-            {
-                HttpListenerContext c;
-                try { c = http.GetContext(); } catch { return; }
-                string call = Uri.UnescapeDataString(c.Request.Url.PathAndQuery);
-                string body = call.Contains("servicedoc") ? "<cmis:repositoryId>R1</cmis:repositoryId>"
-                    : call.Contains("/query/") ? "<cmisra:object><cmis:properties><cmis:propertyString propertyDefinitionId=\"cmis:name\" localName=\"Name\" displayName=\"Name\" queryName=\"cmis:name\"><cmis:value>Brown Jo</cmis:value></cmis:propertyString><cmis:propertyId propertyDefinitionId=\"cmis:objectId\" localName=\"ObjectId\" displayName=\"Object Id\" queryName=\"cmis:objectId\"><cmis:value>F1</cmis:value></cmis:propertyId></cmis:properties></cmisra:object>"
-                    : call.Contains("id=F1") ? "<cmisra:object><cmis:properties><cmis:propertyId propertyDefinitionId=\"cmis:objectId\" localName=\"ObjectId\" displayName=\"Object Id\" queryName=\"cmis:objectId\"><cmis:value>D1</cmis:value></cmis:propertyId></cmis:properties></cmisra:object>"
-                    : doc;
-                byte[] bytes = Encoding.UTF8.GetBytes(body);
-                c.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                c.Response.Close();
-            }
-        }) { IsBackground = true }.Start();
-        Sql("insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('DocMgmt', 'System', 'ECM'), ('DOCMGMT', 'ECMCMISURL', @p0), ('DOCMGMT', 'ECMCMISREPOSITORY', 'R1')", "http://127.0.0.1:" + port + "/cmis/");
+            string call = Uri.UnescapeDataString(c.Request.Url.PathAndQuery);
+            return call.Contains("servicedoc") ? "<cmis:repositoryId>R1</cmis:repositoryId>"
+                : call.Contains("/query/") ? "<cmisra:object><cmis:properties><cmis:propertyString propertyDefinitionId=\"cmis:name\" localName=\"Name\" displayName=\"Name\" queryName=\"cmis:name\"><cmis:value>Brown Jo</cmis:value></cmis:propertyString><cmis:propertyId propertyDefinitionId=\"cmis:objectId\" localName=\"ObjectId\" displayName=\"Object Id\" queryName=\"cmis:objectId\"><cmis:value>F1</cmis:value></cmis:propertyId></cmis:properties></cmisra:object>"
+                : call.Contains("id=F1") ? "<cmisra:object><cmis:properties><cmis:propertyId propertyDefinitionId=\"cmis:objectId\" localName=\"ObjectId\" displayName=\"Object Id\" queryName=\"cmis:objectId\"><cmis:value>D1</cmis:value></cmis:propertyId></cmis:properties></cmisra:object>"
+                : doc;
+        }, out string url);
+        Sql("insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('DocMgmt', 'System', 'ECM'), ('DOCMGMT', 'ECMCMISURL', @p0), ('DOCMGMT', 'ECMCMISREPOSITORY', 'R1')", url + "cmis/");
         return http;
     }
 
