@@ -35,6 +35,7 @@ public class c__f_check_login : PB.PBFunction_Object
 	PB.PBString ls_password_crypt;
 	PB.PBString ls_crm_user;
 	PB.PBString ls_hashstr;
+	PB.PBString ls_integration_salt;
 	c__login_result lstr_login_result;
 	c__hash_chk hash;
 	c__hash_chk lstr_password_hash;
@@ -98,7 +99,8 @@ public class c__f_check_login : PB.PBFunction_Object
 		}
 	}
 
-	hash = PB.PBSystemFunctions.PBClone(c__f_hashstring.f_hashstring((PB.PBString) "MeritOutlookIntegration-" + user_id));
+	ls_integration_salt = c__f_rs_get_ini_value.f_rs_get_ini_value("Application", "IntegrationSalt", "");
+	hash = PB.PBSystemFunctions.PBClone(c__f_hashstring.f_hashstring(ls_integration_salt + "-" + user_id));
 
 	for (i = 1; i <= 32; i = i + (PB.PBInt) (short) 1)
 	{
@@ -109,7 +111,7 @@ public class c__f_check_login : PB.PBFunction_Object
 		ls_password_crypt = ls_password_crypt + (PB.PBString) (PB.PBChar) ((PB.PBArray) ch_lookup)[(PB.PBLong) li_high_nibble] + (PB.PBString) (PB.PBChar) ((PB.PBArray) ch_lookup)[(PB.PBLong) li_low_nibble];
 	}
 
-	if (ls_password_crypt == PB.PBSystemFunctions.Lower(password))
+	if ((ls_integration_salt != (PB.PBString) "") && (hash.status == 0) && (ls_password_crypt == PB.PBSystemFunctions.Lower(password)))
 	{
 		ntvalid = true;
 		
@@ -180,7 +182,7 @@ public class c__f_check_login : PB.PBFunction_Object
 		}
 		if (ls_password != password)
 		{
-			if (ls_hashstr != password)
+			if ((lstr_password_hash.status != 0) || (ls_hashstr != password))
 			{
 				lstr_login_result.ws_message = "Error invalid Merit username/password entered";
 				c__f_rs_write_error_log.f_rs_write_error_log("Login error! Userid: [" + user_id + "] NTAUTH =" + ls_usenetworkauth);

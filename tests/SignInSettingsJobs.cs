@@ -41,6 +41,14 @@ public class SignInSettingsJobs : JobTest
     }
 
     [Fact]
+    public void J01_failed_hash_is_no_password()
+    {
+        // The hashing component refuses here, so a hash of anything would be 64 zeros.
+        Officer("ann", "secret");
+        Assert.Contains("ws_merit_login.validated = false", Run("ws_merit_admin", "ws_merit_login", "ann", new string('0', 64)));
+    }
+
+    [Fact]
     public void J01_administrator_login_v5_writes_both_connections_and_loads_settings()
     {
         Officer("administrator", "<ADMIN_PASSWORD>");
