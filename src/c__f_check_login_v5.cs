@@ -38,6 +38,7 @@ public class c__f_check_login_v5 : PBFunction_Object
         PBString _integration_hash = "";
         PBString _crm_user = "";
         PBString _password_hash = "";
+        PBString _integration_salt = "";
         c__login_result _login_data;                 // user defined Structure
         c__hash_chk _hash_rec;                       // user defined Structure
         c__hash_chk _hash_rec_plain;                 // user defined Structure
@@ -70,7 +71,8 @@ public class c__f_check_login_v5 : PBFunction_Object
             }
         }
 
-        _hash_rec = (c__hash_chk)PBSystemFunctions.PBClone((PBPowerObject)c__f_hashstring.f_hashstring(new PBString("INTEGRATION_SALT_PLACEHOLDER-") + user_id));
+        _integration_salt = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("IntegrationSalt"), new PBString(""));
+        _hash_rec = (c__hash_chk)PBSystemFunctions.PBClone((PBPowerObject)c__f_hashstring.f_hashstring(_integration_salt + new PBString("-") + user_id));
         _i = new PBInt(1);
         while ((bool)(_i <= new PBInt(32)))
         {
@@ -81,7 +83,7 @@ public class c__f_check_login_v5 : PBFunction_Object
             _integration_hash += (PBString)(PBChar)((PBArray)_hex_digits)[(PBLong)_high_nibble] + (PBString)(PBChar)((PBArray)_hex_digits)[(PBLong)_low_nibble];
             _i += (PBInt)(short)1;
         }
-        if ((bool)(_integration_hash == password))
+        if ((bool)(_integration_salt != new PBString("") & _hash_rec.status == new PBLong(0) & _integration_hash == password))
         {
             _found = new PBBoolean(true);
         }
@@ -148,7 +150,7 @@ public class c__f_check_login_v5 : PBFunction_Object
             }
             if ((bool)(_db_password != password))
             {
-                if ((bool)(_password_hash != password))
+                if ((bool)(_hash_rec_plain.status != new PBLong(0) | _password_hash != password))
                 {
                     _login_data.ws_message = new PBString("Error invalid Merit username/password entered");
                     _login_data.ws_status = (PBLong)(new PBInt(-1));
