@@ -58,6 +58,8 @@ public class c__f_check_login_v5_bak : PBFunction_Object
 
     PBString ls_term = PBString.DefaultValue;
 
+    PBString ls_integration_salt = PBString.DefaultValue;
+
     IPBValue[] lv_values;
 
     c__login_result lt_result = (c__login_result)((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
@@ -90,7 +92,9 @@ public class c__f_check_login_v5_bak : PBFunction_Object
       }
     }
 
-    lstr_hash = PBSystemFunctions.PBClone(c__f_hashstring.f_hashstring(new PBString("HASH_PREFIX_PLACEHOLDER-") + user_id));
+    ls_integration_salt = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("IntegrationSalt"), new PBString(""));
+
+    lstr_hash = PBSystemFunctions.PBClone(c__f_hashstring.f_hashstring(ls_integration_salt + new PBString("-") + user_id));
 
     i = new PBInt(1);
 
@@ -109,7 +113,7 @@ public class c__f_check_login_v5_bak : PBFunction_Object
 
       i = i + new PBInt(1);
     }
-    if (ls_hashedpass == password)
+    if (ls_integration_salt != new PBString("") & lstr_hash.status == new PBLong(0) & ls_hashedpass == password)
     // passed hashed password
     {
       validlog = new PBBoolean(true);
