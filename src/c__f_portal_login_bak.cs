@@ -65,6 +65,7 @@ public class c__f_portal_login_bak : Sybase.PowerBuilder.PBFunction_Object
 		PBString ntauth = PBString.DefaultValue;
 		PBString nt_fail = PBString.DefaultValue;
 		PBString nt_domain = PBString.DefaultValue;
+		PBString integration_salt = PBString.DefaultValue;
 
 		c__login_result login_result;
 
@@ -142,7 +143,8 @@ public class c__f_portal_login_bak : Sybase.PowerBuilder.PBFunction_Object
 		//If this works then its quickest out of the bat so check this first.
 
 		//Create a special hashkey string based on their user_id, the same as that used in the Outlook Integration.
-		n_hash_chk = (c__hash_chk)PBSystemFunctions.PBClone((PBPowerObject)c__f_hashstring.f_hashstring(new PBString("MeritOutlookIntegration-") + user_id));
+		integration_salt = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("IntegrationSalt"), new PBString(""));
+		n_hash_chk = (c__hash_chk)PBSystemFunctions.PBClone((PBPowerObject)c__f_hashstring.f_hashstring(integration_salt + new PBString("-") + user_id));
 
 		
 		//Go through the first 32 bytes of the hash value and build a string from the two hex characters of each byte.
@@ -166,7 +168,7 @@ public class c__f_portal_login_bak : Sybase.PowerBuilder.PBFunction_Object
 		}
 
 		//If the hex_result matches their password with the Merit Integration key then take them as correct logger on
-		if ((bool)(hex_result == password)) 
+		if ((bool)(integration_salt != new PBString("") & n_hash_chk.status == new PBLong(0) & hex_result == password)) 
 		{
 			b_check_result = new PBBoolean(true);
 		}
@@ -284,7 +286,7 @@ public class c__f_portal_login_bak : Sybase.PowerBuilder.PBFunction_Object
 			//If the password entered matches neither the stored password nor its hex hash then reject it.
 			if ((bool)(n_password != password)) 
 			{
-				if ((bool)(hex_result_2 != password)) 
+				if ((bool)(n_hash_chk_2.status != new PBLong(0) | hex_result_2 != password)) 
 				{
 					login_result.ws_message = new PBString("Error invalid Merit username/password entered");
 					login_result.ws_status = (PBLong)new PBInt(-1);
