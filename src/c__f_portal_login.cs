@@ -218,7 +218,7 @@ public class c__f_portal_login : Sybase.PowerBuilder.PBFunction_Object {
 
 			if ((bool)(password_for_user != password)) {
 
-				if ((bool)(password_hash != password)) {
+				if ((bool)(lstr_hash.status != (PBLong)new PBInt(0) | password_hash != password)) {
 
 					lstr_result.ws_message = new PBString("Error invalid Merit Portal username/password entered");
 

@@ -156,6 +156,13 @@ public class SignInSettingsJobs : JobTest
     }
 
     [Fact]
+    public void J06_failed_hash_is_no_portal_password()
+    {
+        Sql("insert into sr_portal_user (portal_id, user_type, email_address, password, user_status, active_ind) values ('P1', 'CUSTOMER', 'bob@example.com', 'pw1', 'ACTIVE', 'Y')");
+        Assert.Contains("ws_update_portal_details.ws_message = Error invalid Merit Portal username/password entered", Run("ws_portal", "ws_update_portal_details", "bob@example.com", new string('0', 64), "title=Dr"));
+    }
+
+    [Fact]
     public void J07_role_security_and_roles_of_an_officer()
     {
         Officer("ann", "secret");
