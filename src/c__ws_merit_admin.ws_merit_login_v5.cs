@@ -461,7 +461,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			if ((bool)(lb_flag == new Sybase.PowerBuilder.PBBoolean(false))) {
 				ls_available = new Sybase.PowerBuilder.PBString("N");
 			}
-			lstr_login.login_dets.password = ls_password;
+			lstr_login.login_dets.password = new Sybase.PowerBuilder.PBString("");
 			lstr_hash = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_hashstring.f_hashstring(ls_password));
 			li_index = new Sybase.PowerBuilder.PBInt(1);
 			while ((bool)(li_index <= new Sybase.PowerBuilder.PBInt(32))) {

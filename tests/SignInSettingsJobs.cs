@@ -57,6 +57,7 @@ public class SignInSettingsJobs : JobTest
         Assert.Contains("ws_merit_login_v5.merit_db_connection_result.ws_message = Database connection test successful!", output);
         Assert.Contains("ws_merit_login_v5.prop_db_connection_result.ws_message = Property Database connection test successful!", output);
         Assert.Contains("ws_merit_login_v5.login_dets.validated = true", output);
+        Assert.Contains("ws_merit_login_v5.login_dets.password = \n", output);
         Assert.Contains("ws_merit_login_v5.property_system = A", output);
         Assert.Contains("DBParm=ConnectString='Server={prophost};Driver={SQL Server};Network=dbmssocn; Database={propsys.db};UID={sa};PWD={pw}; APP={MeritCRM}'", Ini);
     }
