@@ -155,7 +155,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 					ds_officer_details.provider_no = ls_computer_point;
 					ds_officer_details.comments = ls_comments;
 					ds_officer_details.profile_name = ls_profile_name;
-					ds_officer_details.profile_password = ls_profile_password;
+					ds_officer_details.profile_password = new PBString( "" );
 					ds_officer_details.mail_client_type = ls_mail_client_type;
 					ds_officer_details.calendar_code = ls_calendar_code;
 					ds_officer_details.user_profile = ls_user_profile;

@@ -115,6 +115,13 @@ insert into sr_responsible (responsible_code, user_id, surname, given_names, div
     }
 
     [Fact]
+    public void J19_officer_list_carries_no_profile_password()
+    {
+        Sql("update sr_responsible set profile_password = 'mailpw'");
+        Assert.Contains("merit_officer_details[1].profile_password = \n", Admin("ws_get_officers", "ann", "secret"));
+    }
+
+    [Fact]
     public void J20_how_received_lists_only_active_codes()
     {
         Sql("insert into sr_how_received (active_ind, received_code, received_name) values ('Y', 'PH', 'Phone'), ('N', 'FX', 'Fax')");
