@@ -186,6 +186,19 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
             ls_finalised_ind = (Sybase.PowerBuilder.PBString)lv_outputs[8];
             ls_status = (Sybase.PowerBuilder.PBString)lv_outputs[9];
             ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+            // A portal customer sees only a request he is named on, as ws_get_portal_issues lists them.
+            if ((bool)(ls_validateduser != new Sybase.PowerBuilder.PBString("OFFICER"))) {
+                lv_outputs = new Sybase.PowerBuilder.IPBValue[] { ll_count };
+                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                    new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new[] { @"select count (*)    from sr_req_names    where request_id = ", @"    and name_id = ", @" " },
+                        new Sybase.PowerBuilder.IPBValue[] { request_id, (Sybase.PowerBuilder.PBLong)lnv_valid_rsp.s_name_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }),
+                    new Sybase.PowerBuilder.IPBValue[] { request_id, (Sybase.PowerBuilder.PBLong)lnv_valid_rsp.s_name_id }, lv_outputs,
+                    new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+                ll_count = (Sybase.PowerBuilder.PBLong)lv_outputs[0];
+                if ((bool)(ll_count == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
+                    ll_sql_code = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(100);
+                }
+            }
             if ((bool)(ll_sql_code == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
                 ll_status = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
                 ls_desc = new Sybase.PowerBuilder.PBString("");
