@@ -149,6 +149,7 @@ public partial class c__ws_portal : PBNonVisualObject
 		PBLong li_status = PBLong.DefaultValue;
 		PBLong ll_pos = PBLong.DefaultValue;
 		PBLong ll_org_id = PBLong.DefaultValue;
+		PBLong ll_others = PBLong.DefaultValue;
 		PBString ls_message = PBString.DefaultValue;
 		PBString ls_uuser_type = PBString.DefaultValue;
 		PBString ls_portal_id = PBString.DefaultValue;
@@ -174,6 +175,16 @@ public partial class c__ws_portal : PBNonVisualObject
 		else
 		{
 			luo_cdetails = (c__nvo_community_directory)this.CreateInstance(typeof(c__nvo_community_directory));
+			// A listing not yet approved (sr_cd_raw_det) is shown only to the portal user who entered it;
+			// approved listings are open to every user, as ws_community_dir_srch lists them.
+			if( (ls_uuser_type != (PBString)"OFFICER") )
+			{
+				IPBValue[] lv_others = new IPBValue[1] { ll_others };
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[3] { @"select count(*)     from sr_cd_raw_det    where cd_ldet_guid = ", "    and portal_id <> ", " " }, new IPBValue[2] { com_dir_guid, ls_portal_id }), new[] { new DBOutputVarInfo(false) }), new IPBValue[2] { com_dir_guid, ls_portal_id }
+				, lv_others
+				, new[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+				ll_others = (PBLong)lv_others[0];
+			}
 			if( (PBSystemFunctions.Upper(mode) == (PBString)"MODIFY") )
 			{
 				ls_cdstatus = PBSystemFunctions.Upper(cd_status);
@@ -181,7 +192,7 @@ public partial class c__ws_portal : PBNonVisualObject
 				{
 					lo_con_list = PBSystemFunctions.PBClone(luo_cdetails.uo_get_com_directory_details(com_dir_guid));
 				}
-				else
+				else if( (ll_others == (PBLong)0) )
 				{
 					lo_con_list = PBSystemFunctions.PBClone(luo_cdetails.uo_get_com_directory_details_raw(com_dir_guid));
 				}
@@ -195,7 +206,7 @@ public partial class c__ws_portal : PBNonVisualObject
 					{
 						lo_con_list = PBSystemFunctions.PBClone(luo_cdetails.uo_get_com_directory_details(com_dir_guid));
 					}
-					else
+					else if( (ll_others == (PBLong)0) )
 					{
 						lo_con_list = PBSystemFunctions.PBClone(luo_cdetails.uo_get_com_directory_details_raw(com_dir_guid));
 					}
@@ -203,7 +214,7 @@ public partial class c__ws_portal : PBNonVisualObject
 				else
 				{
 					ls_cd_status = PBSystemFunctions.Upper(cd_status);
-					if( (ls_cd_status == (PBString)"NEW" || ls_cd_status == (PBString)"INPROGRESS") )
+					if( (ls_cd_status == (PBString)"NEW" || ls_cd_status == (PBString)"INPROGRESS") && ll_others == (PBLong)0 )
 					{
 						lo_con_list = PBSystemFunctions.PBClone(luo_cdetails.uo_get_com_directory_details_raw(com_dir_guid));
 					}

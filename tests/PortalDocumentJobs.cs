@@ -418,6 +418,16 @@ insert into sr_cd_category (cd_cat_guid, cd_ldet_guid, category_code) values ('C
     }
 
     [Fact]
+    public void J83_a_community_entry_awaiting_approval_is_shown_only_to_its_author()
+    {
+        PortalUser("jo@home.net", "pw1", 501, "P-JO");
+        PortalUser("al@home.net", "pw2", 502, "P-AL");
+        Sql("insert into sr_cd_raw_det (cd_ldet_guid, organise_name, cd_status, portal_id) values ('CD9', 'Springvale Choir', 'NEW', 'P-JO')");
+        Assert.Contains("organisation_name = Springvale Choir", Run("ws_portal", "ws_get_community_dir_details", "jo@home.net", "pw1", "CD9", "MODIFY", "NEW"));
+        Assert.DoesNotContain("Springvale Choir", Run("ws_portal", "ws_get_community_dir_details", "al@home.net", "pw2", "CD9", "MODIFY", "NEW"));
+    }
+
+    [Fact]
     public void J84_business_directory_lists_by_name_and_shows_details()
     {
         Officer("ann", "secret");
