@@ -126,8 +126,8 @@ public class c__f_rs_dorsarix_login: PBFunction_Object
         while (((bool)(l_pass == new PBBoolean(false))))
         {
             l_wsURI = l_dorsarix_ws_url + new PBString("/AuthenticateUser");
-            l_parms = new PBString("?UID=") + l_user + new PBString("&PWD=") + 
-            l_password;
+            l_parms = new PBString("?UID=") + new PBString(l_user.Value == null ? null : System.Uri.EscapeDataString(l_user.Value)) + new PBString("&PWD=") + 
+            new PBString(l_password.Value == null ? null : System.Uri.EscapeDataString(l_password.Value));
             l_response = 
             c__f_rs_web_service.f_rs_web_service(new PBString("GET"), 
                 l_wsURI, l_parms, new PBString(""), 

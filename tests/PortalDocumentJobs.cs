@@ -96,6 +96,20 @@ public class PortalDocumentJobs : JobTest
     }
 
     [Fact]
+    public void J72_edms_password_with_ampersand_and_plus_reaches_the_document_system_intact()
+    {
+        Officer("ann", "secret");
+        Sql("insert into sr_user_display (user_id, window_type, fld_no_01, fld_no_02) values ('ann', 'X', 'eddie', 'p&w+1')");
+        string pwd = null;
+        using (Serve("127.0.0.1", c => { pwd = pwd ?? c.Request.QueryString["PWD"]; return "<r success=\"true\" ticket=\"TK42\"/>"; }, out string url))
+        {
+            Sql("insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('DocMgmt', 'System', 'DorsaRix'), ('DocMgmt', 'DorsaRixWSURL', @p0)", url + "ws");
+            Run("ws_traveller", "ws_edms_available", "ann", "secret");
+        }
+        Assert.Equal("p&w+1", pwd);
+    }
+
+    [Fact]
     public void J73_edms_search_lists_the_documents_found()
     {
         Officer("ann", "secret");
