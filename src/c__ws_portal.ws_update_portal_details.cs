@@ -99,6 +99,9 @@ public partial class c__ws_portal : PBNonVisualObject {
 			if(PBSystemFunctions.IsNull(input_email) || input_email == new PBString("")) {
 				input_email = user_id;
 			}
+			if(PBSystemFunctions.IsNull(input_password) || input_password == new PBString("")) {
+				input_password = db_password;
+			}
 			(c__traveller.GetCurrentApplication().sqlca).AutoCommit = false;
 			DBStatement ls_update12;
 			

@@ -164,6 +164,14 @@ public class SignInSettingsJobs : JobTest
     }
 
     [Fact]
+    public void J06_profile_saved_without_a_new_password_keeps_the_old_one()
+    {
+        Sql("insert into sr_portal_user (portal_id, user_type, email_address, password, user_status, active_ind, name_id) values ('P1', 'CUSTOMER', 'bob@example.com', 'pw1', 'ACTIVE', 'Y', 0)");
+        Run("ws_portal", "ws_update_portal_details", "bob@example.com", "pw1", "user_address=1 High St;security_question=3;security_quest_answer=Blue;password=;email_address=");
+        Assert.Equal("pw1", Sql("select password from sr_portal_user"));
+    }
+
+    [Fact]
     public void J07_role_security_and_roles_of_an_officer()
     {
         Officer("ann", "secret");
