@@ -447,13 +447,25 @@ insert into sr_cd_category (cd_cat_guid, cd_ldet_guid, category_code) values ('C
         Officer("ann", "secret");
         PortalUser("jo@home.net", "pw1", 501, "P-JO");
         Sql(@"insert into sr_new_name (name_id, company_name, telephone) values (600, 'Zed Plumbing', '9555 1234'), (601, 'Acme Bakery', '9555 9999');
-insert into sr_bus_dir_dets (name_id, po_suburb, status_ind, service_desc) values (600, 'Springvale', 'A', 'Pipes'), (601, 'Dandenong', 'P', 'Bread');");
+insert into sr_bus_dir_dets (name_id, po_suburb, status_ind, service_desc) values (600, 'Springvale', 'A', 'Pipes'), (601, 'Dandenong', 'P', 'Bread');
+insert into sr_portal_link (portal_id, service_name, link_key, active_ind) values ('P-JO', 'BUSINESS', '600', 'Y');");
         string list = Run("ws_merit_admin", "ws_get_business_list", "ann", "secret");
         Assert.Contains("business_det[1].company_name = Acme Bakery", list);
         Assert.Contains("business_det[2].company_name = Zed Plumbing", list);
         string details = Run("ws_merit_admin", "ws_get_business_details", "jo@home.net", "pw1", "600");
         Assert.Contains("ws_get_business_details.service_desc = Pipes", details);
         Assert.Contains("ws_get_business_details.telephone = 9555 1234", details);
+    }
+
+    [Fact]
+    public void J84_portal_user_gets_no_details_of_a_business_linked_to_another_user()
+    {
+        PortalUser("jo@home.net", "pw1", 501, "P-JO");
+        Sql(@"insert into sr_bus_dir_dets (name_id, status_ind, service_desc, user_id, password) values (600, 'A', 'Pipes', 'zed@zed.test', 'zedsecret');
+insert into sr_portal_link (portal_id, service_name, link_key, active_ind) values ('P-ZED', 'BUSINESS', '600', 'Y');");
+        string details = Run("ws_merit_admin", "ws_get_business_details", "jo@home.net", "pw1", "600");
+        Assert.Contains("ws_get_business_details.ws_status = -1", details);
+        Assert.DoesNotContain("zedsecret", details);
     }
 
     [Fact]
