@@ -373,7 +373,6 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                     }
                 } while ((bool)!(notes_db.SQLCode != (PBLong)new PBInt(0)));
                 PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_notification);
-            }
             c_escalate = new DBCursor("__DBVARPrefix_c2", new string[] { "select action_id,escalate_date,escalate_time,responsible_code,officer_type,log_type,comments,auto_ind,sender_code,sent_from,notify_attach,sent_to    from sr_escalate_log where request_id = ", "    and log_type not in ('H')   and (comment_id is null or comment_id = 0)" }, new IPBValue[] { request_id }, notes_db);
             PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_escalate);
             do {
@@ -733,6 +732,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                 }
             } while ((bool)!(notes_db.SQLCode != (PBLong)new PBInt(0)));
             PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_message);
+            }
             if ((bool)(lds_notes.RowCount() > (PBLong)new PBInt(0))) {
                 notes_details.total_notes = lds_notes.RowCount();
                 lds_notes.SetSort(new PBString("note_datetime desc"));
