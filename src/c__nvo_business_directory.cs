@@ -347,10 +347,11 @@ public partial class c__nvo_business_directory : PBNonVisualObject
                 l_street_type = new PBString("");
             l_address = PBSystemFunctions.Trim(l_house_no + new PBString(" ") + l_street_name + new PBString(" ") + l_street_type);
             l_address_2 = new PBString("");
-            lv_inputs = new IPBValue[8]
+            lv_inputs = new IPBValue[9]
             {
                 l_name_id,
                 l_email_add,
+                l_password,
                 l_heard,
                 l_address,
                 l_address_2,
@@ -358,11 +359,12 @@ public partial class c__nvo_business_directory : PBNonVisualObject
                 l_postcode,
                 portal_user
             };
-            PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[9]
+            PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[10]
             {
                 "insert into sr_bus_dir_dets_pending (name_id,user_id,password,status_ind,heard_about,po_addr_1,po_addr_2,po_suburb,po_pcode,portal_id,web_url,category_1)values    (",
                 ",",
-                ",'PASSWORD','D',",
+                ",",
+                ",'D',",
                 ",",
                 ",",
                 ",",

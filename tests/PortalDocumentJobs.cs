@@ -503,6 +503,15 @@ insert into sr_bus_dir_dets_pending (name_id, po_suburb) values (600, 'Noble Par
     }
 
     [Fact]
+    public void J85_new_business_entry_takes_the_portal_users_password()
+    {
+        PortalUser("jo@home.net", "pw1", 501, "P-JO");
+        Sql("insert into sr_parameters (next_name_id) values (200)");
+        Assert.Contains("ws_maint_business_directory.ws_status = 0", Run("ws_portal", "ws_maint_business_directory", "jo@home.net", "pw1", "bus_name=Jo Cakes;bus_suburb=Springvale", "SAVE", "NEW", ""));
+        Assert.Equal("jo@home.net|pw1", Sql("select user_id || '|' || password from sr_bus_dir_dets_pending where portal_id = 'P-JO'"));
+    }
+
+    [Fact]
     public void J85_approval_without_pending_changes_is_not_reported_done()
     {
         Officer("ann", "secret");
