@@ -144,6 +144,16 @@ insert into sr_serv_udf (service_code, request_code, function_code, udf_no, orde
     }
 
     [Fact]
+    public void J31_search_keeps_the_data_group_of_the_officers_own_roles()
+    {
+        Create();
+        Officer("bob", "pw", "ROADS");
+        Sql(@"insert into sr_sys_funct_data (security_group, sys_code, function_code, gen_code) values ('ROADS', 'SECURITY', 'DATAGRP', 'RD');
+insert into sr_data_service (data_group, service_code, request_code) values ('RD', 'ROAD', 'POT');");
+        Assert.DoesNotContain("request_search_dets[1]", Run("ws_merit_request", "ws_request_search_v5", "bob", "pw", "service_code=GEN", "", "ADMIN"));
+    }
+
+    [Fact]
     public void J32_intray_lists_the_officers_open_requests()
     {
         Create();
