@@ -397,9 +397,6 @@ public class c__f_rs_write_log_entry : PBFunction_Object
 		olddata = new PBString(""); 
 		
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = false; 
-		// Values are bound by position. The order here puts operation into entity, key into
-		// sub_entity, entity into change_field, and the name into record_key, which differs from
-		// the column list.
 		PBSQL.Insert( PBSession.CurrentSession.rtthis, 
 		new DB.DBStatement( 
 		new string[] {
@@ -418,25 +415,25 @@ public class c__f_rs_write_log_entry : PBFunction_Object
 		    ldt_date_time
 		    , name
 		    , user_id
+		    , entity
+		    , new PBString("")
+		    , change_field
 		    , operation
 		    , key
-		    , entity
-		    , change_field
-		    , newdata
 		    , olddata
-		    , new PBString("")
+		    , newdata
 		})
 		, new IPBValue[] {
 		    ldt_date_time
 		    , name
 		    , user_id
+		    , entity
+		    , new PBString("")
+		    , change_field
 		    , operation
 		    , key
-		    , entity
-		    , change_field
-		    , newdata
 		    , olddata
-		    , new PBString("")
+		    , newdata
 		}, c__traveller.GetCurrentApplication().sqlca); 
 
 		

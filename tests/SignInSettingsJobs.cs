@@ -26,6 +26,14 @@ public class SignInSettingsJobs : JobTest
     }
 
     [Fact]
+    public void J01_officer_login_writes_log_in_audit_row()
+    {
+        Officer("ann", "secret");
+        Run("ws_merit_admin", "ws_merit_login", "ann", "secret");
+        Assert.Equal("TRAVELLER||log-in|ANN|Smith, Ann", Sql("select entity || '|' || sub_entity || '|' || operation || '|' || record_key || '|' || new_data from pb_audit"));
+    }
+
+    [Fact]
     public void J01_third_failed_login_deactivates_officer_and_mails_administrator()
     {
         Officer("ann", "secret");
