@@ -80,6 +80,9 @@ using Sybase.PowerBuilder.DB;
 				ls_type = lst_addr_help.s_l_type;
 				ls_locality = lst_addr_help.s_l_locality;
 			}
+			lv_values = new IPBValue[] { ls_address_type };
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select sys_property     from sr_parameters " }, null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), null, lv_values, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			ls_address_type = (PBString)lv_values[0];
 			if (!(bool)(PBSystemFunctions.IsNull(ls_address_type) | ls_address_type == new PBString("") | PBSystemFunctions.Upper(ls_address_type) == new PBString("NONE"))) {
 				lst_connect_result = PBSystemFunctions.PBClone(of_connect_prop_sys());
 				il_prop_connect = lst_connect_result.ws_status;
