@@ -36,6 +36,7 @@ public class c__f_check_login : PB.PBFunction_Object
 	PB.PBString ls_crm_user;
 	PB.PBString ls_hashstr;
 	PB.PBString ls_integration_salt;
+	PB.PBString ls_data_group;
 	c__login_result lstr_login_result;
 	c__hash_chk hash;
 	c__hash_chk lstr_password_hash;
@@ -45,6 +46,7 @@ public class c__f_check_login : PB.PBFunction_Object
 	PB.IPBValue[] __temp3;
 	PB.IPBValue[] __temp4;
 	PB.IPBValue[] __temp5;
+	PB.IPBValue[] __temp6;
 	
 	ch_lookup = (PB.PBBoundedCharArray) (object) (new PB.PBBoundedStringArray(new PB.PBArray.ArrayBounds(new int[]{1, 16}), new PB.PBString[]{new PB.PBString("0"), new PB.PBString("1"), new PB.PBString("2"), new PB.PBString("3"), new PB.PBString("4"), new PB.PBString("5"), new PB.PBString("6"), new PB.PBString("7"), new PB.PBString("8"), new PB.PBString("9"), new PB.PBString("a"), new PB.PBString("b"), new PB.PBString("c"), new PB.PBString("d"), new PB.PBString("e"), new PB.PBString("f")})).ToBounded(typeof(PB.PBChar), new PB.PBArray.ArrayBounds(new int[]{0, 15}));
 	token_handle = PB.PBULong.DefaultValue;
@@ -66,6 +68,7 @@ public class c__f_check_login : PB.PBFunction_Object
 	ls_password_crypt = PB.PBString.DefaultValue;
 	ls_crm_user = PB.PBString.DefaultValue;
 	ls_hashstr = PB.PBString.DefaultValue;
+	ls_data_group = PB.PBString.DefaultValue;
 	lstr_login_result = (c__login_result) ((PB.IPBSession) PB.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 	hash = (c__hash_chk) ((PB.IPBSession) PB.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__hash_chk));
 	lstr_password_hash = (c__hash_chk) ((PB.IPBSession) PB.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__hash_chk));
@@ -245,6 +248,14 @@ public class c__f_check_login : PB.PBFunction_Object
 		return lstr_login_result;
 	}	
 		
+	//SELECT gen_code INTO :ls_data_group FROM sr_sys_funct_data WHERE security_group = :ls_security_group AND sys_code = 'SECURITY' AND function_code = 'DATAGRP';
+	__temp6 = new PB.IPBValue[]{ls_data_group};
+	PB.DB.PBSQL.Select(vw.PBSession.CurrentSession.rtthis, new PB.DB.DBStatement(new PB.DB.DBStatement(new string[]{"select gen_code     from sr_sys_funct_data    where security_group = ", "    and sys_code = 'SECURITY'    and function_code = 'DATAGRP' "}, new PB.IPBValue[]{ls_security_group}), new PB.DB.DBOutputVarInfo[]{new PB.DB.DBOutputVarInfo(false)}), new PB.IPBValue[]{ls_security_group}, __temp6, new PB.PBDataType[]{PB.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+	ls_data_group=(PB.PBString) __temp6[0];
+	if (!PB.PBSystemFunctions.IsNull(ls_data_group))
+	{
+		lstr_login_result.data_group = ls_data_group;
+	}
 	lstr_login_result.@class = ls_class_code;
 	lstr_login_result.ws_message = "";
 	lstr_login_result.ws_status = 0;

@@ -187,6 +187,17 @@ insert into sr_data_service (data_group, service_code, request_code) values ('RD
     }
 
     [Fact]
+    public void J34_notes_keep_notifications_from_an_officer_outside_the_data_group()
+    {
+        Create();
+        Officer("bob", "pw", "ROADS");
+        Sql(@"insert into sr_sys_funct_data (security_group, sys_code, function_code, gen_code) values ('ROADS', 'SECURITY', 'DATAGRP', 'RD');
+insert into sr_escalate_log (request_id, action_id, escalate_date, escalate_time, responsible_code, log_type, comments, sent_to) values (100, 0, '2024-05-01', '2024-05-01 10:00:00', 'ANN', 'N', 'Told the crew', 'crew');");
+        Assert.Contains("note_type = Notification", Run("ws_merit_request", "ws_get_request_notes", "ann", "secret", "100"));
+        Assert.DoesNotContain("note_type = Notification", Run("ws_merit_request", "ws_get_request_notes", "bob", "pw", "100"));
+    }
+
+    [Fact]
     public void J35_comment_is_stored_against_the_request()
     {
         Create();
