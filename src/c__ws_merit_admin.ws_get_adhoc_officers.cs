@@ -230,7 +230,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
                                     lnv_officer.provider_no = ls_provider_no;
                                     lnv_officer.comments = ls_comments;
                                     lnv_officer.profile_name = ls_profile_name;
-                                    lnv_officer.profile_password = ls_profile_password;
+                                    lnv_officer.profile_password = new PBString("");
                                     lnv_officer.mail_client_type = ls_mail_client_type;
                                     lnv_officer.calendar_code = ls_calendar_code;
                                     lnv_officer.user_profile = ls_user_profile;
@@ -350,7 +350,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
                         lnv_officer.provider_no = ls_provider_no;
                         lnv_officer.comments = ls_comments;
                         lnv_officer.profile_name = ls_profile_name;
-                        lnv_officer.profile_password = ls_profile_password;
+                        lnv_officer.profile_password = new PBString("");
                         lnv_officer.mail_client_type = ls_mail_client_type;
                         lnv_officer.calendar_code = ls_calendar_code;
                         lnv_officer.user_profile = ls_user_profile;

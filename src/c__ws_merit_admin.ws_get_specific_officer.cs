@@ -134,7 +134,7 @@ using Sybase.PowerBuilder.Web;
                         lstr_merit_officer.provider_no = ls_SrvPro_No;
                         lstr_merit_officer.comments = ls_comments;
                         lstr_merit_officer.profile_name = ls_profile_name;
-                        lstr_merit_officer.profile_password = ls_profile_pwd;
+                        lstr_merit_officer.profile_password = new PBString("");
                         lstr_merit_officer.mail_client_type = ls_mail_client;
                         lstr_merit_officer.calendar_code = ls_calendar_code;
                         lstr_merit_officer.user_profile = ls_user_profile;

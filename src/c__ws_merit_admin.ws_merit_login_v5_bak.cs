@@ -605,7 +605,7 @@ using Sybase.PowerBuilder.DB;
 					ls_available_ind = "N";
 				}
 				
-				lsrt_merit_login.login_dets.password = ls_password;
+				lsrt_merit_login.login_dets.password = new PBString("");
 				lsrt_merit_login.login_dets.surname = ls_surname;
 				lsrt_merit_login.login_dets.given_name = ls_given_name;
 				lsrt_merit_login.login_dets.@class = ls_class;

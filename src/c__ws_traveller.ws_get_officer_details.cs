@@ -154,7 +154,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				officer_det.provider_no=provider_no;
 				officer_det.comments=comments;
 				officer_det.profile_name=profile_name;
-				officer_det.profile_password=profile_password;
+				officer_det.profile_password=new PBString("");
 				officer_det.mail_client_type=mail_client;
 				officer_det.calendar_code=calendar_code;
 				officer_det.user_profile=user_profile;

@@ -207,7 +207,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 		//*		officer.profile_name = profile_name
 				officer.profile_name = profile_name;
 		//*		officer.profile_password = profile_password
-				officer.profile_password = profile_password;
+				officer.profile_password = new Sybase.PowerBuilder.PBString("");
 		//*		officer.mail_client_type = mail_client_type
 				officer.mail_client_type = mail_client_type;
 		//*		officer.calendar_code = calendar_code

@@ -601,8 +601,10 @@ insert into sr_telephone_nos (rel_no, telephone_no, system_no, key_id, key_code)
     [Fact]
     public void J70_officer_summary_lists_requests_and_actions()
     {
+        Sql("update sr_responsible set profile_password = 'mailpw'");
         string result = Run("ws_traveller", "ws_get_officer_summary", "ann", "secret", "ANN", "10");
         Assert.Contains("officer_det.surname = Smith", result);
+        Assert.DoesNotContain("mailpw", result);
         Assert.Contains("request_det[1].request_id = 10", result);
         Assert.Contains("action_det[1].action_id = 100", result);
         // the one text part once ("Hole in road"), and no comment gives no comment text
