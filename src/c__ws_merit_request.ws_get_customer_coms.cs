@@ -92,7 +92,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			return_value.ws_message = lv_ws_message;
 			return_value.ws_status = l_status;
 		}
-		else
+		else if (c__f_chk_data_secgroup.f_chk_data_secgroup(request_id, result_login.data_group) == true)
 		{
 			// The request id as text is kept for building output values. The SQL statements below
 			// bind the numeric request_id directly.

@@ -53,7 +53,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			notification_list.ws_status = status;
 			notification_list.ws_message = msg;
 		}
-		else
+		else if (c__f_chk_data_secgroup.f_chk_data_secgroup(request_id, login_result.data_group) == true)
 		{
 			// The cursor gets its own transaction built from sqlca's connection settings, so the
 			// cursor's fetch status stays separate from the selects that run on sqlca inside the

@@ -448,6 +448,9 @@ public class RequestManagementJobs : JobTest
         Assert.Contains("notification_dets[1].officer_type = Responsible", result);
         Assert.Contains("notification_dets[1].comments = UG90aG9sZSBzdXNwZW5kZWQ=", result);   // the text, base64
         Assert.DoesNotContain("notification_dets[2]", result);
+        Officer("cat", "pw", "PARKS");   // an officer whose data group does not hold roads
+        Sql("insert into sr_sys_funct_data (security_group, sys_code, function_code, gen_code) values ('PARKS', 'SECURITY', 'DATAGRP', 'PK')");
+        Assert.DoesNotContain("notification_dets[1]", Run("ws_merit_request", "ws_get_request_notifications", "cat", "pw", "1", "0"));
     }
 
     [Fact]
