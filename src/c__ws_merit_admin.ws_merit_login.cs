@@ -429,7 +429,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				ls_result.default_role_name = class_code_text;
 			}
 
-			ls_result.password = ls_password;
+			ls_result.password = new PBString("");
 			ls_result.surname = surname;
 			ls_result.given_name = given_names;
 			ls_result.@class = class_code;

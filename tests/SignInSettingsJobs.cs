@@ -22,6 +22,7 @@ public class SignInSettingsJobs : JobTest
         Assert.Contains("ws_merit_login.background_colour = 204, 217, 173", output);
         Assert.Contains("ws_merit_login.div_name = Branch", output);
         Assert.Contains("ws_merit_login.actlist_open = 0,128,0", output);
+        Assert.Contains("ws_merit_login.password = \n", output);
         Assert.Equal("0", Sql("select ini_data from sr_merit_ini where ini_group = 'ann' and ini_name = 'TRAVELLERLOGINATTEMPTS'"));
     }
 
