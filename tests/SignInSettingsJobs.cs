@@ -207,6 +207,14 @@ public class SignInSettingsJobs : JobTest
     }
 
     [Fact]
+    public void J07_role_security_v5_keeps_to_the_officers_own_roles()
+    {
+        Officer("ann", "secret");
+        Sql("insert into sr_sys_funct_data (security_group, sys_code, function_code, order_no, avail_ind, add_ind, modify_ind) values ('BOSS', 'TRAVELLER', 'ALLOW', 1, 'Y', 'Y', 'Y')");
+        Assert.Contains("ws_get_role_security_v5.allow_action = N", Run("ws_merit_admin", "ws_get_role_security_v5", "ann", "secret", "BOSS"));
+    }
+
+    [Fact]
     public void J09_officer_changes_and_reads_preferences()
     {
         Officer("ann", "secret");
