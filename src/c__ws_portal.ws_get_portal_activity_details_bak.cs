@@ -24,6 +24,7 @@ using System.Linq;
 			PBLong ll_request_id = PBLong.DefaultValue;
 			PBLong key_id = PBLong.DefaultValue;
 			PBLong pos = PBLong.DefaultValue;
+			PBLong ll_count = PBLong.DefaultValue;
 			PBString ws_message = PBString.DefaultValue;
 			PBString ls_user_type = PBString.DefaultValue;
 			PBString ls_token_id = PBString.DefaultValue;
@@ -75,6 +76,14 @@ using System.Linq;
 				lds_screen.DataObject = (PBString)"d_portal_issues";
 				lds_screen.SetTransObject(c__traveller.GetCurrentApplication().sqlca);
 
+				// A portal customer sees only a request he is named on, as ws_get_portal_issues lists them.
+				ll_count = 1;
+				if(ls_user_type != (PBString)"OFFICER") {
+					query_values = new IPBValue[] { ll_count };
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select count (*)    from sr_req_names    where request_id = ", "    and name_id = ", " " }, new IPBValue[] { request_id, (PBLong)lstr_login.s_name_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { request_id, (PBLong)lstr_login.s_name_id }, query_values, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+					ll_count = (PBLong)query_values[0];
+				}
+
 				query_values = new IPBValue[] { input_date, service, request_type, function, due_date, completed_date, location_id, ll_request_id, finalised_ind, status };
 				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select sr_requests.request_date,sr_requests.service_code,sr_requests.request_code,sr_requests.function_code,   sr_requests.booked_time,sr_requests.status_time,sr_requests.location_id,sr_requests.request_id,sr_requests.finalised_ind,   sr_requests.status_code     from sr_requests    where sr_requests.request_id = ", "    order by sr_requests.request_date " }, new IPBValue[] { request_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { request_id }, query_values, new PBDataType[] { PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				input_date = (PBDateTime)query_values[0];
@@ -88,7 +97,7 @@ using System.Linq;
 				finalised_ind = (PBString)query_values[8];
 				status = (PBString)query_values[9];
 
-				if(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0) {
+				if(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0 && ll_count > (PBLong)0) {
 					ws_status = new PBLong(1);
 					category_desc = (PBString)"";
 

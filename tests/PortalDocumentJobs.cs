@@ -359,6 +359,15 @@ insert into sr_req_names (name_id, name_type, request_id) values (501, 'C', 900)
     }
 
     [Fact]
+    public void J79_activity_details_bak_of_another_customers_request_are_not_shown()
+    {
+        PortalUser("al@home.net", "pw2", 502, "P-AL");
+        Sql(@"insert into sr_requests (request_id, request_date, service_code, request_code, function_code, finalised_ind, status_code) values (900, '2026-12-01 09:00:00', 'WST', 'BIN', '', 'N', 'OP');
+insert into sr_req_names (name_id, name_type, request_id) values (501, 'C', 900);");
+        Assert.Contains("ws_get_portal_activity_details_bak.request_id = 0", Run("ws_portal", "ws_get_portal_activity_details_bak", "al@home.net", "pw2", "900"));
+    }
+
+    [Fact]
     public void J80_portal_properties_come_from_the_property_system()
     {
         PortalUser("jo@home.net", "pw1", 501, "P-JO");
