@@ -598,11 +598,23 @@ insert into nuclocality (locality_ctr, locality_name, postcode) values (66, 'Spr
     public void J80_portal_association_list_keeps_links_that_end_in_the_future()
     {
         PortalUser("jo@home.net", "pw1", 501, "P-JO");
+        Sql("insert into sr_portal_link (portal_id, service_name, link_key, active_ind) values ('P-JO', 'PROPERTY', '7001', 'Y')");
         PropSql(@"insert into nucassociation (association_type, key1, key2, date_ended) values ('OWN', '7001', '3001', '2099-01-01 00:00:00'), ('OWN', '7001', '3002', null), ('OWN', '7001', '3003', '2001-01-01 00:00:00');
 insert into nucaddress (address_ctr, property_no, address_detail, locality_name, postcode) values (3001, 8001, '12 High St', 'Springvale', '3171'), (3002, 8002, '14 High St', 'Springvale', '3171'), (3003, 8003, '16 High St', 'Springvale', '3171');");
         string result = Run("ws_portal", "ws_get_portal_services_list", "jo@home.net", "pw1", "A", "", "type_key=ADDR;type_code=1;type_text=OWN;name_ctr=7001");
         Assert.Contains("pr_assoc_details.assoc_details[1].data3 = 3001", result);
         Assert.Contains("pr_assoc_details.assoc_details[2].data3 = 3002", result);
         Assert.DoesNotContain("assoc_details[3]", result);   // the link that ended in 2001
+    }
+
+    [Fact]
+    public void J80_portal_association_list_of_a_name_linked_to_another_user_is_not_shown()
+    {
+        PortalUser("al@home.net", "pw2", 502, "P-AL");
+        Sql("insert into sr_portal_link (portal_id, service_name, link_key, active_ind) values ('P-JO', 'PROPERTY', '7001', 'Y')");
+        PropSql(@"insert into nucassociation (association_type, key1, key2) values ('OWN', '7001', '3001');
+insert into nucaddress (address_ctr, property_no, address_detail) values (3001, 8001, '12 High St');");
+        string result = Run("ws_portal", "ws_get_portal_services_list", "al@home.net", "pw2", "A", "", "type_key=ADDR;type_code=1;type_text=OWN;name_ctr=7001");
+        Assert.DoesNotContain("assoc_details[1]", result);
     }
 }
