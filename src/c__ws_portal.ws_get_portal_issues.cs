@@ -81,7 +81,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 		//#  user_id      = User's ID for logging on
 		//#  password     = User's password for logging on
 		//#  finalised_ind= Only return Issues with this setting
-		//#  name_id      = Name the Issues are registered to
+		//#  name_id      = not used: a portal customer's Issues are those of his own login's name
 		//#
 		//########################################################
 
@@ -131,10 +131,10 @@ public partial class c__ws_portal : PBNonVisualObject {
 			//#####################################
 			//# Retrieve Issues and map to Object
 			//#  - Officers by responsible code
-			//#  - Other users by NameId
+			//#  - Other users by their own NameId (from the login)
 			//#  - Finalised indicator defaults to 'N'
 			//#
-			li_name_id = name_id;
+			li_name_id = (PBLong)lvo_validate.s_name_id;
 
 			if ((bool)(PBSystemFunctions.IsNull((PBAny)finalised_ind) | finalised_ind == (PBString)"")) {
 				ls_finalise_ind = (PBString)"N";

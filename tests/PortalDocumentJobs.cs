@@ -348,6 +348,15 @@ insert into sr_req_names (name_id, name_type, request_id) values (501, 'C', 902)
     }
 
     [Fact]
+    public void J79_portal_issues_of_another_customers_name_are_not_listed()
+    {
+        PortalUser("al@home.net", "pw2", 502, "P-AL");
+        Sql(@"insert into sr_requests (request_id, request_date, service_code, request_code, function_code, finalised_ind, status_code) values (900, '2026-12-01 09:00:00', 'WST', 'BIN', '', 'N', 'OP');
+insert into sr_req_names (name_id, name_type, request_id) values (501, 'C', 900);");
+        Assert.DoesNotContain("issues[1]", Run("ws_portal", "ws_get_portal_issues", "al@home.net", "pw2", "N", "501"));
+    }
+
+    [Fact]
     public void J79_activity_details_of_another_customers_request_are_not_shown()
     {
         PortalUser("jo@home.net", "pw1", 501, "P-JO");
