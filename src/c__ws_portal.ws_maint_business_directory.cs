@@ -51,10 +51,12 @@ public partial class c__ws_portal : PBNonVisualObject
 			// update existing directory entry
 			else if (PBSystemFunctions.Upper(act_type) == "UPDATE")
 			{
-				// The update call receives the caller's user id with a fixed password string in
-				// place of the supplied one.
+				// The update call receives the caller's user id and the portal user's stored
+				// password (an officer, who has none there, keeps the fixed string).
 				bus_dets.user_id = user_id;
-				bus_dets.password = "PASSWORD"; 
+				IPBValue[] lv_password = new IPBValue[1] { (PBString)"PASSWORD" };
+				Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select password     from sr_portal_user    where portal_id = ", " " }, new IPBValue[1] { ls_portal_id }), new[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[1] { ls_portal_id }, lv_password, new[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+				bus_dets.password = (PBString)lv_password[0];
 				lstr_result = PBSystemFunctions.PBClone(lnv_bus_directory.uo_modify_bus_directory(bus_dets, "SUBMIT"));
 			}
 			else if (PBSystemFunctions.Upper(act_type) == "MODIFY")
