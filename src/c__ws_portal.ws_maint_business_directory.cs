@@ -6,7 +6,8 @@ public partial class c__ws_portal : PBNonVisualObject
 
 	/// <summary>
 	/// Validates the login first and only touches the business directory when it succeeds. Returns
-	/// the login's status and message on failure, or the directory object's result otherwise.
+	/// the login's status and message on failure, -1 'Invalid NameID supplied!' when a portal user
+	/// updates a business not linked to them, or the directory object's result otherwise.
 	/// </summary>
 	[PBFunctionAttribute("ws_maint_business_directory", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__ws_result ws_maint_business_directory(PBString user_id, PBString password, c__bus_dir_input bus_dir_input, PBString mode, PBString act_type, c__business_details bus_dets)
@@ -15,6 +16,7 @@ public partial class c__ws_portal : PBNonVisualObject
 		PBLong ws_status;
 		PBLong ll_pos;
 		PBLong ll_name_id;
+		PBLong ll_links;
 		PBString ls_portal_status;
 		PBString ws_message;
 		PBString ls_user_type;
@@ -51,13 +53,29 @@ public partial class c__ws_portal : PBNonVisualObject
 			// update existing directory entry
 			else if (PBSystemFunctions.Upper(act_type) == "UPDATE")
 			{
-				// The update call receives the caller's user id and the portal user's stored
-				// password (an officer, who has none there, keeps the fixed string).
-				bus_dets.user_id = user_id;
-				IPBValue[] lv_password = new IPBValue[1] { (PBString)"PASSWORD" };
-				Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select password     from sr_portal_user    where portal_id = ", " " }, new IPBValue[1] { ls_portal_id }), new[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[1] { ls_portal_id }, lv_password, new[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
-				bus_dets.password = (PBString)lv_password[0];
-				lstr_result = PBSystemFunctions.PBClone(lnv_bus_directory.uo_modify_bus_directory(bus_dets, "SUBMIT"));
+				// A portal user updates only a business linked to their portal id; officers any.
+				ll_links = 1;
+				if (ls_user_type != "OFFICER")
+				{
+					IPBValue[] lv_links = new IPBValue[1] { ll_links };
+					Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[3] { @"select count(*)     from sr_portal_link    where upper(service_name) = 'BUSINESS' and active_ind = 'Y' and portal_id = ", "    and link_key = ", " " }, new IPBValue[2] { ls_portal_id, bus_dets.name_id }), new[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[2] { ls_portal_id, bus_dets.name_id }, lv_links, new[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+					ll_links = (PBLong)lv_links[0];
+				}
+				if (ll_links > 0)
+				{
+					// The update call receives the caller's user id and the portal user's stored
+					// password (an officer, who has none there, keeps the fixed string).
+					bus_dets.user_id = user_id;
+					IPBValue[] lv_password = new IPBValue[1] { (PBString)"PASSWORD" };
+					Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select password     from sr_portal_user    where portal_id = ", " " }, new IPBValue[1] { ls_portal_id }), new[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[1] { ls_portal_id }, lv_password, new[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+					bus_dets.password = (PBString)lv_password[0];
+					lstr_result = PBSystemFunctions.PBClone(lnv_bus_directory.uo_modify_bus_directory(bus_dets, "SUBMIT"));
+				}
+				else
+				{
+					lstr_result.ws_message = "Invalid NameID supplied!";
+					lstr_result.ws_status = -1;
+				}
 			}
 			else if (PBSystemFunctions.Upper(act_type) == "MODIFY")
 			{

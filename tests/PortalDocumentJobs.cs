@@ -541,6 +541,17 @@ insert into sr_portal_link (portal_id, service_name, link_key, active_ind) value
     }
 
     [Fact]
+    public void J85_portal_user_cannot_update_a_business_linked_to_another_user()
+    {
+        PortalUser("jo@home.net", "pw1", 501, "P-JO");
+        Sql(@"insert into sr_bus_dir_dets (name_id, status_ind) values (600, 'A');
+insert into sr_bus_dir_dets_pending (name_id, po_suburb) values (600, 'Springvale');
+insert into sr_portal_link (portal_id, service_name, link_key, active_ind) values ('P-ZED', 'BUSINESS', '600', 'Y');");
+        Assert.Contains("ws_maint_business_directory.ws_status = -1", Run("ws_portal", "ws_maint_business_directory", "jo@home.net", "pw1", "", "SAVE", "UPDATE", "name_id=600;po_suburb=Noble Park"));
+        Assert.Equal("Springvale", Sql("select po_suburb from sr_bus_dir_dets_pending"));
+    }
+
+    [Fact]
     public void J85_approval_without_pending_changes_is_not_reported_done()
     {
         Officer("ann", "secret");
