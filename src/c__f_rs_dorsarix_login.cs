@@ -126,8 +126,8 @@ public class c__f_rs_dorsarix_login: PBFunction_Object
         while (((bool)(l_pass == new PBBoolean(false))))
         {
             l_wsURI = l_dorsarix_ws_url + new PBString("/AuthenticateUser");
-            l_parms = new PBString("?UID=") + new PBString(l_user.Value == null ? null : System.Uri.EscapeDataString(l_user.Value)) + new PBString("&PWD=") + 
-            new PBString(l_password.Value == null ? null : System.Uri.EscapeDataString(l_password.Value));
+            l_parms = new PBString("?UID=") + c__nvo_dorsarix.of_url_value(l_user) + new PBString("&PWD=") + 
+            c__nvo_dorsarix.of_url_value(l_password);
             l_response = 
             c__f_rs_web_service.f_rs_web_service(new PBString("GET"), 
                 l_wsURI, l_parms, new PBString(""), 

@@ -578,7 +578,7 @@ public partial class c__nvo_dorsarix : Sybase.PowerBuilder.PBNonVisualObject
     /// Percent-encodes the value for use in a query string, so &amp;, = and ? in it cannot split
     /// parameters. Null passes through unchanged.
     /// </summary>
-    private static Sybase.PowerBuilder.PBString of_url_value(Sybase.PowerBuilder.PBString as_value)
+    internal static Sybase.PowerBuilder.PBString of_url_value(Sybase.PowerBuilder.PBString as_value)
     {
         if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)as_value))
         {
