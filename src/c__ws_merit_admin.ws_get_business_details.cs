@@ -16,7 +16,6 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		PBLong ll_base64_result = PBLong.DefaultValue;
 		PBLong ll_status = PBLong.DefaultValue;
 		PBLong ll_pos = PBLong.DefaultValue;
-		PBLong ll_links = PBLong.DefaultValue;
 		PBString ls_result = PBString.DefaultValue;
 		PBString ls_data = PBString.DefaultValue;
 		PBString ls_po_addr_1 = PBString.DefaultValue;
@@ -81,13 +80,6 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		}
 		else
 		{
-			ll_links = 1;
-			if( (ls_user_type != (PBString)"OFFICER") )
-			{
-				IPBValue[] lv_links = new IPBValue[1] { ll_links };
-				PBSQL.Select(BusinessDirectorySql.Session(), new DBStatement(new DBStatement(new string[3] { @"select count(*)     from sr_portal_link    where upper(service_name) = 'BUSINESS' and active_ind = 'Y' and portal_id = ", "    and link_key = ", " " }, new IPBValue[2] { ls_portal_id, name_id }), new[] { new DBOutputVarInfo(false) }), new IPBValue[2] { ls_portal_id, name_id }, lv_links, new[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
-				ll_links = (PBLong)lv_links[0];
-			}
 			IPBValue[] lv_details = new IPBValue[]
 			{
 				BusinessDirectorySql.AsValue(ll_name_id),
@@ -157,7 +149,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			ls_given_names = BusinessDirectorySql.StringAt(lv_details, 30);
 			ls_mobile_no = BusinessDirectorySql.StringAt(lv_details, 31);
 			
-			if( BusinessDirectorySql.SqlSucceeded() && ll_links > (PBLong)0 )
+			if( BusinessDirectorySql.SqlSucceeded() && c__f_chk_portal_link.f_chk_portal_link(ls_user_type, ls_portal_id, "BUSINESS", name_id) == true )
 			{
 				ls_po_addr_1 = BusinessDirectorySql.EmptyIfNull(ls_po_addr_1);
 				ls_po_addr_2 = BusinessDirectorySql.EmptyIfNull(ls_po_addr_2);

@@ -24,7 +24,6 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 		PBLong lvar_allow_no=PBLong.DefaultValue;
 		PBLong lvar_allow_day=PBLong.DefaultValue;
 		PBLong lvar_allow_mth=PBLong.DefaultValue;
-		PBLong lvar_role_count=PBLong.DefaultValue;
 		PBString lvar_service_code=PBString.DefaultValue;
 		PBString lvar_request_code=PBString.DefaultValue;
 		PBString lvar_function_code=PBString.DefaultValue;
@@ -73,16 +72,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 			function_types_li.ws_status = ws_status;
 			function_types_li.ws_message = lvar_client_name;
 		} else {
-			IPBValue[] __pbargs__r;
-			__pbargs__r = new IPBValue[]{lvar_role_count};
-			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]{"select count(*)"
-+ " from sr_officer_role, sr_responsible"
-+ " where officer_code = responsible_code"
-+ " and upper (user_id)= upper (",")"
-+ " and sec_grp_code = "," "
-}, new IPBValue[]{user_id, role}) , new DBOutputVarInfo[] {new DBOutputVarInfo(false) } ), new IPBValue[]{user_id, role}, __pbargs__r, new PBDataType[]{pb_long_type}, c__traveller.GetCurrentApplication().sqlca);
-			lvar_role_count = (PBLong) __pbargs__r[0];
-			if( ( lvar_role_count == 0 ) ){
+			if( c__f_chk_officer_role.f_chk_officer_role(user_id, role) == false ){
 				role = "";
 			}
 			if( ( PBSystemFunctions.IsNull(role) | role == "" ) ){

@@ -10,7 +10,6 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 	{
 		PBLong l__ws_status=PBLong.DefaultValue;
 		PBLong l__pos=PBLong.DefaultValue;
-		PBLong l__role_count=PBLong.DefaultValue;
 		PBString l__ws_message=PBString.DefaultValue;
 		PBString l__s_role=PBString.DefaultValue;
 		PBBoolean l_b__validated=PBBoolean.DefaultValue;
@@ -30,14 +29,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		}
 		else
 		{
-		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select count(*)     from sr_officer_role, sr_responsible    where officer_code = responsible_code    and upper (user_id)= upper (", ")    and sec_grp_code = ", " "}
-		, new IPBValue[]{user_id, role})
-		, new DBOutputVarInfo[]{new DBOutputVarInfo(false)}
-		), new IPBValue[]{user_id, role}, ipbParams = new IPBValue[]{l__role_count}
-		, new PBDataType[]{PBDataType.Long}
-		, c__traveller.GetCurrentApplication().sqlca);
-		l__role_count=(PBLong)ipbParams[0];
-		if (l__role_count==new PBLong(0))
+		if (c__f_chk_officer_role.f_chk_officer_role(user_id, role)==new PBBoolean(false))
 		{
 		role = new PBString("");
 		}

@@ -15,7 +15,6 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		PBLong ll_status = PBLong.DefaultValue;
 		PBLong ll_count = PBLong.DefaultValue;
 		PBLong ll_loc = PBLong.DefaultValue;
-		PBLong ll_role_count = PBLong.DefaultValue;
 		PBString ls_service_code = PBString.DefaultValue;
 		PBString ls_service_name = PBString.DefaultValue;
 		PBString ls_service_note = PBString.DefaultValue;
@@ -48,10 +47,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		else
 		{
 			// A role that is not one of the officer's own roles (sr_officer_role) counts as none.
-			IPBValue[] roleParms = new IPBValue[]{ll_role_count};
-			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{"select count(*)     from sr_officer_role, sr_responsible    where officer_code = responsible_code    and upper (user_id)= upper (",")    and sec_grp_code = "," "},new IPBValue[]{user_id,role}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[]{user_id,role},roleParms,new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca );
-			ll_role_count = (PBLong)roleParms[0];
-			if ( ll_role_count == (new PBInt(0)) )
+			if ( c__f_chk_officer_role.f_chk_officer_role(user_id, role) == new PBBoolean(false) )
 			{
 				role = new PBString("");
 			}

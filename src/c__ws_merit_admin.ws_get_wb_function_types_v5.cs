@@ -25,7 +25,6 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		PBLong allowMonth = PBLong.DefaultValue;
 		PBLong row = PBLong.DefaultValue;
 		PBLong notifyCount = PBLong.DefaultValue;
-		PBLong roleCount = PBLong.DefaultValue;
 		PBUnboundedLongArray emptyPositions = new PBUnboundedLongArray();
 		PBInt positionNo = PBInt.DefaultValue;
 		PBString fnServiceCode = PBString.DefaultValue;
@@ -109,16 +108,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			trans.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			trans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 			PBSQL.Start(PBSession.CurrentSession.rtthis, trans, c__traveller.GetCurrentApplication().FreeDBLibraries);
-			IPBValue[] roleCountOut = new IPBValue[] { (IPBValue)(object)roleCount };
-			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
-			{
-				"select count(*)     from sr_officer_role, sr_responsible    where officer_code = responsible_code    and upper (user_id)= upper (",
-				")    and sec_grp_code = ",
-				" "
-			}, new IPBValue[] { (IPBValue)(object)user_id, (IPBValue)(object)role }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-				new IPBValue[] { (IPBValue)(object)user_id, (IPBValue)(object)role }, roleCountOut, new PBDataType[] { typeLong }, c__traveller.GetCurrentApplication().sqlca);
-			roleCount = (PBLong)(object)roleCountOut[0];
-			if ((bool)(roleCount == (PBLong)new PBInt(0)))
+			if ((bool)(c__f_chk_officer_role.f_chk_officer_role(user_id, role) == new PBBoolean(false)))
 			{
 				role = new PBString("");
 			}

@@ -18,7 +18,6 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
         PBLong allowance_month = PBLong.DefaultValue;
         PBLong type_count = PBLong.DefaultValue;
         PBLong officer_count = PBLong.DefaultValue;
-        PBLong role_count = PBLong.DefaultValue;
         PBLong max_no = PBLong.DefaultValue;
         PBInt position_no = PBInt.DefaultValue;
         PBLong pos_no = PBLong.DefaultValue;
@@ -101,22 +100,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
       comms.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
       comms.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
       PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, comms, c__traveller.GetCurrentApplication().FreeDBLibraries);
-      IPBValue[] __inParmsR = new IPBValue[] { 
-        role_count};
-      PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
-          "select count(*) " +
-          "    from sr_officer_role, sr_responsible" +
-          "    where officer_code = responsible_code" +
-          "    and upper (user_id)= upper (", 
-          ")    and sec_grp_code = ", 
-          " "}, new IPBValue[] { 
-          user_id, role}), new DBOutputVarInfo[] { 
-          new DBOutputVarInfo (false)}), 
-          new IPBValue[] { 
-          user_id, role}, __inParmsR, new PBDataType[] { 
-          PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
-      role_count = (PBLong) __inParmsR[0];
-      if ((bool) (role_count == (PBLong) new PBInt (0))) {
+      if ((bool) (c__f_chk_officer_role.f_chk_officer_role(user_id, role) == new PBBoolean(false))) {
         role = new PBString("");
       }
       if ((bool) (PBSystemFunctions.IsNull((PBAny) role) | role == new PBString(""))) {

@@ -13,7 +13,6 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			PBLong response_days = PBLong.DefaultValue, response_hrs = PBLong.DefaultValue, response_mins = PBLong.DefaultValue;
 			PBLong ll_Find = PBLong.DefaultValue, allowance_no = PBLong.DefaultValue, allowance_day = PBLong.DefaultValue, allowance_month = PBLong.DefaultValue, ll_a_hold = PBLong.DefaultValue, ll_ctycode = PBLong.DefaultValue;
 			PBUnboundedLongArray la_position_no = new PBUnboundedLongArray(), la_function_ix = new PBUnboundedLongArray();
-			PBLong ll_role_count = PBLong.DefaultValue;
 			PBInt position_no = PBInt.DefaultValue;
 			PBString ls_service_code = PBString.DefaultValue, ls_request_code = PBString.DefaultValue, request_name = PBString.DefaultValue, count_only = PBString.DefaultValue, priority = PBString.DefaultValue;
 			PBString include_sat = PBString.DefaultValue, include_sun = PBString.DefaultValue, include_holiday = PBString.DefaultValue, include_sholiday = PBString.DefaultValue, notify_client = PBString.DefaultValue;
@@ -55,22 +54,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				dsempactr.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 				PBSQL.Start(PBSession.CurrentSession.rtthis, dsempactr, c__traveller.GetCurrentApplication().FreeDBLibraries);
 				ldt_now = PBSystemFunctions.DateTime(PBSystemFunctions.Today(), PBSystemFunctions.Now());
-				IPBValue[] lv_role_count = new IPBValue[] { ll_role_count };
-				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
-								@"select count(*)
-    from sr_officer_role, sr_responsible
-   where officer_code = responsible_code
-   and upper (user_id) = upper (", @")
-   and sec_grp_code = ", @" "
-							}, new IPBValue[] {
-								user_id, role
-							}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)
-						}), new IPBValue[] {
-								user_id, role
-							}, lv_role_count, new PBDataType[] {PBDataType.Long
-						}, c__traveller.GetCurrentApplication().sqlca);
-				ll_role_count = (PBLong)lv_role_count[0];
-				if ((bool)(ll_role_count == new PBInt(0)))
+				if ((bool)(c__f_chk_officer_role.f_chk_officer_role(user_id, role) == new PBBoolean(false)))
 				{
 					role = new PBString("");
 				}

@@ -9,7 +9,6 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     {
         PBLong ws_status = PBLong.DefaultValue;
         PBLong number_of_service_types = PBLong.DefaultValue;
-        PBLong role_count = PBLong.DefaultValue;
         PBLong database_pos = PBLong.DefaultValue;
         PBString service_code = PBString.DefaultValue;
         PBString service_name = PBString.DefaultValue;
@@ -38,10 +37,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
             PBSessionBase currentSession;
             DBStatement dBQuery;
             DBStatement dBStatement;
-            IPBValue[] roleOutput = new IPBValue[] { role_count };
-            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select count(*)     from sr_officer_role, sr_responsible    where officer_code = responsible_code    and upper (user_id)= upper (", ")    and sec_grp_code = ", " " }, new IPBValue[] { user_id, role }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { user_id, role }, roleOutput, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
-            role_count = (PBLong)roleOutput[0];
-            if ((bool)(role_count == new PBLong(0)))
+            if ((bool)(c__f_chk_officer_role.f_chk_officer_role(user_id, role) == new PBBoolean(false)))
             {
                 role = new PBString("");
             }

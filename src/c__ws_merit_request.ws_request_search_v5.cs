@@ -17,7 +17,6 @@ partial class c__ws_merit_request
         PBLong each_udf = PBLong.DefaultValue;
         PBUnboundedLongArray udf_request_ids = new PBUnboundedLongArray();
         PBLong item_count = PBLong.DefaultValue;
-        PBLong role_count = PBLong.DefaultValue;
         PBLong pos_ = PBLong.DefaultValue;
         PBLong sqlcode_ = PBLong.DefaultValue;
         PBLong location_id = PBLong.DefaultValue;
@@ -160,10 +159,7 @@ partial class c__ws_merit_request
             //**** Code Entry End
             if (!(bool)(PBSystemFunctions.IsNull((PBAny)role) | role == new PBString("")))
             {
-                IPBValue[] matchingtemp = new IPBValue[]{role_count};
-                SelectSearchValues(new string[]{"select count(*)     from sr_officer_role    where officer_code = ", "    and sec_grp_code = ", " "}, new IPBValue[]{responsible_code, role}, matchingtemp, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
-                role_count = (PBLong) matchingtemp[0];
-                if ((bool)(role_count > (PBLong)new PBInt(0)))
+                if ((bool)(c__f_chk_officer_role.f_chk_officer_role(user_id, role) == new PBBoolean(true)))
                 {
                     security_group = role;
                 }

@@ -86,16 +86,7 @@ public partial class c__ws_portal : PBNonVisualObject
 			{
 				if( (service_id == (PBString)"A" || service_id == (PBString)"RAMAP" || service_id == (PBString)"DEBTOR") )
 				{
-					ll_links = 1;
-					if( (ls_uuser_type != (PBString)"OFFICER") )
-					{
-						IPBValue[] lv_links = new IPBValue[1] { ll_links };
-						PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[3] { @"select count(*)     from sr_portal_link    where upper(service_name) = 'PROPERTY' and active_ind = 'Y' and portal_id = ", "    and link_key = ", " " }, new IPBValue[2] { ls_portal_id, a_assoc_details.name_ctr }), new[] { new DBOutputVarInfo(false) }), new IPBValue[2] { ls_portal_id, a_assoc_details.name_ctr }
-						, lv_links
-						, new[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
-						ll_links = (PBLong)lv_links[0];
-					}
-					if( (ll_links > (PBLong)0) )
+					if( c__f_chk_portal_link.f_chk_portal_link(ls_uuser_type, ls_portal_id, "PROPERTY", a_assoc_details.name_ctr) == true )
 					{
 						lo_assoc_det_list = PBSystemFunctions.PBClone(luo_ci.uf_get_ci_association_details_name(a_assoc_details));
 						((c__portal_property_details)lo_portal_property_list.portal_property_dets[lo_portal_property_list.portal_property_dets.Extend(1)]).pr_assoc_details = PBSystemFunctions.PBClone(lo_assoc_det_list);

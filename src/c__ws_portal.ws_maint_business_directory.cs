@@ -16,7 +16,6 @@ public partial class c__ws_portal : PBNonVisualObject
 		PBLong ws_status;
 		PBLong ll_pos;
 		PBLong ll_name_id;
-		PBLong ll_links;
 		PBString ls_portal_status;
 		PBString ws_message;
 		PBString ls_user_type;
@@ -54,14 +53,7 @@ public partial class c__ws_portal : PBNonVisualObject
 			else if (PBSystemFunctions.Upper(act_type) == "UPDATE")
 			{
 				// A portal user updates only a business linked to their portal id; officers any.
-				ll_links = 1;
-				if (ls_user_type != "OFFICER")
-				{
-					IPBValue[] lv_links = new IPBValue[1] { ll_links };
-					Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[3] { @"select count(*)     from sr_portal_link    where upper(service_name) = 'BUSINESS' and active_ind = 'Y' and portal_id = ", "    and link_key = ", " " }, new IPBValue[2] { ls_portal_id, bus_dets.name_id }), new[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[2] { ls_portal_id, bus_dets.name_id }, lv_links, new[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
-					ll_links = (PBLong)lv_links[0];
-				}
-				if (ll_links > 0)
+				if (c__f_chk_portal_link.f_chk_portal_link(ls_user_type, ls_portal_id, "BUSINESS", bus_dets.name_id) == true)
 				{
 					// The update call receives the caller's user id and the portal user's stored
 					// password (an officer, who has none there, keeps the fixed string).
