@@ -479,7 +479,6 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
           } else {
              ls_json_intime = new PBString("Overdue");
           }
-          ls_json_due = PBSystemFunctions.String((PBAny)ldt_booked_date, new PBString("DD-MM-YY"));
        } else {
           ls_json_id = ls_heading;
           ls_json_name = new PBString("");

@@ -439,6 +439,16 @@ public class RequestManagementJobs : JobTest
     }
 
     [Fact]
+    public void J52_workflow_of_a_completed_request_shows_its_completion_date()
+    {
+        Roads();
+        Sql(@"update sr_requests set finalised_ind = 'Y', booked_date = '2026-01-20 00:00:00', status_date = '2026-01-15 00:00:00' where request_id = 1;
+              insert into sr_req_profile (service_code, request_code, function_code, position_no, after_pos_no, assign_code, responsible_code, response_days) values ('RD', 'POT', '', 1, 0, 'INSP', 'ANN', 2);");
+        Assert.Contains("\"item_type\":\"Request\", \"item_overdue\":\"Overdue\", \"item_date\":\"Completed: 15-01-26\"",   // the request's root node
+            Run("ws_merit_request", "ws_get_workflow_v5", "ann", "pw", "RD", "POT", "", "1"));
+    }
+
+    [Fact]
     public void J53_notifications_sent_for_a_request_are_listed()
     {
         Roads();
