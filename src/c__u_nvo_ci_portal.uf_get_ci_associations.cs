@@ -36,10 +36,17 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
         // Copies of the arguments are what get bound into the cursor SQL.
         prop_no = property_no;
         addr_ctr = address_ctr;
-        // todays_date stays null, and it is bound to both date placeholders. With a null value,
-        // the clause "<date> is null" is true, so the end date removes no row from the current
-        // groups.
-        todays_date.SetNull();
+        // todays_date is bound to both date placeholders. With history asked for ("Y") it is null,
+        // so the clause "<date> is null" is true and the end date removes no row from the current
+        // groups; otherwise it is today, and links ended by today are left out.
+        if (history_ind == "Y")
+        {
+            todays_date.SetNull();
+        }
+        else
+        {
+            todays_date = PBSystemFunctions.Today();
+        }
         err_rtn2 = 0;
         // Starting at the current upper bound makes the new rows append. For example, if the list
         // holds 3 rows, the first row fetched here goes to index 4.
