@@ -306,7 +306,7 @@ public partial class c__nvo_address_search : PBNonVisualObject {
 						str_name = str_name + new PBString(" ") + str_sn;
 					// The street text is handed on as the joined address line and not as a
 					// PR_Street name.
-					of_split_address(str_name, str_num, str_suffix, str_wk, str_type);
+					of_split_address(str_name, ref str_num, ref str_suffix, ref str_wk, ref str_type);
 				}
 				str_wk = PBSystemFunctions.WordCap(str_wk);
 				// The type is upper-cased before the lookup, and the result is then

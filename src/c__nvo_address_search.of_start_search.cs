@@ -229,7 +229,7 @@ public partial class c__nvo_address_search : PBNonVisualObject
 	}
 
 	[PBFunction("of_split_address", PBModifier.Public, PBFunctionType.Function)]
-	public virtual void of_split_address(PBString a_orig_address, PBString a_house_no, PBString a_house_suffix, PBString a_street, PBString a_type)
+	public virtual void of_split_address(PBString a_orig_address, ref PBString a_house_no, ref PBString a_house_suffix, ref PBString a_street, ref PBString a_type)
 	{
 		PBString address = PBString.DefaultValue;
 		PBString houseNo = PBString.DefaultValue;
@@ -409,8 +409,7 @@ public partial class c__nvo_address_search : PBNonVisualObject
 				suffix = houseNo;
 			}
 		}
-		// The results are written only to the parameters; whether the caller sees them depends on
-		// how they are passed.
+		// The results go back to the caller through the ref parameters.
 		a_house_no = houseNo;
 		a_street = street;
 		a_type = streetType;

@@ -376,6 +376,21 @@ insert into pr_suburb (name, suburbid) values ('SPRINGFIELD', 1);");
     }
 
     [Fact]
+    public void J64_council_manager_address_search_splits_an_address_line_into_its_parts()
+    {
+        // a negative property id stands for address 57 of the name-and-address tables
+        Sql("update sr_parameters set sys_property = 'M'");
+        PropSql(@"insert into pr_property (propertyid, propertynumber, streetid, streetnumber, suburbid) values (-57, 300, 1, '27', 1);
+insert into pr_street (name, streetid) values ('LONG', 1);
+insert into na_address (addressid, addressline1, suburbid) values (57, '27 Long Rd', 1);
+insert into na_suburb (name, postcode, suburbid) values ('SHELBY', '3001', 1);");
+        string result = Run("ws_traveller", "ws_address_search", "ann", "secret", "street_name=Long");
+        Assert.Contains("address_list[1].house_number = 27\n", result);
+        Assert.Contains("address_list[1].street_name = Long\n", result);
+        Assert.Contains("address_list[1].street_type = Rd\n", result);
+    }
+
+    [Fact]
     public void J64_lynx_address_search_gives_each_property_its_own_number_and_locality()
     {
         // 102 has both ends of its number range and a locality of another council
