@@ -254,13 +254,14 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 
 					ls_prefix_title = PBSystemFunctions.Trim(dw_list.GetItemString(ll_row_id, (PBString)"title"));
 
+					ls_company_name = "";
 					if (ls_prefix_title == (PBString)"Company" | ls_prefix_title == (PBString)"Unknown"
 						)
 					{
 						ls_prefix_title = "";
 
 						dw_comp_list.SetItem(ll_nbr_rows, (PBString)"title", ls_prefix_title);
-						if (ls_prefix_title == (PBString)"Company"
+						if (PBSystemFunctions.Trim(dw_list.GetItemString(ll_row_id, (PBString)"title")) == (PBString)"Company"
 							)
 						{
 							ls_company_name = PBSystemFunctions.Trim(dw_list.GetItemString(ll_row_id, (PBString)"surname"));

@@ -341,6 +341,17 @@ insert into cnaccom values ('03 9555 7777', 'H', 2, '1'), ('info@acme.example', 
     }
 
     [Fact]
+    public void J63_authority_name_lookup_takes_a_company_name_from_the_surname_of_a_company_only()
+    {
+        Sql("update sr_parameters set sys_property = 'V'");
+        PropSql("insert into ev_name (name_num, surname, given_name, title) values (1, 'Acme Pty', null, 'Company'), (2, 'Acme Pty', 'Bob', 'Mr')");
+        string result = Run("ws_traveller", "ws_name_lookup", "ann", "secret", "surname=Acme");
+        Assert.Contains("name_search_det[1].company_name = Acme Pty\n", result);
+        Assert.Contains("name_search_det[2].given_names = Bob\n", result);
+        Assert.Contains("name_search_det[2].company_name = \n", result);
+    }
+
+    [Fact]
     public void J64_address_search_lists_the_matching_addresses()
     {
         string result = Run("ws_traveller", "ws_address_search", "ann", "secret", "street_name=High;locality=Springfield");
