@@ -260,7 +260,6 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 					{
 						ls_prefix_title = "";
 
-						dw_comp_list.SetItem(ll_nbr_rows, (PBString)"title", ls_prefix_title);
 						if (PBSystemFunctions.Trim(dw_list.GetItemString(ll_row_id, (PBString)"title")) == (PBString)"Company"
 							)
 						{
@@ -268,6 +267,7 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 
 						}
 					}
+					dw_comp_list.SetItem(ll_nbr_rows, (PBString)"title", ls_prefix_title);
 					dw_comp_list.SetItem(ll_nbr_rows, (PBString)"company_name", ls_company_name);
 
 					dw_comp_list.SetItem(ll_nbr_rows, (PBString)"initials", PBSystemFunctions.Mid(ls_given_name, (PBLong)((PBInt)1), (PBLong)((PBInt)1)));

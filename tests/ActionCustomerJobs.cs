@@ -352,6 +352,14 @@ insert into cnaccom values ('03 9555 7777', 'H', 2, '1'), ('info@acme.example', 
     }
 
     [Fact]
+    public void J63_authority_name_lookup_keeps_a_persons_title()
+    {
+        Sql("update sr_parameters set sys_property = 'V'");
+        PropSql("insert into ev_name (name_num, surname, given_name, title) values (2, 'Acme', 'Bob', 'Mr')");
+        Assert.Contains("name_search_det[1].pref_title = Mr\n", Run("ws_traveller", "ws_name_lookup", "ann", "secret", "surname=Acme"));
+    }
+
+    [Fact]
     public void J64_address_search_lists_the_matching_addresses()
     {
         string result = Run("ws_traveller", "ws_address_search", "ann", "secret", "street_name=High;locality=Springfield");
