@@ -125,9 +125,9 @@ public virtual void of_get_propgov_addr_dets() //function public
 			lc_streettype = c__f_rs_get_str_type.f_rs_get_str_type(PBSystemFunctions.Upper(lc_streettype));
 			lc_streettype = PBSystemFunctions.WordCap(lc_streettype);
 			lc_locality = PBSystemFunctions.WordCap(lc_locality);
-			// Each address is appended after the current last row. SetAddrListItem writes into row
-			// RowCount()+1, which grows the list by one.
-			rcount = dw_addr_list.RowCount() + new PBLong(1);
+			// Each address is appended after the current last row: InsertRow(0) adds the row that
+			// SetAddrListItem then writes into.
+			rcount = dw_addr_list.InsertRow(new PBLong(0));
 			SetAddrListItem("house_number", rcount, (PBAny)lc_housenumber1);
 			SetAddrListItem("house_no_suffix", rcount, (PBAny)lc_housenumsuffix);
 			SetAddrListItem("street_name", rcount, (PBAny)lc_street_name);
@@ -219,7 +219,7 @@ public virtual void of_get_propgov_addr_dets() //function public
 				lc_streettype = c__f_rs_get_str_type.f_rs_get_str_type(PBSystemFunctions.Upper(lc_streettype));
 				lc_streettype = PBSystemFunctions.WordCap(lc_streettype);
 				lc_locality = PBSystemFunctions.WordCap(lc_locality);
-				rcount = dw_addr_list.RowCount() + new PBLong(1);
+				rcount = dw_addr_list.InsertRow(new PBLong(0));
 				SetAddrListItem("house_number", rcount, (PBAny)lc_housenumber1);
 				SetAddrListItem("house_no_suffix", rcount, (PBAny)lc_housenumsuffix);
 				SetAddrListItem("street_name", rcount, (PBAny)lc_street_name);
@@ -238,7 +238,7 @@ public virtual void of_get_propgov_addr_dets() //function public
 
 /// <summary>
 /// This sets one column of one row in dw_addr_list through the DataWindow object's primary buffer.
-/// Row must be between 1 and RowCount()+1 for the write to land.
+/// The row must already exist.
 /// </summary>
 private void SetAddrListItem(string column, PBLong row, PBAny value)
 {
