@@ -93,14 +93,14 @@ public class c__f_new_address: PBFunction_Object
 			lstr_hlp.s_type = lsType;
 			lstr_hlp.s_locality = lsLoc;
 			// lstr_prop is freshly created and never filled in this function, so s_count here is
-			// its initial value. The property number passed on follows from that value, not from
-			// the caller's a_prop_no.
+			// its initial value. Without a single match the caller's a_prop_no is kept; only a
+			// null one becomes empty.
 			llCount = lstr_prop.s_count;
 			if (llCount == new PBLong(1))
 			{
 				lsProp = lstr_prop.s_ass_id;
 			}
-			else
+			else if (PBSystemFunctions.IsNull(lsProp))
 			{
 				lsProp = new PBString("");
 			}
