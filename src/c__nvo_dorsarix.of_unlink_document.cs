@@ -92,7 +92,7 @@ public partial class c__nvo_dorsarix : PBNonVisualObject
                             ls_record = PBSystemFunctions.Mid(ls_propset_row, li_pos + 13, pl_close_pos);
                             if (PBSystemFunctions.Trim(ls_record) != "")
                             {
-                                if (PBSystemFunctions.Pos(ls_record, ls_request_id_prop + "=\"" + request_id) > 0)
+                                if (PBSystemFunctions.Pos(ls_record, ls_request_id_prop + "=\"" + request_id + "\"") > 0)
                                 {
                                     pl_rownbr_pos = PBSystemFunctions.Pos(ls_record, "RowNbr=\"");
                                     pl_rownbr = PBSystemFunctions.Pos(ls_record, "\"", pl_rownbr_pos + 8);

@@ -11,6 +11,7 @@ public class PortalDocumentJobs : JobTest
     readonly List<string> dorsarixCalls = new List<string>();
     readonly List<string> dorsarixPropertySets = new List<string>();
     string dorsarixUploadReply = "<r success=\"true\" DocumentID=\"D9\"/>";
+    string dorsarixPropertySetsReply = "<r success=\"true\"/>";
 
     /// <summary>A customer who logs in to the portal with an e-mail address.</summary>
     void PortalUser(string email, string password, int nameId, string portalId)
@@ -32,6 +33,7 @@ public class PortalDocumentJobs : JobTest
             if (c.Request.QueryString["xmlpset"] != null) lock (dorsarixCalls) dorsarixPropertySets.Add(c.Request.QueryString["xmlpset"]);
             return c.Request.HttpMethod == "POST" ? dorsarixUploadReply
                 : call.Contains("/DocumentExists") ? "<r success=\"false\"/>"
+                : call.Contains("/GetPropertySets") ? dorsarixPropertySetsReply
                 : call.Contains("/AuthenticateUser") ? (call.Contains("UID=eddie&PWD=pw") ? "<r success=\"true\" ticket=\"TK42\"/>" : "<r success=\"false\"/>")
                 : call.Contains("/GetNextSearchPage") ? "<r success=\"true\" LastPage=\"true\"><document DocumentID=\"D7\" Description=\"Fence plan\" Name=\"fence.pdf\"></document></r>"
                 : call.Contains("/fetchsearch?") ? "<urn:object idObject=\"A9\"><urn:properties><urn:property name=\"name\"><urn:value>Site plan</urn:value></urn:property></urn:properties></urn:object>"
@@ -201,6 +203,19 @@ public class PortalDocumentJobs : JobTest
         {
             Assert.Contains("ws_edms_link_document.ws_message = Document linked to request", Run("ws_traveller", "ws_edms_link_document", "ann", "secret", "12", "D7"));
             Assert.Contains(dorsarixCalls, c => c.StartsWith("/ws/AddPropertySetRow?AuthenticationTicket=TK42&Path=~DD7&xmlpset=") && c.Contains("<propertyrow CRM_ID=\"12\" />"));
+        }
+    }
+
+    [Fact]
+    public void J74_unlinking_clears_the_row_of_that_request_not_of_one_whose_number_starts_with_it()
+    {
+        Officer("ann", "secret");
+        Sql("insert into sr_user_display (user_id, window_type, fld_no_01, fld_no_02) values ('ann', 'X', 'eddie', 'pw')");
+        using (DorsaRix())
+        {
+            dorsarixPropertySetsReply = "<r success=\"true\"><propertyset Name=\"XI_INTEGRATION\"><propertyrow RowNbr=\"1\" CRM_ID=\"123\" /><propertyrow RowNbr=\"2\" CRM_ID=\"12\" /></propertyset></r>";
+            Assert.Contains("ws_edms_unlink_document.ws_message = Document unlinked from request", Run("ws_traveller", "ws_edms_unlink_document", "ann", "secret", "12", "D7"));
+            Assert.Contains(dorsarixPropertySets, p => p.Contains("<propertyrow RowNbr=\"2\" CRM_ID=\"0\"/>"));
         }
     }
 
