@@ -62,7 +62,8 @@ public partial class c__nvo_ecm : PBNonVisualObject
             lst_rs_web_service.a_web_service = (PBString)"";
             ls_temp = c__f_rs_web_service_call.f_rs_web_service_call(lst_rs_web_service);
             // Any response containing "ERROR" skips the object. This check is case-sensitive,
-            // unlike the one in the second pass, which upper-cases the response first.
+            // unlike the one in the second pass, which looks for the "errorResult" mark of a
+            // failed call.
             ll_pos = PBSystemFunctions.Pos(ls_temp, (PBString)"ERROR");
             if (ll_pos == (PBLong)((PBInt)0))
             {
@@ -130,9 +131,9 @@ public partial class c__nvo_ecm : PBNonVisualObject
             lst_rs_web_service.a_type = (PBString)"DOCUMENT";
             lst_rs_web_service.a_web_service = (PBString)"";
             ls_temp = c__f_rs_web_service_call.f_rs_web_service_call(lst_rs_web_service);
-            // Upper-casing makes this match "error" in any case, so a document whose metadata
-            // merely contains that word anywhere causes the whole folder to be skipped.
-            ll_pos = PBSystemFunctions.Pos(PBSystemFunctions.Upper(ls_temp), (PBString)"ERROR");
+            // f_rs_web_service_call marks a failed call with "errorResult"; only that skips the
+            // folder, not a document whose metadata merely contains the word error.
+            ll_pos = PBSystemFunctions.Pos(ls_temp, (PBString)"errorResult");
             if (ll_pos == (PBLong)((PBInt)0))
             {
                 ls_output = ls_temp;

@@ -46,11 +46,12 @@ public class PortalDocumentJobs : JobTest
 
     /// <summary>An ECM (CMIS) repository R1 on this machine, named by the DOCMGMT settings: every query
     /// finds customer folder F1, F1 holds folder D1, and D1 holds document 42, which has an author,
-    /// a date, a class and a path but no precis and no registered flag.</summary>
-    HttpListener Ecm()
+    /// a date, a class and a path, the precis given (by default none) and no registered flag.</summary>
+    HttpListener Ecm(string precis = null)
     {
-        const string doc = "<cmisra:object><cmis:properties>"
+        string doc = "<cmisra:object><cmis:properties>"
             + "<cmis:propertyInteger propertyDefinitionId=\"cmis:documentId\" localName=\"DocId\" displayName=\"cmis:documentId\" queryName=\"cmis:documentId\"><cmis:value>42</cmis:value></cmis:propertyInteger>"
+            + (precis == null ? "" : "<cmis:propertyString propertyDefinitionId=\"cmis:precis\" localName=\"Precis\" displayName=\"cmis:precis\" queryName=\"cmis:precis\"><cmis:value>" + precis + "</cmis:value></cmis:propertyString>")
             + "<cmis:propertyString propertyDefinitionId=\"cmis:author\" localName=\"Author\" displayName=\"cmis:author\" queryName=\"cmis:author\"><cmis:value>Ann Smith</cmis:value></cmis:propertyString>"
             + "<cmis:propertyDateTime propertyDefinitionId=\"cmis:documentDate\" localName=\"DocDate\" displayName=\"cmis:documentDate\" queryName=\"cmis:documentDate\"><cmis:value>2024-03-01</cmis:value></cmis:propertyDateTime>"
             + "<cmis:propertyInteger propertyDefinitionId=\"cmis:classId\" localName=\"cmis:classId\" displayName=\"cmis:classId\" queryName=\"cmis:classId\"><cmis:value>7</cmis:value></cmis:propertyInteger>"
@@ -140,6 +141,18 @@ public class PortalDocumentJobs : JobTest
             Assert.Contains("doc_dets[1].document_metadata[6].meta_data = 555", result);
             Assert.Contains("doc_dets[1].document_metadata[7].meta_tag = Registered", result);
             Assert.Contains("doc_dets[1].document_metadata[7].meta_data = \n", result);
+        }
+    }
+
+    [Fact]
+    public void J73_ecm_search_lists_a_document_whose_precis_mentions_an_error()
+    {
+        Officer("ann", "secret");
+        using (Ecm("Error in fence plan corrected"))
+        {
+            string result = Run("ws_traveller", "ws_edms_search", "ann", "secret", "Jo Brown", "CUSTOMER");
+            Assert.Contains("doc_dets[1].document_id = 42", result);
+            Assert.Contains("doc_dets[1].document_desc = Error in fence plan corrected", result);
         }
     }
 
