@@ -317,6 +317,8 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
 					
 					}
 				else {
+					// The previous document is recorded before its fields are cleared.
+					of_add_dw_input(ll_prev_docid, ls_sql_precis, ldttm_sql_regdat, ll_f1_intpropertyno, ll_f1_intapplicationno, ls_ecm_link, user_id);
 					lb_link_to_app = new PBBoolean(false);
 					lb_link_to_name = new PBBoolean(false);
 					lb_link_to_property = new PBBoolean(false);
