@@ -231,7 +231,9 @@ public partial class c__nvo_ecm : PBNonVisualObject {
 			istr_md.AssignFrom(t);
 		}
 		
-		// The result is the instance created at the start of the method.
+		// The result is the instance created at the start of the method, holding the document
+		// read above.
+		lq_docs.doc_dets.AssignFrom(lq1_doc);
 		return lq_docs;
 	}
 	#pragma warning restore 109

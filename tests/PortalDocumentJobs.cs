@@ -157,6 +157,18 @@ public class PortalDocumentJobs : JobTest
     }
 
     [Fact]
+    public void J73_ecm_search_by_document_id_lists_the_document()
+    {
+        Officer("ann", "secret");
+        using (Ecm())
+        {
+            string result = Run("ws_traveller", "ws_edms_search", "ann", "secret", "42", "DOCID");
+            Assert.Contains("doc_dets[1].document_id = 42", result);
+            Assert.Contains("doc_dets[1].document_metadata[3].meta_data = Ann Smith", result);
+        }
+    }
+
+    [Fact]
     public void J73_dataworks_lists_the_requests_of_a_document()
     {
         Officer("ann", "secret");
