@@ -4,8 +4,8 @@ public partial class c__nvo_ecm : PBNonVisualObject {
 	#pragma warning disable 109
 	/// <summary>
 	/// Fetches one document by ID and fills the instance lists istr_mt (tags) and istr_md (values)
-	/// from the reply. Those lists are cleared again before returning, but only when the reply had
-	/// no "ERROR".
+	/// from the reply. Those lists are cleared again before returning, but only when the call did
+	/// not fail; a failed call gives status -1 with the reply as the message.
 	/// </summary>
 	[PBFunctionAttribute(Name = "of_search_doc_id", FunctionType = PBFunctionType.Function)]
 	public new virtual c__document_list of_search_doc_id(PBString doc_id) {
@@ -28,9 +28,10 @@ public partial class c__nvo_ecm : PBNonVisualObject {
 		
 		ls_url = c__f_rs_web_service_call.f_rs_web_service_call(lt_web_serv);
 		
-		// Pos returns 0 when the text is absent, so a reply containing "ERROR" anywhere skips all
-		// parsing and leaves istr_mt and istr_md untouched.
-		ldw_pos = PBSystemFunctions.Pos(ls_url, (PBString) "ERROR");
+		// f_rs_web_service_call marks a failed call (such as an id the repository does not have)
+		// with "errorResult"; such a reply skips all parsing and leaves istr_mt and istr_md
+		// untouched.
+		ldw_pos = PBSystemFunctions.Pos(ls_url, (PBString) "errorResult");
 		if ((bool) (ldw_pos == new PBInt(0))) {
 			ls_response = ls_url;
 			ldw_temp = (PBLong) new PBInt(1);
@@ -229,6 +230,9 @@ public partial class c__nvo_ecm : PBNonVisualObject {
 			ldw_tag = (PBLong) new PBInt(0);
 			istr_mt.AssignFrom(t);
 			istr_md.AssignFrom(t);
+		} else {
+			lq_docs.ws_status = new PBInt(-1);
+			lq_docs.ws_message = ls_url;
 		}
 		
 		// The result is the instance created at the start of the method, holding the document

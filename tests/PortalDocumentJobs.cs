@@ -45,7 +45,8 @@ public class PortalDocumentJobs : JobTest
     }
 
     /// <summary>An ECM (CMIS) repository R1 on this machine, named by the DOCMGMT settings: every query
-    /// finds customer folder F1, F1 holds folder D1, and D1 holds document 42, which has an author,
+    /// finds customer folder F1, F1 holds folder D1, and D1 holds document 42 (the only document id
+    /// it knows: any other is not found), which has an author,
     /// a date, a class and a path, the precis given (by default none) and no registered flag.</summary>
     HttpListener Ecm(string precis = null)
     {
@@ -62,12 +63,19 @@ public class PortalDocumentJobs : JobTest
         {
             string call = Uri.UnescapeDataString(c.Request.Url.PathAndQuery);
             return call.Contains("servicedoc") ? "<cmis:repositoryId>R1</cmis:repositoryId>"
+                : call.Contains("id=document-") && !call.EndsWith("id=document-42") ? NotFound(c)
                 : call.Contains("/query/") ? "<cmisra:object><cmis:properties><cmis:propertyString propertyDefinitionId=\"cmis:name\" localName=\"Name\" displayName=\"Name\" queryName=\"cmis:name\"><cmis:value>Brown Jo</cmis:value></cmis:propertyString><cmis:propertyId propertyDefinitionId=\"cmis:objectId\" localName=\"ObjectId\" displayName=\"Object Id\" queryName=\"cmis:objectId\"><cmis:value>F1</cmis:value></cmis:propertyId></cmis:properties></cmisra:object>"
                 : call.Contains("id=F1") ? "<cmisra:object><cmis:properties><cmis:propertyId propertyDefinitionId=\"cmis:objectId\" localName=\"ObjectId\" displayName=\"Object Id\" queryName=\"cmis:objectId\"><cmis:value>D1</cmis:value></cmis:propertyId></cmis:properties></cmisra:object>"
                 : doc;
         }, out string url);
         Sql("insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('DocMgmt', 'System', 'ECM'), ('DOCMGMT', 'ECMCMISURL', @p0), ('DOCMGMT', 'ECMCMISREPOSITORY', 'R1')", url + "cmis/");
         return http;
+    }
+
+    static string NotFound(HttpListenerContext c)
+    {
+        c.Response.StatusCode = 404;
+        return "<message>Object not found</message>";
     }
 
     [Fact]
@@ -241,6 +249,17 @@ public class PortalDocumentJobs : JobTest
             dorsarixPropertySetsReply = "<r success=\"true\"><propertyset Name=\"XI_INTEGRATION\"><propertyrow RowNbr=\"1\" CRM_ID=\"123\" /><propertyrow RowNbr=\"2\" CRM_ID=\"12\" /></propertyset></r>";
             Assert.Contains("ws_edms_unlink_document.ws_message = Document unlinked from request", Run("ws_traveller", "ws_edms_unlink_document", "ann", "secret", "12", "D7"));
             Assert.Contains(dorsarixPropertySets, p => p.Contains("<propertyrow RowNbr=\"2\" CRM_ID=\"0\"/>"));
+        }
+    }
+
+    [Fact]
+    public void J74_linking_an_ecm_document_the_repository_does_not_have_links_nothing()
+    {
+        Officer("ann", "secret");
+        using (Ecm())
+        {
+            Assert.Contains("ws_edms_link_document.ws_message = ECM link failed - unable to find document", Run("ws_traveller", "ws_edms_link_document", "ann", "secret", "12", "99"));
+            Assert.Equal(0L, Sql("select count(*) from sr_document_link"));
         }
     }
 
