@@ -161,11 +161,6 @@ public class c__f_rs_chk_officer : PBFunction_Object {
 
                                 }
                                 else{
-                                    // Only this branch moves on to the next delegate. An available
-                                    // officer on the other two branches, where availability or the
-                                    // calendar check fails, leaves ls_officer_to_use unchanged, so
-                                    // the same row is read again until the counter reaches its
-                                    // limit.
                                     ls_officer_to_use=ls_other ;
 
                                 }
@@ -200,6 +195,10 @@ public class c__f_rs_chk_officer : PBFunction_Object {
                                     }
 
                                 }
+
+                                // A delegate not kept above hands on to their own other_officer;
+                                // one who was kept has already ended the search.
+                                ls_officer_to_use=ls_other ;
 
                             }
 

@@ -93,6 +93,18 @@ insert into sr_responsible (responsible_code, user_id, surname, given_names, cla
     }
 
     [Fact]
+    public void J29_action_passes_along_delegates_whose_leave_has_begun()
+    {
+        // CAT and D1 to D5 are on leave since 2020 but still marked available; each hands on to the next, D6 is in
+        Sql(@"update sr_req_profile set responsible_code = 'CAT'; update sr_parameters set responsible_code = 'ANN';
+insert into sr_responsible (responsible_code, user_id, surname, class_code, terminate_ind, status_ind, unavail_from, other_officer) values
+('CAT', 'cat', 'C', 'OFF', 'N', 'Y', '2020-01-01 00:00:00', 'D1'), ('D1', 'd1', 'D', 'OFF', 'N', 'Y', '2020-01-01 00:00:00', 'D2'), ('D2', 'd2', 'D', 'OFF', 'N', 'Y', '2020-01-01 00:00:00', 'D3'),
+('D3', 'd3', 'D', 'OFF', 'N', 'Y', '2020-01-01 00:00:00', 'D4'), ('D4', 'd4', 'D', 'OFF', 'N', 'Y', '2020-01-01 00:00:00', 'D5'), ('D5', 'd5', 'D', 'OFF', 'N', 'Y', '2020-01-01 00:00:00', 'D6'), ('D6', 'd6', 'D', 'OFF', 'N', 'Y', null, null);");
+        Create();
+        Assert.Equal("D6", Sql("select responsible_code from sr_assigned_to where request_id = 100"));
+    }
+
+    [Fact]
     public void J29_count_only_request_is_completed_without_actions()
     {
         Sql("update sr_request_types set count_only = 'Y'");
