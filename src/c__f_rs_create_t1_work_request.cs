@@ -115,9 +115,9 @@ public class c__f_rs_create_t1_work_request : Sybase.PowerBuilder.PBFunction_Obj
 		// replace.
 		if ((bool)(addressText != new Sybase.PowerBuilder.PBString("")))
 		{
+			addressText = c__f_global_replace.f_global_replace(addressText, new Sybase.PowerBuilder.PBString("&"), new Sybase.PowerBuilder.PBString("&amp;"));
 			addressText = c__f_global_replace.f_global_replace(addressText, new Sybase.PowerBuilder.PBString("<"), new Sybase.PowerBuilder.PBString("&lt;"));
 			addressText = c__f_global_replace.f_global_replace(addressText, new Sybase.PowerBuilder.PBString(">"), new Sybase.PowerBuilder.PBString("&gt;"));
-			addressText = c__f_global_replace.f_global_replace(addressText, new Sybase.PowerBuilder.PBString("&"), new Sybase.PowerBuilder.PBString("&amp;"));
 			addressText = c__f_global_replace.f_global_replace(addressText, new Sybase.PowerBuilder.PBString("\'"), new Sybase.PowerBuilder.PBString("&apos;"));
 			addressText = c__f_global_replace.f_global_replace(addressText, new Sybase.PowerBuilder.PBString("\""), new Sybase.PowerBuilder.PBString("&quot;"));
 			// The 40-character cut is applied after escaping, so it counts entity text. For
@@ -126,9 +126,9 @@ public class c__f_rs_create_t1_work_request : Sybase.PowerBuilder.PBFunction_Obj
 		}
 		if ((bool)(locationText != new Sybase.PowerBuilder.PBString("")))
 		{
+			locationText = c__f_global_replace.f_global_replace(locationText, new Sybase.PowerBuilder.PBString("&"), new Sybase.PowerBuilder.PBString("&amp;"));
 			locationText = c__f_global_replace.f_global_replace(locationText, new Sybase.PowerBuilder.PBString("<"), new Sybase.PowerBuilder.PBString("&lt;"));
 			locationText = c__f_global_replace.f_global_replace(locationText, new Sybase.PowerBuilder.PBString(">"), new Sybase.PowerBuilder.PBString("&gt;"));
-			locationText = c__f_global_replace.f_global_replace(locationText, new Sybase.PowerBuilder.PBString("&"), new Sybase.PowerBuilder.PBString("&amp;"));
 			locationText = c__f_global_replace.f_global_replace(locationText, new Sybase.PowerBuilder.PBString("\'"), new Sybase.PowerBuilder.PBString("&apos;"));
 			locationText = c__f_global_replace.f_global_replace(locationText, new Sybase.PowerBuilder.PBString("\""), new Sybase.PowerBuilder.PBString("&quot;"));
 			// Location is cut to 40 characters after escaping, the same way as the address.
@@ -137,9 +137,9 @@ public class c__f_rs_create_t1_work_request : Sybase.PowerBuilder.PBFunction_Obj
 		// The request description is escaped but not shortened.
 		if ((bool)(requestDesc != new Sybase.PowerBuilder.PBString("")))
 		{
+			requestDesc = c__f_global_replace.f_global_replace(requestDesc, new Sybase.PowerBuilder.PBString("&"), new Sybase.PowerBuilder.PBString("&amp;"));
 			requestDesc = c__f_global_replace.f_global_replace(requestDesc, new Sybase.PowerBuilder.PBString("<"), new Sybase.PowerBuilder.PBString("&lt;"));
 			requestDesc = c__f_global_replace.f_global_replace(requestDesc, new Sybase.PowerBuilder.PBString(">"), new Sybase.PowerBuilder.PBString("&gt;"));
-			requestDesc = c__f_global_replace.f_global_replace(requestDesc, new Sybase.PowerBuilder.PBString("&"), new Sybase.PowerBuilder.PBString("&amp;"));
 			requestDesc = c__f_global_replace.f_global_replace(requestDesc, new Sybase.PowerBuilder.PBString("\'"), new Sybase.PowerBuilder.PBString("&apos;"));
 			requestDesc = c__f_global_replace.f_global_replace(requestDesc, new Sybase.PowerBuilder.PBString("\""), new Sybase.PowerBuilder.PBString("&quot;"));
 		}
@@ -184,24 +184,24 @@ public class c__f_rs_create_t1_work_request : Sybase.PowerBuilder.PBFunction_Obj
 		// The work type is built from the raw type texts first and escaped afterwards, so each
 		// part is escaped exactly once within workType. The parts are then escaped separately for
 		// their own user fields.
+		workType = c__f_global_replace.f_global_replace(workType, new Sybase.PowerBuilder.PBString("&"), new Sybase.PowerBuilder.PBString("&amp;"));
 		workType = c__f_global_replace.f_global_replace(workType, new Sybase.PowerBuilder.PBString("<"), new Sybase.PowerBuilder.PBString("&lt;"));
 		workType = c__f_global_replace.f_global_replace(workType, new Sybase.PowerBuilder.PBString(">"), new Sybase.PowerBuilder.PBString("&gt;"));
-		workType = c__f_global_replace.f_global_replace(workType, new Sybase.PowerBuilder.PBString("&"), new Sybase.PowerBuilder.PBString("&amp;"));
 		workType = c__f_global_replace.f_global_replace(workType, new Sybase.PowerBuilder.PBString("\'"), new Sybase.PowerBuilder.PBString("&apos;"));
 		workType = c__f_global_replace.f_global_replace(workType, new Sybase.PowerBuilder.PBString("\""), new Sybase.PowerBuilder.PBString("&quot;"));
+		serviceType = c__f_global_replace.f_global_replace(serviceType, new Sybase.PowerBuilder.PBString("&"), new Sybase.PowerBuilder.PBString("&amp;"));
 		serviceType = c__f_global_replace.f_global_replace(serviceType, new Sybase.PowerBuilder.PBString("<"), new Sybase.PowerBuilder.PBString("&lt;"));
 		serviceType = c__f_global_replace.f_global_replace(serviceType, new Sybase.PowerBuilder.PBString(">"), new Sybase.PowerBuilder.PBString("&gt;"));
-		serviceType = c__f_global_replace.f_global_replace(serviceType, new Sybase.PowerBuilder.PBString("&"), new Sybase.PowerBuilder.PBString("&amp;"));
 		serviceType = c__f_global_replace.f_global_replace(serviceType, new Sybase.PowerBuilder.PBString("\'"), new Sybase.PowerBuilder.PBString("&apos;"));
 		serviceType = c__f_global_replace.f_global_replace(serviceType, new Sybase.PowerBuilder.PBString("\""), new Sybase.PowerBuilder.PBString("&quot;"));
+		requestType = c__f_global_replace.f_global_replace(requestType, new Sybase.PowerBuilder.PBString("&"), new Sybase.PowerBuilder.PBString("&amp;"));
 		requestType = c__f_global_replace.f_global_replace(requestType, new Sybase.PowerBuilder.PBString("<"), new Sybase.PowerBuilder.PBString("&lt;"));
 		requestType = c__f_global_replace.f_global_replace(requestType, new Sybase.PowerBuilder.PBString(">"), new Sybase.PowerBuilder.PBString("&gt;"));
-		requestType = c__f_global_replace.f_global_replace(requestType, new Sybase.PowerBuilder.PBString("&"), new Sybase.PowerBuilder.PBString("&amp;"));
 		requestType = c__f_global_replace.f_global_replace(requestType, new Sybase.PowerBuilder.PBString("\'"), new Sybase.PowerBuilder.PBString("&apos;"));
 		requestType = c__f_global_replace.f_global_replace(requestType, new Sybase.PowerBuilder.PBString("\""), new Sybase.PowerBuilder.PBString("&quot;"));
+		functionType = c__f_global_replace.f_global_replace(functionType, new Sybase.PowerBuilder.PBString("&"), new Sybase.PowerBuilder.PBString("&amp;"));
 		functionType = c__f_global_replace.f_global_replace(functionType, new Sybase.PowerBuilder.PBString("<"), new Sybase.PowerBuilder.PBString("&lt;"));
 		functionType = c__f_global_replace.f_global_replace(functionType, new Sybase.PowerBuilder.PBString(">"), new Sybase.PowerBuilder.PBString("&gt;"));
-		functionType = c__f_global_replace.f_global_replace(functionType, new Sybase.PowerBuilder.PBString("&"), new Sybase.PowerBuilder.PBString("&amp;"));
 		functionType = c__f_global_replace.f_global_replace(functionType, new Sybase.PowerBuilder.PBString("\'"), new Sybase.PowerBuilder.PBString("&apos;"));
 		functionType = c__f_global_replace.f_global_replace(functionType, new Sybase.PowerBuilder.PBString("\""), new Sybase.PowerBuilder.PBString("&quot;"));
 
@@ -231,9 +231,9 @@ public class c__f_rs_create_t1_work_request : Sybase.PowerBuilder.PBFunction_Obj
 			// Trim removes the joining space when either part is empty. For example, given names
 			// "Ann" with an empty surname gives "Ann".
 			customerName = Sybase.PowerBuilder.PBSystemFunctions.Trim(givenNames + new Sybase.PowerBuilder.PBString(" ") + surname);
+			customerName = c__f_global_replace.f_global_replace(customerName, new Sybase.PowerBuilder.PBString("&"), new Sybase.PowerBuilder.PBString("&amp;"));
 			customerName = c__f_global_replace.f_global_replace(customerName, new Sybase.PowerBuilder.PBString("<"), new Sybase.PowerBuilder.PBString("&lt;"));
 			customerName = c__f_global_replace.f_global_replace(customerName, new Sybase.PowerBuilder.PBString(">"), new Sybase.PowerBuilder.PBString("&gt;"));
-			customerName = c__f_global_replace.f_global_replace(customerName, new Sybase.PowerBuilder.PBString("&"), new Sybase.PowerBuilder.PBString("&amp;"));
 			customerName = c__f_global_replace.f_global_replace(customerName, new Sybase.PowerBuilder.PBString("\'"), new Sybase.PowerBuilder.PBString("&apos;"));
 			customerName = c__f_global_replace.f_global_replace(customerName, new Sybase.PowerBuilder.PBString("\""), new Sybase.PowerBuilder.PBString("&quot;"));
 			if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)telephone))
@@ -314,9 +314,9 @@ public class c__f_rs_create_t1_work_request : Sybase.PowerBuilder.PBFunction_Obj
 				}
 				else
 				{
+					buffer = c__f_global_replace.f_global_replace(buffer, new Sybase.PowerBuilder.PBString("&"), new Sybase.PowerBuilder.PBString("&amp;"));
 					buffer = c__f_global_replace.f_global_replace(buffer, new Sybase.PowerBuilder.PBString("<"), new Sybase.PowerBuilder.PBString("&lt;"));
 					buffer = c__f_global_replace.f_global_replace(buffer, new Sybase.PowerBuilder.PBString(">"), new Sybase.PowerBuilder.PBString("&gt;"));
-					buffer = c__f_global_replace.f_global_replace(buffer, new Sybase.PowerBuilder.PBString("&"), new Sybase.PowerBuilder.PBString("&amp;"));
 					buffer = c__f_global_replace.f_global_replace(buffer, new Sybase.PowerBuilder.PBString("\'"), new Sybase.PowerBuilder.PBString("&apos;"));
 					buffer = c__f_global_replace.f_global_replace(buffer, new Sybase.PowerBuilder.PBString("\""), new Sybase.PowerBuilder.PBString("&quot;"));
 				}

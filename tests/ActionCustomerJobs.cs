@@ -181,6 +181,13 @@ insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('Asset', 'WebSe
     }
 
     [Fact]
+    public void J58_t1_work_request_escapes_a_greater_than_sign_in_the_description_once()
+    {
+        Sql("update sr_requests set booked_time = '2024-03-08 17:00:00'; update sr_req_det_texts set part_text = 'Hole > 5cm deep'");
+        Assert.Contains("Details=\"Hole &gt; 5cm deep\"", CompleteWithWorkOrder("T1 Work Request"));
+    }
+
+    [Fact]
     public void J58_hansen_work_order_keeps_an_ampersand_in_the_name_out_of_the_command_pairs()
     {
         Sql("update sr_new_name set surname = 'Brown & Sons' where name_id = 1");
