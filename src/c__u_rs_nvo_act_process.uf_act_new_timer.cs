@@ -400,11 +400,10 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                 li_hour += l_action_due_hrs;
                 if ((bool)((PBLong)li_hour > (PBLong)new PBInt(23))) {
                     l_action_due_days++;
-                    // The running hour total is overwritten with the wrapped hour of day. Later
-                    // levels therefore add their hours onto this value, not onto the unwrapped
-                    // sum.
-                    l_action_due_hrs = (PBInt)((PBLong)li_hour - (PBLong)new PBInt(24));
-                    li_hour = l_action_due_hrs;
+                    // The carried day is taken off the running hours, so the running offset stays
+                    // the same and later levels add their hours onto it.
+                    l_action_due_hrs = (PBInt)((PBLong)l_action_due_hrs - (PBLong)new PBInt(24));
+                    li_hour = (PBInt)((PBLong)li_hour - (PBLong)new PBInt(24));
                 }
                 lt_due = PBSystemFunctions.Time(li_hour, li_minute, li_second);
             }

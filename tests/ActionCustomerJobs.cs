@@ -253,6 +253,14 @@ insert into sr_assigned_to (request_id, action_id, position_no, responsible_code
     }
 
     [Fact]
+    public void J59_second_escalation_counts_its_hours_from_the_first_past_midnight()
+    {
+        Sql("update sr_actn_reqd_code set escalation_ind = 'Y', if_over_hrs = 6, esc2_esc_ind = 'Y', esc2_over_hrs = 5 where assign_code = 'INSP'");
+        Run("ws_merit_action", "ws_change_act_due", "ann", "secret", "10", "100", "2024-05-01 20:00:00", "later");
+        Assert.Equal("O 2024-05-02 02:00:00.000,2 2024-05-02 07:00:00.000", Sql("select group_concat(process_type || ' ' || timer_time) from (select * from sr_timer_tasks where process_type in ('O', '2') order by timer_time)"));
+    }
+
+    [Fact]
     public void J59_reassign_hands_the_action_to_another_officer()
     {
         Sql("insert into sr_responsible (responsible_code, user_id, surname, given_names, terminate_ind) values ('BOB', 'bob', 'Jones', 'Bob', 'N')");
