@@ -113,39 +113,33 @@ public partial class c__ws_merit_action : PBNonVisualObject
 
         Sybase.PowerBuilder.DB.PBSQL.Delete(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_assigned_to WHERE action_id = ", " " }, new IPBValue[] { action_id }), new IPBValue[] { action_id }, c__traveller.GetCurrentApplication().sqlca);
 
-        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
+        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(-1) ) 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-        }
-        else 
-        {
+            pbps_ret = new PBString("Error - Failed to delete action ") + PBSystemFunctions.String(action_id) + new PBString(".") + new PBString("\r\n") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
             Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+            return pbps_ret;
 		}
 		
 		//Delete the Action udf values
 
         Sybase.PowerBuilder.DB.PBSQL.Delete(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_act_udf WHERE action_id = ", " " }, new IPBValue[] { action_id }), new IPBValue[] { action_id }, c__traveller.GetCurrentApplication().sqlca);
 
-        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
+        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(-1) ) 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-        }
-        else 
-        {
+            pbps_ret = new PBString("Error - Failed to delete action ") + PBSystemFunctions.String(action_id) + new PBString(".") + new PBString("\r\n") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
             Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+            return pbps_ret;
 		}
 
 		//Delete attachments
 
         Sybase.PowerBuilder.DB.PBSQL.Delete(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_new_attach WHERE request_id = ", "    and action_id = ", " " }, new IPBValue[] { request_id, action_id }), new IPBValue[] { request_id, action_id }, c__traveller.GetCurrentApplication().sqlca);
         
-		if ( c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
+		if ( c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(-1) ) 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-        }
-        else 
-        {
+            pbps_ret = new PBString("Error - Failed to delete action ") + PBSystemFunctions.String(action_id) + new PBString(".") + new PBString("\r\n") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
             Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+            return pbps_ret;
         }
 
 		//Delete audit records
@@ -155,13 +149,11 @@ public partial class c__ws_merit_action : PBNonVisualObject
 
         Sybase.PowerBuilder.DB.PBSQL.Delete(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from pb_audit WHERE record_key = ", "    and entity = ", " " }, new IPBValue[] { pbps_code, pbps_entity }), new IPBValue[] { pbps_code, pbps_entity }, c__traveller.GetCurrentApplication().sqlca);
 
-        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
+        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(-1) ) 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-        }
-        else 
-        {
-            Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);	
+            pbps_ret = new PBString("Error - Failed to delete action ") + PBSystemFunctions.String(action_id) + new PBString(".") + new PBString("\r\n") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
+            Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+            return pbps_ret;
 		}
         
 		//Delete comments if any
@@ -171,13 +163,11 @@ public partial class c__ws_merit_action : PBNonVisualObject
 
         Sybase.PowerBuilder.DB.PBSQL.Delete(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_comments WHERE key_code = ", "    and key_class = ", " " }, new IPBValue[] { pbps_code, pbps_entity }), new IPBValue[] { pbps_code, pbps_entity }, c__traveller.GetCurrentApplication().sqlca);
 
-        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
+        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(-1) ) 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-        }
-        else 
-        {
+            pbps_ret = new PBString("Error - Failed to delete action ") + PBSystemFunctions.String(action_id) + new PBString(".") + new PBString("\r\n") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
             Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+            return pbps_ret;
         }
         pbps_entity = new PBString("A");
 
@@ -185,59 +175,49 @@ public partial class c__ws_merit_action : PBNonVisualObject
 
         Sybase.PowerBuilder.DB.PBSQL.Delete(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_event_det WHERE key_id = ", "    and key_class = ", " " }, new IPBValue[] { action_id, pbps_entity }), new IPBValue[] { action_id, pbps_entity }, c__traveller.GetCurrentApplication().sqlca);
 
-        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
+        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(-1) ) 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-        }
-        else 
-        {
+            pbps_ret = new PBString("Error - Failed to delete action ") + PBSystemFunctions.String(action_id) + new PBString(".") + new PBString("\r\n") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
             Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+            return pbps_ret;
         }
 
 		//Delete action long text if any
 
         Sybase.PowerBuilder.DB.PBSQL.Delete(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_action_text WHERE action_id = ", " " }, new IPBValue[] { action_id }), new IPBValue[] { action_id }, c__traveller.GetCurrentApplication().sqlca);
 
-        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
+        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(-1) ) 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-        }
-        else 
-        {
+            pbps_ret = new PBString("Error - Failed to delete action ") + PBSystemFunctions.String(action_id) + new PBString(".") + new PBString("\r\n") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
             Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+            return pbps_ret;
         }
 
         Sybase.PowerBuilder.DB.PBSQL.Delete(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_escalate_log WHERE request_id = ", "    and action_id = ", " " }, new IPBValue[] { request_id, action_id }), new IPBValue[] { request_id, action_id }, c__traveller.GetCurrentApplication().sqlca);
 
-        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
+        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(-1) ) 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-        }
-        else 
-        {
+            pbps_ret = new PBString("Error - Failed to delete action ") + PBSystemFunctions.String(action_id) + new PBString(".") + new PBString("\r\n") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
             Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+            return pbps_ret;
         }
 
         Sybase.PowerBuilder.DB.PBSQL.Delete(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_new_reassign WHERE request_id = ", "    and action_id = ", " " }, new IPBValue[] { request_id, action_id }), new IPBValue[] { request_id, action_id }, c__traveller.GetCurrentApplication().sqlca);
 
-        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
+        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(-1) ) 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-        }
-        else 
-        {
+            pbps_ret = new PBString("Error - Failed to delete action ") + PBSystemFunctions.String(action_id) + new PBString(".") + new PBString("\r\n") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
             Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+            return pbps_ret;
         }
 
         Sybase.PowerBuilder.DB.PBSQL.Delete(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_suspend_det WHERE request_id = ", "    and action_id = ", " " }, new IPBValue[] { request_id, action_id }), new IPBValue[] { request_id, action_id }, c__traveller.GetCurrentApplication().sqlca);
 
-        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
+        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(-1) ) 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-        }
-        else 
-        {
+            pbps_ret = new PBString("Error - Failed to delete action ") + PBSystemFunctions.String(action_id) + new PBString(".") + new PBString("\r\n") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
             Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+            return pbps_ret;
         }
         
 		pbps_code = PBSystemFunctions.String(action_id);
@@ -245,27 +225,26 @@ public partial class c__ws_merit_action : PBNonVisualObject
 
         Sybase.PowerBuilder.DB.PBSQL.Delete(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_request_look WHERE record_key = ", "    and entity = ", " " }, new IPBValue[] { pbps_code, pbps_entity }), new IPBValue[] { pbps_code, pbps_entity }, c__traveller.GetCurrentApplication().sqlca);
 
-        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
+        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(-1) ) 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-        }
-        else 
-        {
+            pbps_ret = new PBString("Error - Failed to delete action ") + PBSystemFunctions.String(action_id) + new PBString(".") + new PBString("\r\n") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
             Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+            return pbps_ret;
         }
         
 		//Delete manual actions
 
         Sybase.PowerBuilder.DB.PBSQL.Delete(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_req_manual_act WHERE request_id = ", "    and (after_action_id = ", " or action_id = ", ")" }, new IPBValue[] { request_id, action_id, action_id }), new IPBValue[] { request_id, action_id, action_id }, c__traveller.GetCurrentApplication().sqlca);
 
-        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
+        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(-1) ) 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-        }
-        else 
-        {
+            pbps_ret = new PBString("Error - Failed to delete action ") + PBSystemFunctions.String(action_id) + new PBString(".") + new PBString("\r\n") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
             Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+            return pbps_ret;
         }
+
+        // The deletes above stand or fall together: a failed one rolls them all back and returns.
+        Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
 		pbps_code = PBSystemFunctions.String(request_id);
 		

@@ -290,6 +290,15 @@ insert into sr_assigned_to (request_id, action_id, position_no, responsible_code
     }
 
     [Fact]
+    public void J60_action_delete_that_fails_part_way_keeps_the_action()
+    {
+        // the action's look-up rows can't be deleted (their table is gone), after the action row was
+        Sql("insert into sr_assigned_to (request_id, action_id, position_no, responsible_code, reason_assigned, finalised_ind, status_code) values (10, 101, 20, 'ANN', 'INSP', 'N', 'OPEN'); drop table sr_request_look");
+        Assert.StartsWith("ws_delete_action = Error - Failed to delete action 100.", Run("ws_merit_action", "ws_delete_action", "ann", "secret", "10", "100", "raised twice"));
+        Assert.Equal("100,101", Sql("select group_concat(action_id) from (select action_id from sr_assigned_to order by action_id)"));
+    }
+
+    [Fact]
     public void J60_reopened_action_is_audited_as_finalised_y_to_n()
     {
         Sql("update sr_assigned_to set finalised_ind = 'Y', outcome_code = 'DONE', status_code = 'CLOSED'");
