@@ -32,10 +32,15 @@ public class c__f_rs_set_othr_no : PBFunction_Object
             l_new_next_id = l_next_id + new PBLong(1);
             //UPDATE
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-            // The read and the update run as separate statements with no lock between them, so two
-            // callers in between can both receive the same number.
-            PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "update sr_parameters " + "   SET next_other_id = ", " " }, new IPBValue[] { l_new_next_id }), new IPBValue[] { l_new_next_id }, c__traveller.GetCurrentApplication().sqlca);
+            // The update takes only the number read: when another session advanced the counter
+            // in between, no row changes and the number is read again.
+            PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "update sr_parameters " + "   SET next_other_id = ", "    WHERE next_other_id = ", " " }, new IPBValue[] { l_new_next_id, l_next_id }), new IPBValue[] { l_new_next_id, l_next_id }, c__traveller.GetCurrentApplication().sqlca);
             l_ret_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+            if ((bool)(l_ret_code == new PBLong(100)) && !(bool)IsNull((PBAny)l_next_id))
+            {
+                PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+                return f_rs_set_othr_no();
+            }
             PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             l_ret_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);

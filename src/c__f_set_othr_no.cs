@@ -31,10 +31,15 @@ public class c__f_set_othr_no : Sybase.PowerBuilder.PBFunction_Object
 	    {
 	        l_tmpx = l_tmp + new PBInt(1); 
 	        c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false); 
-	        // The read and the increment are separate statements, so two sessions running between
-	        // them can both receive the same number.
-	        Sybase.PowerBuilder.DB.PBSQL.Update(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[]{"update sr_parameters    SET next_other_id = " , " "}, new IPBValue[]{ l_tmpx}), new IPBValue[] { l_tmpx}, c__traveller.GetCurrentApplication().sqlca);
+	        // The update takes only the number read: when another session advanced the counter
+	        // in between, no row changes and the number is read again.
+	        Sybase.PowerBuilder.DB.PBSQL.Update(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[]{"update sr_parameters    SET next_other_id = " , "    WHERE next_other_id = " , " "}, new IPBValue[]{ l_tmpx, l_tmp}), new IPBValue[] { l_tmpx, l_tmp}, c__traveller.GetCurrentApplication().sqlca);
 	        l_ret_code = c__traveller.GetCurrentApplication().sqlca.SQLCode; 
+	        if ((bool) ( l_ret_code == new PBInt(100) ) && !(bool)PBSystemFunctions.IsNull((PBAny)l_tmp))
+	        {
+	            Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+	            return f_set_othr_no();
+	        }
 	        Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 	        l_ret_code = c__traveller.GetCurrentApplication().sqlca.SQLCode; 
 	        c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true); 
