@@ -42,8 +42,9 @@ public class c__f_rs_create_merit_link : Sybase.PowerBuilder.PBFunction_Object
     }
 
     // A non-empty first logon entry becomes the target folder, with a backslash appended;
-    // otherwise the file goes to the root of drive C.
-    if ((bool)((PBString)((PBArray)l_astr_logon_id)[(PBLong)new PBInt(1)] != new PBString("")))
+    // otherwise, and while the array is empty (nothing here fills it), the file goes to the root
+    // of drive C.
+    if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.UpperBound((PBAny)l_astr_logon_id) > (PBLong)new PBInt(0)) && (bool)((PBString)((PBArray)l_astr_logon_id)[(PBLong)new PBInt(1)] != new PBString("")))
     {
       l_ls_destpath = ((PBString)((PBArray)l_astr_logon_id)[(PBLong)new PBInt(1)]) + new PBString("\\");
     }
