@@ -365,7 +365,7 @@ insert into cnaccom values ('03 9555 7777', 'H', 2, '1'), ('info@acme.example', 
     }
 
     [Fact]
-    public void J63_authority_name_lookup_takes_a_company_name_from_the_surname_of_a_company_only()
+    public void J63_authority_name_lookup_takes_a_company_name_from_the_surname_of_a_company_only_and_keeps_a_persons_title()
     {
         Sql("update sr_parameters set sys_property = 'V'");
         PropSql("insert into ev_name (name_num, surname, given_name, title) values (1, 'Acme Pty', null, 'Company'), (2, 'Acme Pty', 'Bob', 'Mr')");
@@ -373,14 +373,7 @@ insert into cnaccom values ('03 9555 7777', 'H', 2, '1'), ('info@acme.example', 
         Assert.Contains("name_search_det[1].company_name = Acme Pty\n", result);
         Assert.Contains("name_search_det[2].given_names = Bob\n", result);
         Assert.Contains("name_search_det[2].company_name = \n", result);
-    }
-
-    [Fact]
-    public void J63_authority_name_lookup_keeps_a_persons_title()
-    {
-        Sql("update sr_parameters set sys_property = 'V'");
-        PropSql("insert into ev_name (name_num, surname, given_name, title) values (2, 'Acme', 'Bob', 'Mr')");
-        Assert.Contains("name_search_det[1].pref_title = Mr\n", Run("ws_traveller", "ws_name_lookup", "ann", "secret", "surname=Acme"));
+        Assert.Contains("name_search_det[2].pref_title = Mr\n", result);
     }
 
     [Fact]
