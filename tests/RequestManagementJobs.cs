@@ -333,7 +333,8 @@ public class RequestManagementJobs : JobTest
         Run("ws_merit_request", "ws_reassign_request", "ann", "pw", "1", "BOB");
         Assert.Equal("ws_get_audit_count = 2", Run("ws_merit_request", "ws_get_audit_count", "ann", "pw", "1", "R"));
         string result = Run("ws_merit_request", "ws_get_audit_details", "ann", "pw", "1", "R");
-        Assert.Contains("audit_dets[1].audit_officer = Ann Smith\nws_get_audit_details.audit_dets[1].audit_description = MODIFY: New Data: Bob Jones; Old Data: Ann Smith", result.Replace("\r", ""));
+        // the audit row and the event are written within the same millisecond or so: which comes first is not fixed
+        Assert.Matches(@"audit_dets\[(\d)\]\.audit_officer = Ann Smith\nws_get_audit_details\.audit_dets\[\1\]\.audit_description = MODIFY: New Data: Bob Jones; Old Data: Ann Smith", result.Replace("\r", ""));
         Assert.Contains("audit_description = Reassigned from Ann Smith  to Bob Jones", result);
         Assert.Contains("audit_description = Request Created", result);
         // an action's history names its task from the request's codes
