@@ -101,17 +101,22 @@ break;
  ll_pos += (PBLong)1;
 }
 }
-// Completion runs only with no validation error; event_result is not read afterwards, so the
-// returned status reflects validation alone.
+// Completion runs only with no validation error; its result is read below.
 if ((bool)(PBSystemFunctions.IsNull((PBAny)ls_error)) || (bool)(ls_error == new PBString("")))
     {
 event_result = PBSystemFunctions.PBClone(rs_nv.uf_bulk_complete_action((PBUnboundedLongArray)(object)request_id.ToUnbounded(typeof(PBLong)), (PBUnboundedLongArray)(object)lu_action_id.ToUnbounded(typeof(PBLong)), (PBUnboundedLongArray)(object)lu_pos_no.ToUnbounded(typeof(PBLong)), (PBUnboundedStringArray)(object)as_adhoc_officer.ToUnbounded(typeof(PBString)), (PBUnboundedDateTimeArray)(object)pb_or_pnd_entered.ToUnbounded(typeof(PBDateTime)), lc_completed_date, lstr_comments, completed_code, user_id, bypass));
 }
-// Status -1 with the validation message on failure, otherwise 0 and "SUCCESS".
+// Status -1 with the validation message on failure; the completion's own status and message when
+// that failed (any status but 0, or 2, which asks for an ad hoc officer after a completion);
+// otherwise 0 and "SUCCESS".
 if ((!(bool)(PBSystemFunctions.IsNull((PBAny)ls_error)) && (bool)(ls_error != new PBString(""))))
     {
 lstr_ws_result.ws_status = (PBLong)new PBInt(-1);
 lstr_ws_result.ws_message = ls_error;
+} else if ((bool)(event_result.ws_status != (PBLong)new PBInt(0)) && (bool)(event_result.ws_status != (PBLong)new PBInt(2)))
+    {
+lstr_ws_result.ws_status = event_result.ws_status;
+lstr_ws_result.ws_message = event_result.ws_message;
 } else
     {
 lstr_ws_result.ws_status = (PBLong)new PBInt(0);
