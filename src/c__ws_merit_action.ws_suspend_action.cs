@@ -159,7 +159,7 @@ using Sybase.PowerBuilder.Web;
 						autoInd = new PBString("Y");
 					}
 					// Autocommit is turned off again before the detail insert, so a failure can be
-					// rolled back without touching the status change already committed above.
+					// rolled back; the status change, already committed above, is then put back.
 					c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 					Sybase.PowerBuilder.DB.PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[]
 					{
@@ -217,10 +217,25 @@ using Sybase.PowerBuilder.Web;
 					{
 						sqlErrText = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 						Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+						// The status change was committed on its own, so the status read before
+						// it is written back: the action is not left SUSPENDED with no
+						// suspension detail row.
+						Sybase.PowerBuilder.DB.PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[]
+						{
+							"update sr_assigned_to    SET status_code = ",
+							"    WHERE action_id = ",
+							" "
+						}, new IPBValue[]
+						{
+							statusCode,
+							action_id
+						}), new IPBValue[]
+						{
+							statusCode,
+							action_id
+						}, c__traveller.GetCurrentApplication().sqlca);
+						Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						wsResult.ws_status = (PBLong)new PBInt(-1);
-						// Both the commit of the status change and this rollback are separate
-						// steps: on this path the action stays SUSPENDED but has no suspension
-						// detail row.
 						wsResult.ws_message = new PBString("Error creating suspended action - ") + sqlErrText;
 					}
 				}

@@ -773,6 +773,14 @@ insert into sr_assigned_to (request_id, action_id, position_no, responsible_code
     }
 
     [Fact]
+    public void J60_suspension_whose_detail_row_is_refused_leaves_the_action_open()
+    {
+        Sql("create trigger no_det before insert on sr_suspend_det begin select raise(abort, 'no room'); end");
+        Assert.Contains("ws_suspend_action.ws_message = Error creating suspended action - no room", Run("ws_merit_action", "ws_suspend_action", "ann", "secret", "10", "100", "2024-03-02 00:00:00", "2024-03-10 00:00:00", "away"));
+        Assert.Equal("OPEN", Sql("select status_code from sr_assigned_to where action_id = 100"));
+    }
+
+    [Fact]
     public void J70_officer_summary_keeps_request_comments_beside_one_without_text()
     {
         Sql(@"insert into sr_comments (key_id, key_code, key_class, key_date, key_time, responsible_code, comment_txt) values (1, '10', 'R', '2024-03-01 00:00:00', '2024-03-01 10:00:00', 'ANN', 'Crew booked');
