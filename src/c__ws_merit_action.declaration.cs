@@ -156,8 +156,8 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 			}
 			else {
 				// The action update is committed before the audit entries and before the
-				// suspension record is closed. A later failure rolls back only the suspension
-				// update, not this one.
+				// suspension record is closed. A later failure rolls back the suspension update
+				// and writes the action's earlier values back.
 				PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				/* write audit entry */
 				ls_user_id = user_id;
@@ -217,6 +217,15 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 				if (!( c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0) )) {
 					ls_error_string = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 					PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+					/* put back the action's status and due date, committed above */
+					DBStatement _sql6 = new DBStatement(new string[] {
+						"update sr_assigned_to    SET status_code = ", 
+						",   booked_date = ", 
+						",   booked_time = ", 
+						"    WHERE action_id = ", 
+						" "}, new IPBValue[] {ls_status_code, ldtt_dt_orig_due, ldtt_time_orig_due, action_id});
+					PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _sql6, new IPBValue[] {ls_status_code, ldtt_dt_orig_due, ldtt_time_orig_due, action_id}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					t_sa_result.ws_status = new PBInt(-1);
 					t_sa_result.ws_message = new PBString("Error activating action - ") + ls_error_string;
 				}
