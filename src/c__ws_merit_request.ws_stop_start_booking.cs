@@ -62,11 +62,11 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 }
 				else
                 {
-					// The error text is saved before the rollback, which resets the transaction
-					// object's error fields.
+					// The error code and text are saved before the rollback, which resets the
+					// transaction object's error fields.
 					sqlco = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-					PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					output.ws_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+					PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					output.ws_message = sqlco;
 				}
 			}
@@ -88,11 +88,11 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 }
 				else
                 {
-					// The error text is saved before the rollback, which resets the transaction
-					// object's error fields.
+					// The error code and text are saved before the rollback, which resets the
+					// transaction object's error fields.
 					sqlco = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-					PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					output.ws_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+					PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					output.ws_message = sqlco;
 				}
 			}

@@ -270,6 +270,14 @@ public class RequestManagementJobs : JobTest
     }
 
     [Fact]
+    public void J47_a_stop_that_cannot_be_written_answers_the_database_error()
+    {
+        Officer("ann", "pw");
+        Sql("drop table sr_stop_booking");   // the stop row can't be written
+        Assert.Contains("ws_stop_start_booking.ws_status = -1", Run("ws_merit_request", "ws_stop_start_booking", "ann", "pw", "WS", "HW", "", "2099-03-03", "STOP"));
+    }
+
+    [Fact]
     public void J47_booking_days_ignore_suspensions_of_other_request_types()
     {
         Officer("ann", "pw");
