@@ -8,8 +8,8 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
 {
 	/// <summary>
 	/// Returns status 0 with the request number as the message, or a negative status with an error
-	/// message. If the request cannot be created, the defaults of the result structure are
-	/// returned.
+	/// message. If the request cannot be created, status -1 is returned with the message of the
+	/// request creation.
 	/// </summary>
 	[Sybase.PowerBuilder.PBFunctionAttribute("ws_add_new_portal_service", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
 
@@ -221,6 +221,11 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
 						// We can always update the udf's for the request in all cases
 						lstr_udfs=PBSystemFunctions.PBClone(inv_portal.uo_update_req_udfs(li_request_id, luo_udf_list, new PBString("PORTAL")));
 					}
+				}
+				else
+				{
+					lstr_return.ws_status=-1;
+					lstr_return.ws_message=lstr_request_id.ws_message;
 				}
 			}
 			else

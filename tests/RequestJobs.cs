@@ -136,6 +136,17 @@ insert into sr_serv_udf (service_code, request_code, function_code, udf_no, orde
     }
 
     [Fact]
+    public void J29_portal_service_that_cannot_be_created_is_reported_as_failed()
+    {
+        // no PORTAL centre, so the request fails its checks
+        Sql(@"insert into sr_portal_user (email_address, password, active_ind, user_type, portal_id) values ('jo@home.net', 'pw1', 'Y', 'RESIDENT', 'P-JO');
+insert into sr_portal_srf (trigger_type, service_code, request_code, function_code) values ('ADDPROPERTY', 'GEN', 'RUB', 'COL');");
+        string result = Run("ws_portal", "ws_add_new_portal_service", "jo@home.net", "pw1", "service_type=PROPERTY;rates_no=R-77");
+        Assert.Contains("ws_add_new_portal_service.ws_status = -1", result);
+        Assert.Contains("ws_add_new_portal_service.ws_message = CRM data validation/check failed - Invalid/Missing centre", result);
+    }
+
+    [Fact]
     public void J30_clone_makes_a_linked_copy_with_new_details()
     {
         Create();
