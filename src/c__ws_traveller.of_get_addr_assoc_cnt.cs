@@ -25,8 +25,8 @@ public partial class c__ws_traveller : PBNonVisualObject {
         // key test. Both sides share one count, so a link matches if either key fits.
         table_no = property_no;
         // The date is bound twice in each current-link query, once for each gap between SQL
-        // fragments.
-        curr_dt.SetNull();
+        // fragments. It is today's date, so links that have already ended are not counted.
+        curr_dt = PBSystemFunctions.Today();
         // The out array is built fresh before every select so each call writes into its own slot
         // rather than one shared by the earlier query.
         select_out = new IPBValue[]{addr_assoc_cnt};

@@ -507,6 +507,20 @@ insert into sr_comments (key_class, key_code, key_date, key_time, responsible_co
     }
 
     [Fact]
+    public void J66_address_details_do_not_count_an_ended_association()
+    {
+        Sql(@"update sr_parameters set sys_property = 'P';
+insert into sr_sys_funct_data (security_group, sys_code, function_code, delete_ind, other1_ind) values ('ADMIN', 'TRAVELLER', 'VIEW', 'Y', 'Y');");
+        PropSql(@"insert into nucassociationcontrol (association_type, identity1_description, related_table1, related_table2) values ('OWN', 'Owner', 'Pr', 'Name');
+insert into nucassociation (association_type, key1, key2, date_effective) values ('OWN', 'P100', '9001', '2020-01-01');");
+        string current = Run("ws_traveller", "ws_get_address_details", "ann", "secret", "1");
+        Assert.DoesNotContain("ws_get_address_details.assoc_cnt = 0", current);
+        PropSql("insert into nucassociation (association_type, key1, key2, date_effective, date_ended) values ('OWN', 'P100', '9002', '2020-01-01', '2021-01-01')");
+        string withEnded = Run("ws_traveller", "ws_get_address_details", "ann", "secret", "1");
+        Assert.Equal(current.Split('\n').First(l => l.Contains(".assoc_cnt")), withEnded.Split('\n').First(l => l.Contains(".assoc_cnt")));
+    }
+
+    [Fact]
     public void J67_associations_are_counted_in_the_property_system()
     {
         Sql(@"update sr_parameters set sys_property = 'P';
