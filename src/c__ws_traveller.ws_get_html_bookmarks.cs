@@ -6,8 +6,9 @@ using Sybase.PowerBuilder.Web;
 public partial class c__ws_traveller : PBNonVisualObject
 {
 	/// <summary>
-	/// Checks the login, then fills a fixed template's bookmarks with fixed values; the session is
-	/// stopped at the end unless the login message mentions "database".
+	/// Checks the login, then fills a fixed template's bookmarks with fixed values and returns the
+	/// filled HTML in ws_message; the session is stopped at the end unless the login message
+	/// mentions "database".
 	/// </summary>
 	[PBFunctionAttribute("ws_get_html_bookmarks", PBModifier.None, PBFunctionType.Function)]
 	public virtual c__ws_result ws_get_html_bookmarks(PBString user_id, PBString password)
@@ -161,6 +162,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 
 			ls_html = st_get.s_name;
 
+			lst_result.ws_message = ls_html;
 		}
 
 		// li_position is reused here. Pos returns 0 when "database" is not in the message.

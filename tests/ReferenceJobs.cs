@@ -272,6 +272,16 @@ insert into sr_help_texts (service_code, request_code, function_code, part_no, p
     }
 
     [Fact]
+    public void J27_html_template_comes_back_with_its_bookmarks_filled()
+    {
+        string anchors = string.Concat(new[] { "request_id", "cl_name", "service_name", "request_name", "function_name" }.Select(n => "<a name=\"" + n + "\" /><b class=\"v\"></b>"));
+        Sql("insert into sr_notify_cust (service_code, request_code, function_code, oi_template) values ('1000', '1005', '1001', cast(@p0 as blob))", anchors);
+        string result = Run("ws_traveller", "ws_get_html_bookmarks", "ann", "secret");
+        Assert.Contains("ws_get_html_bookmarks.ws_message = <a name=\"request_id\" /><b class=\"v\">123456</b><a name=\"cl_name\" /><b class=\"v\">Maria Sample</b>", result);
+        Assert.Contains("<b class=\"v\">New Resident Kit</b>", result);
+    }
+
+    [Fact]
     public void J26_knowledge_for_an_action_not_on_the_request_is_refused()
     {
         Sql(@"insert into sr_requests (request_id, service_code, request_code, function_code) values (100, 'ROADS', 'POT', 'FIX');
