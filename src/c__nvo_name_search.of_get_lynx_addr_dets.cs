@@ -214,9 +214,8 @@ using Sybase.PowerBuilder.DB;
 			ll_count = proptransobj.SQLCode;
 			if (ll_count == (PBLong)new PBInt(0))
 			{
-				// ls_mailing is only ever set to empty in this branch, so the house_number column
-				// of the client row is always empty. The whole built number goes into
-				// house_no_suffix.
+				// ls_mailing holds the street number for the house_number column; the whole built
+				// number goes into house_no_suffix.
 				ls_mailing = new PBString("");
 				ls_mailing_prefix = new PBString("");
 				if (PBSystemFunctions.IsNull(ls_mail_type))
@@ -273,11 +272,16 @@ using Sybase.PowerBuilder.DB;
 				else
 				{
 					// With a street number, the unit is joined with a slash. Example: unit "2",
-					// from "7" gives "2/7". A "to" value is then appended after a dash. Example:
-					// "2/7" with to "9" gives "2/7-9".
+					// from "7" gives "2/7"; with no unit it is "7". A "to" value is then appended
+					// after a dash. Example: "2/7" with to "9" gives "2/7-9".
+					ls_mailing = ls_street_no_from;
 					if (ls_unit_no != new PBString(""))
 					{
 						ls_mailing_prefix = ls_unit_no + new PBString("/") + ls_street_no_from;
+					}
+					else
+					{
+						ls_mailing_prefix = ls_street_no_from;
 					}
 					if (ls_street_no_to != new PBString(""))
 					{

@@ -453,6 +453,18 @@ insert into localities (council, id, locality, postcode) values (1, 1, 'SPRINGFI
     }
 
     [Fact]
+    public void J64_lynx_address_lookup_keeps_the_street_number_of_a_mailing_address_without_a_unit()
+    {
+        Sql("update sr_parameters set sys_property = 'L'");
+        PropSql(@"insert into clients (client, mailingtype, streetnofrom, streetnoto, streetname, streettype, locality, postcode) values (7, 1, '12', '14', 'MAIN', 1, 'SPRINGFIELD', '3000');
+insert into mailtype (abbrev, id) values ('PO Box', 1);
+insert into streettype (id, type) values (1, 'ST');");
+        string result = Run("ws_traveller", "ws_address_lookup", "ann", "secret", "L", "0", "7");
+        Assert.Contains("address_list[1].house_number = 12\n", result);
+        Assert.Contains("address_list[1].house_suffix = 12-14\n", result);
+    }
+
+    [Fact]
     public void J64_pathway_address_search_keeps_the_unit_number()
     {
         Sql("update sr_parameters set sys_property = 'D'");
