@@ -10,7 +10,8 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
     /// Runs the full upload for one request: an availability check, then the settings, the routing
     /// profile, creating the CMIS document, uploading its content, linking it to index entries,
     /// setting its class and registered flag, and finally the link and info rows. Every return,
-    /// early or late, hands back the same lnv_result produced by the availability check.
+    /// early or late, hands back the lnv_result produced by the availability check; when the
+    /// create or upload call fails, its status is set to -1 and its message to the response.
     /// </summary>
     public virtual c__ws_result of_link_new_document(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBLong request_id, Sybase.PowerBuilder.PBString base64_document, Sybase.PowerBuilder.PBString filename)
     {
@@ -361,6 +362,8 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
         ll_error_pos = PBSystemFunctions.Pos(PBSystemFunctions.Upper(ls_response), new PBString("ERROR"));
         if (!(bool)(ll_error_pos == (PBLong)0))
         {
+            lnv_result.ws_status = -1;
+            lnv_result.ws_message = new PBString("Error - linking new document to ECM: ") + ls_response;
             return lnv_result;
         }
 
@@ -405,6 +408,8 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
         ll_pos = PBSystemFunctions.Pos(PBSystemFunctions.Upper(ls_response), new PBString("ERROR"));
         if (!(bool)(ll_pos == (PBLong)0))
         {
+            lnv_result.ws_status = -1;
+            lnv_result.ws_message = new PBString("Error - linking new document to ECM: ") + ls_response;
             return lnv_result;
         }
 

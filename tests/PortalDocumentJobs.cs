@@ -305,6 +305,19 @@ insert into sr_new_name (name_id, surname, given_names, company_name) values (1,
     }
 
     [Fact]
+    public void J74_new_ecm_document_the_repository_refuses_reports_the_error()
+    {
+        Officer("ann", "secret");
+        using (Serve("*", c => c.Request.Url.AbsolutePath.EndsWith("servicedoc") ? "<cmis:repositoryId>R1</cmis:repositoryId>" : "<message>Error: repository is read-only</message>", out string url))
+        {
+            Sql("insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('DocMgmt', 'System', 'ECM'), ('DOCMGMT', 'ECMCMISURL', @p0), ('DOCMGMT', 'ECMCMISREPOSITORY', 'R1')", url + "cmis/");
+            string result = Run("ws_traveller", "ws_edms_link_new_document", "ann", "secret", "12", "aGVsbG8=", "plan.pdf");
+            Assert.Contains("ws_edms_link_new_document.ws_status = -1", result);
+            Assert.Contains("ws_edms_link_new_document.ws_message = Error - linking new document to ECM: <message>Error: repository is read-only</message>", result);
+        }
+    }
+
+    [Fact]
     public void J75_message_sent_to_an_officer_is_received()
     {
         Officer("ann", "secret");
