@@ -190,6 +190,14 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
                 }
             }
 
+            // Position of the request's latest action
+            lv_in = new IPBValue[] { ll_request_id };
+            lv_out = new IPBValue[] { ll_action_id };
+            PBSQL.Select(lp_session,
+                new DBStatement(new DBStatement(new string[] { "select max (action_id)    from sr_assigned_to    where request_id = ", " " }, lv_in),
+                    new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
+                lv_in, lv_out, new PBDataType[] { PBDataType.Long }, lt_sqlca);
+            ll_action_id = (PBLong)lv_out[0];
             lv_in = new IPBValue[] { ll_action_id };
             lv_out = new IPBValue[] { ll_position_no };
             PBSQL.Select(lp_session,

@@ -3,6 +3,7 @@
 // directories and newsletter subscriptions.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using Xunit;
 
@@ -315,6 +316,27 @@ insert into sr_new_name (name_id, surname, given_names, company_name) values (1,
             Assert.Contains("ws_edms_link_new_document.ws_status = -1", result);
             Assert.Contains("ws_edms_link_new_document.ws_message = Error - linking new document to ECM: <message>Error: repository is read-only</message>", result);
         }
+    }
+
+    [Fact]
+    public void J74_new_ecm_document_is_linked_to_the_index_of_its_requests_position()
+    {
+        Officer("ann", "secret");
+        Sql(@"insert into sr_requests (request_id, service_code, request_code, function_code) values (12, 'RD', 'PH', '');
+insert into sr_assigned_to (action_id, request_id, position_no) values (5, 12, 3);
+insert into sr_profile_doc (service_code, request_code, function_code, position_no, tran_type, request_id, edms_subject, edms_subject_idx) values ('RD', 'PH', '', 3, 'S', 0, 'Y', 'IDX9');");
+        List<string> bodies = new List<string>();
+        using (Serve("*", c =>
+        {
+            lock (bodies) bodies.Add(new StreamReader(c.Request.InputStream).ReadToEnd());
+            return c.Request.Url.AbsolutePath.EndsWith("servicedoc") ? "<cmis:repositoryId>R1</cmis:repositoryId>"
+                : "<cmis:propertyInteger propertyDefinitionId=\"cmis:documentId\" localName=\"DocId\" displayName=\"cmis:documentId\" queryName=\"cmis:documentId\"><cmis:value>42</cmis:value></cmis:propertyInteger>";
+        }, out string url))
+        {
+            Sql("insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('DocMgmt', 'System', 'ECM'), ('DOCMGMT', 'ECMCMISURL', @p0), ('DOCMGMT', 'ECMCMISREPOSITORY', 'R1'), ('DOCMGMT', 'ECMCMISUseIndex', 'Y')", url + "cmis/");
+            Run("ws_traveller", "ws_edms_link_new_document", "ann", "secret", "12", "aGVsbG8=", "plan.pdf");
+        }
+        Assert.Contains(bodies, b => b.Contains("<cmis:propertyId propertyDefinitionId=\"cmis:targetId\"> <cmis:value>IDX9</cmis:value>"));
     }
 
     [Fact]
