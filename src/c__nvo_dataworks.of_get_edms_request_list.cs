@@ -71,6 +71,10 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 		{
 			doc_title_local = "";
 		}
+		IPBValue[] type_values = new IPBValue[] { cust_addr_type, loc_addr_type };
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select wb_atype,wb_ltype     from sr_parameters " }, null), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), null, type_values, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+		cust_addr_type = (PBString)type_values[0];
+		loc_addr_type = (PBString)type_values[1];
 		
 		get_lodgements = new DBCursor("__DBVARPrefix_c1", new string[] { "   select r.request_id,r.request_time,r.service_code,r.request_code,r.function_code,r.responsible_code,   r.status_code,r.address_id,r.location_id,r.name_id,r.finalised_ind,r.in_time_ind,r.escalated_ind,r.booked_time    from sr_document_link d,sr_requests r    where d.request_id = r.request_id and d.doc_link_id = ", " " }, new IPBValue[] { doc_id }, local_trans);
 		PBSQL.Open(PBSession.CurrentSession.rtthis, get_lodgements);

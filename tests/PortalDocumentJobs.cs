@@ -212,6 +212,21 @@ public class PortalDocumentJobs : JobTest
     }
 
     [Fact]
+    public void J73_dataworks_request_without_address_ids_shows_its_customer_and_location_addresses()
+    {
+        Officer("ann", "secret");
+        Sql(@"insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('DocMgmt', 'System', 'Dataworks');
+              insert into sr_parameters (wb_atype, wb_ltype) values ('CUST', 'LOC');
+              insert into sr_requests (request_id, service_code, request_code) values (12, 'RD', 'POT');
+              insert into sr_req_addrs (request_id, address_id, address_type) values (12, 100, 'CUST'), (12, 101, 'LOC');
+              insert into sr_new_address (address_id, house_number, street_name, type_name, locality_name) values (100, '5', 'High', 'Street', 'Hightown'), (101, '9', 'Low', 'Road', 'Lowtown');
+              insert into sr_document_link (doc_link_id, request_id) values ('D7', 12);");
+        string result = Run("ws_traveller", "ws_get_edms_request_list", "ann", "secret", "D7");
+        Assert.Contains("request_dets[1].customer_address = 5 High Street Hightown", result);
+        Assert.Contains("request_dets[1].location_address = 9 Low Road Lowtown", result);
+    }
+
+    [Fact]
     public void J73_edms_links_list_the_documents_of_a_request()
     {
         Officer("ann", "secret");
