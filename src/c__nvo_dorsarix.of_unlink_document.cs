@@ -145,8 +145,8 @@ public partial class c__nvo_dorsarix : PBNonVisualObject
         }
         else
         {
-            lstru_ws_result.ws_message = "Document was not linked to request";
-            lstru_ws_result.ws_status = 0;
+            lstru_ws_result.ws_message = "DorsaRix not available for user - connection failed! Web Service Response: " + lstru_ws_result.ws_message;
+            lstru_ws_result.ws_status = -1;
         }
         return lstru_ws_result;
     }
