@@ -27,6 +27,7 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
 		PBLong ll_nsw_sapid=PBLong.DefaultValue;
 		PBLong ll_f1_intpropertyno=PBLong.DefaultValue;
 		PBLong ll_f1_intapplicationno=PBLong.DefaultValue;
+		PBLong ll_namenumber=PBLong.DefaultValue;
 		PBString ls_classif_to_pull=PBString.DefaultValue;
 		PBString ls_name=PBString.DefaultValue;
 		PBString ls_dw_name=PBString.DefaultValue;
@@ -294,8 +295,8 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
 						
 					}
 					else if (ls_link_type==new PBString("Name")) {
-						ll_f1_intapplicationno = ll_docsetid;
-						lb_link_to_app = new PBBoolean(true);
+						ll_namenumber = ll_docsetid;
+						lb_link_to_name = new PBBoolean(true);
 					}
 					else if (ls_link_type==new PBString("Property")) {
 						
@@ -318,12 +319,13 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
 					}
 				else {
 					// The previous document is recorded before its fields are cleared.
-					of_add_dw_input(ll_prev_docid, ls_sql_precis, ldttm_sql_regdat, ll_f1_intpropertyno, ll_f1_intapplicationno, ls_ecm_link, user_id);
+					of_add_dw_input(ll_prev_docid, ls_sql_precis, ldttm_sql_regdat, ll_f1_intpropertyno, ll_namenumber, ls_ecm_link, user_id);
 					lb_link_to_app = new PBBoolean(false);
 					lb_link_to_name = new PBBoolean(false);
 					lb_link_to_property = new PBBoolean(false);
 					ll_f1_intpropertyno = new PBInt(0);
 					ll_f1_intapplicationno = new PBInt(0);
+					ll_namenumber = new PBInt(0);
 					ll_nsw_sapid = new PBInt(0);
 					ls_ecm_link = new PBString("");
 					
@@ -336,8 +338,8 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
 						
 					}
 					else if (ls_link_type==new PBString("Name")) {
-						ll_f1_intapplicationno = ll_docsetid;
-						lb_link_to_app = new PBBoolean(true);
+						ll_namenumber = ll_docsetid;
+						lb_link_to_name = new PBBoolean(true);
 					}
 					else if (ls_link_type==new PBString("Property")) {
 						
@@ -380,7 +382,7 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
 		// This runs only if at least one row was fetched. It receives the values collected for the
 		// last document group in the sort order.
 		if(ll_prev_docid!=new PBInt(0)) {
-			of_add_dw_input(ll_prev_docid, ls_sql_precis, ldttm_sql_regdat, ll_f1_intpropertyno, ll_f1_intapplicationno, ls_ecm_link, user_id);
+			of_add_dw_input(ll_prev_docid, ls_sql_precis, ldttm_sql_regdat, ll_f1_intpropertyno, ll_namenumber, ls_ecm_link, user_id);
 		
 		}
 		
