@@ -24,6 +24,12 @@ namespace solvinex
             
             #region Function Body
             
+            // The ownership is the property system chosen in sr_parameters.
+            pb.IPBValue[] __outvals__ = new pb.IPBValue[] { system_ownership };
+            pb.DB.PBSQL.Select(((pb.PBSessionBase)pb.Web.PBSession.CurrentSession).rtthis, new pb.DB.DBStatement(new pb.DB.DBStatement(new string[] {"select sys_property     from sr_parameters "}, null), new pb.DB.DBOutputVarInfo[] {
+                    new pb.DB.DBOutputVarInfo(false)}), null, __outvals__, new pb.PBDataType[] { pb.PBDataType.String }, traveller.GetCurrentApplication().sqlca);
+            system_ownership = (pb.PBString)__outvals__[0];
+            
             // The external connection is opened only when ownership is "P" or "L". For any other
             // value, il_prop_connect keeps whatever value it already had, and that value decides
             // the next branch.
