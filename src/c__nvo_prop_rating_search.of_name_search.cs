@@ -356,6 +356,7 @@ using PowerBuilder = Sybase.PowerBuilder;
 			if (propType != new PowerBuilder.PBString("P"))
 			{
 				text = new PowerBuilder.PBString("RWBExcRateAnal");
+				rateAnalExcludes = c__f_rs_get_ini_value.f_rs_get_ini_value(section, text, found);
 				// A null list is made empty, so Len returns 0 and the loop stops on its first pass
 				// with no entries.
 				if (PowerBuilder.PBSystemFunctions.IsNull((PowerBuilder.PBAny)rateAnalExcludes))
@@ -415,6 +416,7 @@ using PowerBuilder = Sybase.PowerBuilder;
 					}
 				}
 				text = new PowerBuilder.PBString("RWBExcPropType");
+				propTypeExcludes = c__f_rs_get_ini_value.f_rs_get_ini_value(section, text, found);
 				if (PowerBuilder.PBSystemFunctions.IsNull((PowerBuilder.PBAny)propTypeExcludes))
 				{
 					propTypeExcludes = new PowerBuilder.PBString("");
