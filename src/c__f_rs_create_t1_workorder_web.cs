@@ -341,6 +341,8 @@ public class c__f_rs_create_t1_workorder_web : PBFunction_Object
         } while (!(bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) new PBInt(0)));
 
         PBSQL.Close(PBSession.CurrentSession.rtthis, l_cursor);
+        PBSQL.Stop(PBSession.CurrentSession.rtthis, l_sqlselect);
+        ((IPBSession) PBSession.CurrentSession).DestroyObject(l_sqlselect);
 
         // Asset system credentials and configuration come from the "Asset" ini section and default
         // to "".
