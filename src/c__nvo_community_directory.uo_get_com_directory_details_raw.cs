@@ -434,6 +434,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 			_com_directory_details.ws_message = ls_sqlerrtext;
 		}
 		PBSQL.Stop(PBSession.CurrentSession.rtthis, _pb_trans);
+		this.DestroyObject(_pb_trans);
 		// Returned in both outcomes. On error the caller must check ws_status, because the detail
 		// fields hold only their defaults.
 		return _com_directory_details;
