@@ -403,6 +403,7 @@ public partial class c__nvo_notes : PBNonVisualObject
             }
         }
         PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lsqlca);
+        this.DestroyObject(lsqlca);
         return notes_list;
     }
 }
