@@ -195,7 +195,8 @@ new IPBValue[] {ls_responsible_code,lu_name,ld_start,ls_service,ls_request,ls_fu
 		} 
 	}
 	/// <summary>
-	/// Queues one timer task and commits it straight away. Returns the commit's SQLCode.
+	/// Queues one timer task and commits it straight away. Returns the insert's SQLCode when the
+	/// insert fails, otherwise the commit's.
 	/// </summary>
 	[PBFunction("uf_ins_sr_timer_tasks",PBModifier.Public,PBFunctionType.Function)]
 	public virtual PBLong uf_ins_sr_timer_tasks(PBDateTime a_dt_date,PBDateTime a_dt_time,PBLong a_req_id,PBLong a_act_id,PBString a_type)
