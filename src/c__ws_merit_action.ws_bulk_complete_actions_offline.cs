@@ -62,7 +62,8 @@ public partial class c__ws_merit_action : PBNonVisualObject
 	/// <summary>
 	/// Completes several workflow tasks in one call. The parallel arrays in action_complete are
 	/// passed to the bulk call as they are, so their entries are expected to line up by index.
-	/// Returns status 0 on success and -1 when a task is finalised.
+	/// Returns status 0 on success, -1 when a task is finalised, and the bulk call's own status and
+	/// message when the completion failed.
 	/// </summary>
 	[PBFunction(PBModifier.Public), Description(""), UserObject("ws_merit_action", "c:\\devt\\merit\\belnenor\\merit_action_ws.pbl")]
 	public virtual c__ws_result ws_bulk_complete_actions_offline(PBString user_id, PBString password, c__bulk_action_complete_offline action_complete)
@@ -158,14 +159,20 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		// rejects the whole request, so no task in it is completed.
 		if (((PBSystemFunctions.IsNull(ls_error_msg) | ls_error_msg == new PBString(""))))
 		{
-			// The returned completed action is cloned but never read, so the reply reports success
-			// whatever the bulk call did.
+			// The returned completed action is cloned; its status is read below.
 			lstr_completed_action = PBSystemFunctions.PBClone(iu_act_process.uf_bulk_complete_action_offline_c__attach_details((PBUnboundedLongArray)(lla_request_id).ToUnbounded(typeof(PBLong)), (PBUnboundedLongArray)(lla_action_id).ToUnbounded(typeof(PBLong)), (PBUnboundedLongArray)(lla_position_no).ToUnbounded(typeof(PBLong)), (PBUnboundedStringArray)(lsa_adhoc).ToUnbounded(typeof(PBString)), (PBUnboundedDateTimeArray)(lda_prompt_for_time).ToUnbounded(typeof(PBDateTime)), ld_completed_date, (PBUnboundedStringArray)(lsa_comments).ToUnbounded(typeof(PBString)), (PBUnboundedStringArray)(lsa_completed_code).ToUnbounded(typeof(PBString)), user_id, ls_bypass, lsa_attach_details.ToUnbounded(typeof(c__attach_details))));
 		}
+		// Any status of the bulk call but 0, or 2 (which asks for an ad hoc officer after a
+		// completion), is a failed completion and is returned as it is.
 		if (ls_error_msg != new PBString(""))
 		{
 			lstr_result.ws_status = new PBInt(-1);
 			lstr_result.ws_message = ls_error_msg;
+		}
+		else if (lstr_completed_action.ws_status != new PBInt(0) & lstr_completed_action.ws_status != new PBInt(2))
+		{
+			lstr_result.ws_status = lstr_completed_action.ws_status;
+			lstr_result.ws_message = lstr_completed_action.ws_message;
 		}
 		else
 		{

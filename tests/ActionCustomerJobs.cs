@@ -165,6 +165,14 @@ insert into sr_notify_cust (service_code, request_code, function_code, wf_email_
         Assert.Contains("ws_bulk_complete_actions.ws_message = Error - retrieving action", result);
     }
 
+    [Fact]
+    public void J58_offline_bulk_complete_of_an_unknown_action_reports_the_failed_completion()
+    {
+        string result = Run("ws_merit_action", "ws_bulk_complete_actions_offline", "ann", "secret", "action_id=999;request_id=10;completed_code=DONE;comments=again;completed_date=2024-03-04 10:00:00;position_no=10");
+        Assert.Contains("ws_bulk_complete_actions_offline.ws_status = 100", result);
+        Assert.Contains("ws_bulk_complete_actions_offline.ws_message = Error - retrieving action", result);
+    }
+
     /// <summary>Completes action 100, which starts a follow-up WORK action (500) of format W: a work
     /// order in the asset system assetType, whose database is this one and whose web server is a
     /// closed local port, so each payload sent is written to AssetError.log. Gives that log.</summary>
