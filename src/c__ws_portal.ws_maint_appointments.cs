@@ -251,6 +251,11 @@ public partial class c__ws_portal : PBNonVisualObject
 							ls_ws_message = notes_nvo.uo_note_attachment(ll_request_id, new PBInt(0), (PBUnboundedStringArray)(s_attach_fullname).ToUnbounded(typeof(PBString)), (PBUnboundedStringArray)(s_attach_descr).ToUnbounded(typeof(PBString)), ls_old_note, new PBString("PORTAL"), ll_noteid);
 						}
 					}
+					else
+					{
+						lstr_ws_result.ws_status = new PBInt(-1);
+						lstr_ws_result.ws_message = lstr_add_rs_request_results.ws_message;
+					}
 				}
 				else
 				{

@@ -415,6 +415,18 @@ insert into sr_common_codes (code_type, code_code, code_desc) values ('59', 'PAS
         Assert.Contains("appoint_dets[1].appoint_location = Civic Centre", result);
     }
 
+    [Fact]
+    public void J77_appointment_whose_request_cannot_be_created_is_reported_as_failed()
+    {
+        // the appointment type names service CUS, which is not set up, so the request fails its checks
+        PortalUser("jo@home.net", "pw1", 501, "P-JO");
+        Sql(@"insert into sr_appoint_type (appt_guid, appt_max_slot, appt_s_code, appt_r_code, appt_f_code, appt_active_ind) values ('AT1', 2, 'CUS', 'APPT', '', 'Y');
+insert into sr_appoint_dates (appd_guid, appt_guid, appd_dt, appd_cnt) values ('AD1', 'AT1', '2027-01-10 09:00:00', 0);");
+        string result = Run("ws_portal", "ws_maint_appointments", "jo@home.net", "pw1", "ADD", "appoint_date_guid=AD1;appoint_datetime=2027-01-10 09:00:00");
+        Assert.Contains("ws_maint_appointments.ws_status = -1", result);
+        Assert.Contains("ws_maint_appointments.ws_message = CRM data validation/check failed - Invalid/Missing service", result);
+    }
+
     const string Reminder = "remind_date=2027-01-05 14:30:00;remind_type=BIN;remind_text=QmlucyBvdXQ=;repeat_days=7;repeat_months=0";
 
     [Fact]
