@@ -220,12 +220,17 @@ public partial class c__nvo_prop_rating_search: Sybase.PowerBuilder.PBNonVisualO
 			}
 			else
 			{
-				// Unlike the property loop, there is no streetnoto fallback here, and with no unit
-				// number the text starts empty, so number 12 to 14 gives "-14" and 12 alone gives
-				// "".
+				// Unlike the property loop, there is no streetnoto fallback here. The street number
+				// is kept in ls_unit_aus, as in the property loop, and with no unit number it starts
+				// the text, so number 12 to 14 gives "12-14" and 12 alone gives "12".
+				ls_unit_aus = ls_street_from;
 				if((bool)(ls_unitno != new PBString("")))
 				{
 					ls_tmp_postcode = ls_unitno + new PBString("/") + ls_street_from;
+				}
+				else
+				{
+					ls_tmp_postcode = ls_street_from;
 				}
 				// The range is appended whenever streetnoto is set, even when it equals
 				// streetnofrom.
