@@ -28,7 +28,9 @@ public partial class c__ws_traveller : PBNonVisualObject {
         // fragments. It is today's date, so links that have already ended are not counted.
         curr_dt = PBSystemFunctions.Today();
         // The out array is built fresh before every select so each call writes into its own slot
-        // rather than one shared by the earlier query.
+        // rather than one shared by the earlier query. A select that finds no row (the GROUP BY
+        // gives none when nothing matches) leaves the count as it was, so the count is set to 0
+        // before each later select, as it stands before the first.
         select_out = new IPBValue[]{addr_assoc_cnt};
         // Bound values fill the gaps between the SQL fragments in order. The array passed here
         // must match the fragment count and order: property number, address counter, date, date.
@@ -42,12 +44,14 @@ public partial class c__ws_traveller : PBNonVisualObject {
         total_assoc_cnt = total_assoc_cnt + addr_assoc_cnt;
         // This query finds links that have not started yet, so the date test runs on the database
         // clock through getdate() and binds only the two keys.
+        addr_assoc_cnt = (PBLong)0;
         select_out = new IPBValue[]{addr_assoc_cnt};
         PBSQL.Select((PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select Count (*)    from nucAssociation,nucAssociationControl    Where nucAssociation.association_type = nucAssociationControl.association_type    and ((nucAssociationControl.related_table1 = 'Pr' and nucAssociation.key1 = ", 
                 ")or    (nucAssociationControl.related_table1 = 'Addr' and nucAssociation.key1 = ", 
                 "))   and nucAssociation.date_effective > getdate ()   GROUP BY nucAssociationControl.related_table2,nucAssociation.association_type,nucAssociationControl.identity1_description,   nucAssociationControl.identity2_form,nucAssociationControl.identity2_keyname    ORDER BY nucAssociationControl.identity1_description    "}, new IPBValue[]{table_no,address_no}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{table_no,address_no}, select_out, new PBDataType[]{PBDataType.Long}, proptransobj);
         addr_assoc_cnt = (PBLong)select_out[0];
         total_assoc_cnt = total_assoc_cnt + addr_assoc_cnt;
+        addr_assoc_cnt = (PBLong)0;
         select_out = new IPBValue[]{addr_assoc_cnt};
         // These two queries mirror the first two on the second key and second related table. The
         // grouping and ordering switch to the opposite identity columns to match.
@@ -59,6 +63,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
                     curr_dt}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{table_no,address_no,curr_dt,curr_dt}, select_out, new PBDataType[]{PBDataType.Long}, proptransobj);
         addr_assoc_cnt = (PBLong)select_out[0];
         total_assoc_cnt = total_assoc_cnt + addr_assoc_cnt;
+        addr_assoc_cnt = (PBLong)0;
         select_out = new IPBValue[]{addr_assoc_cnt};
         PBSQL.Select((PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select Count (*)    from nucAssociation,nucAssociationControl    Where nucAssociation.association_type = nucAssociationControl.association_type    and ((nucAssociationControl.related_table2 = 'Pr' and nucAssociation.key2 = ", 
                 ")or    (nucAssociationControl.related_table2 = 'Addr' and nucAssociation.key2 = ", 

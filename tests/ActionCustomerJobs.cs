@@ -534,10 +534,10 @@ insert into sr_sys_funct_data (security_group, sys_code, function_code, delete_i
         PropSql(@"insert into nucassociationcontrol (association_type, identity1_description, related_table1, related_table2) values ('OWN', 'Owner', 'Pr', 'Name');
 insert into nucassociation (association_type, key1, key2, date_effective) values ('OWN', 'P100', '9001', '2020-01-01');");
         string current = Run("ws_traveller", "ws_get_address_details", "ann", "secret", "1");
-        Assert.DoesNotContain("ws_get_address_details.assoc_cnt = 0", current);
+        Assert.Contains("ws_get_address_details.assoc_cnt = 1\n", current);
         PropSql("insert into nucassociation (association_type, key1, key2, date_effective, date_ended) values ('OWN', 'P100', '9002', '2020-01-01', '2021-01-01')");
         string withEnded = Run("ws_traveller", "ws_get_address_details", "ann", "secret", "1");
-        Assert.Equal(current.Split('\n').First(l => l.Contains(".assoc_cnt")), withEnded.Split('\n').First(l => l.Contains(".assoc_cnt")));
+        Assert.Contains("ws_get_address_details.assoc_cnt = 1\n", withEnded);
     }
 
     [Fact]
