@@ -67,6 +67,11 @@ public partial class c__nvo_ecm : PBNonVisualObject
 		{
 		    doc_title= new PBString("");
 		}
+		IPBValue[] lv_types = new IPBValue[] { customer_address_type, location_address_type };
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select wb_atype,wb_ltype     from sr_parameters " }, null), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), null, lv_types,
+		new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+		customer_address_type = (PBString)lv_types[0];
+		location_address_type = (PBString)lv_types[1];
 		
 		// Each fetched row is one request linked to the document. A document with no links yields
 		// no rows, and the method then reports the "No Requests found" status below.
