@@ -448,7 +448,7 @@ public partial class c__nvo_dorsarix : Sybase.PowerBuilder.PBNonVisualObject
 
     /// <summary>
     /// Links a document to a request by adding a property set row that holds the request id in the
-    /// configured field. If login fails, the login result is returned unchanged.
+    /// configured field. If login fails, status -1 is returned with the login's message.
     /// </summary>
     [Sybase.PowerBuilder.PBFunctionAttribute("of_link_document", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Other)]
     public virtual c__ws_result of_link_document(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString request_id, Sybase.PowerBuilder.PBString doc_id)
@@ -520,6 +520,12 @@ public partial class c__nvo_dorsarix : Sybase.PowerBuilder.PBNonVisualObject
 
                 lst_ws_res.ws_status = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
             }
+        }
+        else
+        {
+            lst_ws_res.ws_message = new Sybase.PowerBuilder.PBString("DorsaRix not available for user - connection failed! Web Service Response: ") + lst_ws_res.ws_message;
+
+            lst_ws_res.ws_status = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(-1);
         }
 
         return lst_ws_res;

@@ -282,6 +282,19 @@ public class PortalDocumentJobs : JobTest
     }
 
     [Fact]
+    public void J74_linking_with_a_refused_edms_login_reports_the_failure()
+    {
+        Officer("ann", "secret");
+        Sql("insert into sr_user_display (user_id, window_type, fld_no_01, fld_no_02) values ('ann', 'X', 'eddie', 'guess')");
+        using (DorsaRix())
+        {
+            string result = Run("ws_traveller", "ws_edms_link_document", "ann", "secret", "12", "D7");
+            Assert.Contains("ws_edms_link_document.ws_status = -1", result);
+            Assert.Contains("ws_edms_link_document.ws_message = DorsaRix not available for user - connection failed!", result);
+        }
+    }
+
+    [Fact]
     public void J74_linking_an_ecm_document_the_repository_does_not_have_links_nothing()
     {
         Officer("ann", "secret");
