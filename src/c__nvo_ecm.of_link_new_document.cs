@@ -11,7 +11,8 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
     /// profile, creating the CMIS document, uploading its content, linking it to index entries,
     /// setting its class and registered flag, and finally the link and info rows. Every return,
     /// early or late, hands back the lnv_result produced by the availability check; when the
-    /// create or upload call fails, its status is set to -1 and its message to the response.
+    /// create, upload, relationship or class call fails, its status is set to -1 and its message
+    /// to the response.
     /// </summary>
     public virtual c__ws_result of_link_new_document(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBLong request_id, Sybase.PowerBuilder.PBString base64_document, Sybase.PowerBuilder.PBString filename)
     {
@@ -561,6 +562,8 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
                 if ((bool)(ll_error_pos > (PBLong)0))
                 {
                     ls_rel_error = new PBString("Error -") + ls_response;
+                    lnv_result.ws_status = -1;
+                    lnv_result.ws_message = new PBString("Error - linking new document to ECM: ") + ls_response;
                 }
             }
             if ((bool)(ls_rel_error == new PBString("")))
@@ -590,6 +593,8 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
                 if ((bool)(ll_error_pos > (PBLong)0))
                 {
                     lb_linked = new PBBoolean(false);
+                    lnv_result.ws_status = -1;
+                    lnv_result.ws_message = new PBString("Error - linking new document to ECM: ") + ls_response;
                 }
                 else
                 {

@@ -360,6 +360,29 @@ insert into sr_new_name (name_id, surname, given_names, company_name) values (1,
     }
 
     [Fact]
+    public void J74_new_ecm_document_whose_index_link_or_class_the_repository_refuses_reports_the_error()
+    {
+        Officer("ann", "secret");
+        Sql(@"insert into sr_requests (request_id, service_code, request_code, function_code) values (12, 'RD', 'PH', '');
+insert into sr_assigned_to (action_id, request_id, position_no) values (5, 12, 3);
+insert into sr_profile_doc (service_code, request_code, function_code, position_no, tran_type, request_id, edms_subject, edms_subject_idx) values ('RD', 'PH', '', 3, 'S', 0, 'Y', 'IDX9');");
+        string refused = null;
+        using (Serve("*", c => c.Request.Url.AbsolutePath.EndsWith("servicedoc") ? "<cmis:repositoryId>R1</cmis:repositoryId>"
+            : c.Request.Url.AbsolutePath.Contains(refused) ? "<message>Error: refused</message>"
+            : "<cmis:propertyInteger propertyDefinitionId=\"cmis:documentId\" localName=\"DocId\" displayName=\"cmis:documentId\" queryName=\"cmis:documentId\"><cmis:value>42</cmis:value></cmis:propertyInteger>", out string url))
+        {
+            Sql("insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('DocMgmt', 'System', 'ECM'), ('DOCMGMT', 'ECMCMISURL', @p0), ('DOCMGMT', 'ECMCMISREPOSITORY', 'R1'), ('DOCMGMT', 'ECMCMISUseIndex', 'Y')", url + "cmis/");
+            foreach (string call in new[] { "/relationships/", "/object/" })
+            {
+                refused = call;
+                string result = Run("ws_traveller", "ws_edms_link_new_document", "ann", "secret", "12", "aGVsbG8=", "plan.pdf");
+                Assert.Contains("ws_edms_link_new_document.ws_status = -1", result);
+                Assert.Contains("ws_edms_link_new_document.ws_message = Error - linking new document to ECM: <message>Error: refused</message>", result);
+            }
+        }
+    }
+
+    [Fact]
     public void J74_new_ecm_document_is_linked_to_the_index_of_its_requests_position()
     {
         Officer("ann", "secret");
