@@ -294,6 +294,8 @@ if(     ((bool) (sqlcax.SQLCode != new PBInt(0))))
 { break; }
 }    
     PBSQL.Close(rtthis, SQLCursor_got2);
+    PBSQL.Stop(rtthis, sqlcax);
+    this.DestroyObject(sqlcax);
     PBSQL.Delete(rtthis, new DBStatement(new string[2]{
 "delete from sr_new_attach WHERE request_id = ", 
 " "
