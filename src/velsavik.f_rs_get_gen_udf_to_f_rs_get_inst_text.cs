@@ -85,6 +85,7 @@ public class c__f_rs_get_gen_udf : PBFunction_Object
 		} while ((c__traveller.GetCurrentApplication().sqlca.SQLCode == 0));
 		PBSQL.Close(PBSession.CurrentSession.rtthis, c1);
 		PBSQL.Stop(PBSession.CurrentSession.rtthis, l_sqlca);
+		((IPBSession)PBSession.CurrentSession).DestroyObject(l_sqlca);
 		return l_string;
 		#endregion
 	}
