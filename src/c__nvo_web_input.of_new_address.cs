@@ -188,6 +188,7 @@ public partial class c__nvo_web_input: PBNonVisualObject {
 				PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"update sr_new_address    SET postcode = ", ",   property_no = ", ",   road_type_code = ", "    WHERE (address_id = ", ")"}, new IPBValue[]{l_pcode,l_prop_no,l_road_type,l_original_address_id}), new IPBValue[]{l_pcode,l_prop_no,l_road_type,l_original_address_id}, c__traveller.GetCurrentApplication().sqlca);
 				// On failure l_exact_match stays false. The method still returns the original id.
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0))) {
+					PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 				else {
 					l_exact_match = new PBBoolean(true);
