@@ -178,9 +178,9 @@ public partial class c__nvo_search : PBNonVisualObject {
 			ls_street_name = (PBString)lva_street[0];
 			ll_street_type = (PBLong)lva_street[1];
 			ll_locality_id = (PBLong)lva_street[2];
-			// The SQLCode from the street, type and locality lookups is not checked; a missing row
-			// leaves that part of the address from the previous property or empty after the null
-			// checks.
+			// The SQLCode from the street, type and locality lookups is not checked; a missing street
+			// or type row leaves that part of the address from the previous property or empty after
+			// the null checks.
 			sqlcnt = proptransobj.SQLCode;
 			if(PBSystemFunctions.IsNull(ls_street_name)) {
 				ls_street_name = new PBString("");
@@ -192,10 +192,13 @@ public partial class c__nvo_search : PBNonVisualObject {
 			if(PBSystemFunctions.IsNull(ls_street_type)) {
 				ls_street_type = new PBString("");
 			}//endif
+			ls_locality_name = new PBString("");
+			ls_postcode = new PBString("");
 			IPBValue[] lva_locality = new IPBValue[2];
 			lva_locality[0] = ls_locality_name;
 			lva_locality[1] = ls_postcode;
-			// Localities are restricted to Council = 1.
+			// Localities are restricted to Council = 1; a locality of another council finds no
+			// row and leaves the locality and postcode empty.
 			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select Locality,Postcode     from Localities    where ID = ", " and Council = 1    "}, new IPBValue[] {ll_locality_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_locality_id}, lva_locality, new PBDataType[] {PBDataType.String, PBDataType.String}, proptransobj);
 			ls_locality_name = (PBString)lva_locality[0];
 		    ls_postcode = (PBString)lva_locality[1];

@@ -835,4 +835,18 @@ insert into nuclocality (locality_ctr, locality_name, postcode) values (1, 'SPRI
         string result = Run("ws_traveller", "ws_address_search", "ann", "secret", "street_name=Broad");
         Assert.Contains("address_list[1].house_suffix = Floor 3 12\n", result + "\n");
     }
+
+    [Fact]
+    public void J69_lynx_address_search_gives_a_locality_of_another_council_no_locality_of_the_property_before()
+    {
+        Sql(@"update sr_parameters set sys_property = 'L';
+insert into sr_sys_funct_data (security_group, sys_code, function_code, avail_ind, add_ind, modify_ind, delete_ind, other1_ind, other2_ind, other3_ind, other4_ind, other5_ind) values ('ADMIN', 'ENQUIRY', 'QUICK', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y');
+insert into sr_new_address (address_id, property_no) values (4, '101'), (5, '102');");
+        PropSql(@"insert into propertys (property, streetid, streetnofrom, streetnoto) values (101, 1, '12', ''), (102, 2, '20', '');
+insert into streets (id, locality, name, type) values (1, 1, 'MAIN', 1), (2, 2, 'MAIN', 1);
+insert into streettype (id, type) values (1, 'ST');
+insert into localities (council, id, locality, postcode) values (1, 1, 'SPRINGFIELD', '3000'), (2, 2, 'SHELBY', '3001');");
+        string result = Run("ws_traveller", "ws_search", "ann", "secret", "Main", "10", "ADDRESS");
+        Assert.Contains("search_dets[2].description = MjAgTUFJTiBTVA==\n", result); // 20 MAIN ST
+    }
 }
