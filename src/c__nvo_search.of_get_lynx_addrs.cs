@@ -179,12 +179,13 @@ public partial class c__nvo_search : PBNonVisualObject {
 			ll_street_type = (PBLong)lva_street[1];
 			ll_locality_id = (PBLong)lva_street[2];
 			// The SQLCode from the street, type and locality lookups is not checked; a missing street
-			// or type row leaves that part of the address from the previous property or empty after
-			// the null checks.
+			// row leaves that part of the address from the previous property or empty after the null
+			// checks, and a street without a type row gets an empty type.
 			sqlcnt = proptransobj.SQLCode;
 			if(PBSystemFunctions.IsNull(ls_street_name)) {
 				ls_street_name = new PBString("");
 			}//endif
+			ls_street_type = new PBString("");
 			IPBValue[] lva_street_type = new IPBValue[1];
 			lva_street_type[0] = ls_street_type;
 			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select Type     from StreetType    Where ID = ", " "}, new IPBValue[] {ll_street_type}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ll_street_type}, lva_street_type, new PBDataType[] {PBDataType.String}, proptransobj);

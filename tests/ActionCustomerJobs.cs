@@ -849,4 +849,18 @@ insert into localities (council, id, locality, postcode) values (1, 1, 'SPRINGFI
         string result = Run("ws_traveller", "ws_search", "ann", "secret", "Main", "10", "ADDRESS");
         Assert.Contains("search_dets[2].description = MjAgTUFJTiBTVA==\n", result); // 20 MAIN ST
     }
+
+    [Fact]
+    public void J69_lynx_address_search_gives_a_street_without_a_type_no_type_of_the_property_before()
+    {
+        Sql(@"update sr_parameters set sys_property = 'L';
+insert into sr_sys_funct_data (security_group, sys_code, function_code, avail_ind, add_ind, modify_ind, delete_ind, other1_ind, other2_ind, other3_ind, other4_ind, other5_ind) values ('ADMIN', 'ENQUIRY', 'QUICK', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y');
+insert into sr_new_address (address_id, property_no) values (4, '101'), (5, '103');");
+        PropSql(@"insert into propertys (property, streetid, streetnofrom, streetnoto) values (101, 1, '12', ''), (103, 3, '5', '');
+insert into streets (id, locality, name, type) values (1, 1, 'MAIN', 1), (3, 1, 'MAINWAY', null);
+insert into streettype (id, type) values (1, 'ST');
+insert into localities (council, id, locality, postcode) values (1, 1, 'SPRINGFIELD', '3000');");
+        string result = Run("ws_traveller", "ws_search", "ann", "secret", "Main", "10", "ADDRESS");
+        Assert.Contains("search_dets[2].description = NSBNQUlOV0FZIFNQUklOR0ZJRUxE\n", result); // 5 MAINWAY SPRINGFIELD
+    }
 }
