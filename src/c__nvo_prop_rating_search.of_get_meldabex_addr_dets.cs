@@ -190,9 +190,9 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject {
 				}
 			}
 			// The postal address lookup runs after the street address lookup and reuses the same
-			// working variables. Its property id and flag replace any values found from the street
-			// address.
-			if (ls_addr_1 != new PBString("")) {
+			// working variables. It runs only when the street address found no property, so a
+			// street match is kept.
+			if (ls_addr_1 != new PBString("") & ll_pid == new PBInt( 0 )) {
 				// The last non-empty postal line is used as the locality, and the lines before it
 				// are joined with spaces into one address. With four lines, lines 1 to 3 form the
 				// address and line 4 is the locality. When only line 1 is set, neither ls_addr nor
