@@ -17,6 +17,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
         PBLong ll_position = 0;
         PBLong ll_action_id = 0;
         PBLong ll_count = 0;
+        PBLong ll_manual_max = 0;
         PBString ls_service = "";
         PBString ls_request = "";
         PBString ls_function = "";
@@ -191,9 +192,10 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                 return lst_ret;
             }
         }
-        // Without reopen, the position follows the highest position in the request-type profile.
-        // With reopen, it follows the highest position already assigned on this request. Either
-        // way the step is 10, so a maximum of 40 gives position 50.
+        // Without reopen, the position follows the highest position in the request-type profile
+        // and in the manual actions already added to this request. With reopen, it follows the
+        // highest position already assigned on this request. Either way the step is 10, so a
+        // maximum of 40 gives position 50.
         if (reopen == false)
         {
             lv_out = new IPBValue[] { ll_position };
@@ -218,6 +220,28 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                 PBDataType.Long
             }, c__traveller.GetCurrentApplication().sqlca);
             ll_position = (PBLong)lv_out[0];
+            // Manual actions already added to this request sit after the profile, so the new one
+            // goes after the highest of them.
+            lv_out = new IPBValue[] { ll_manual_max };
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
+                "select max (position_no) " +
+                "    from sr_req_manual_act " +
+                "    where request_id = ",
+                " "
+            }, new IPBValue[] {
+                request_id
+            }), new DBOutputVarInfo[] {
+                new DBOutputVarInfo(false)
+            }), new IPBValue[] {
+                request_id
+            }, lv_out, new PBDataType[] {
+                PBDataType.Long
+            }, c__traveller.GetCurrentApplication().sqlca);
+            ll_manual_max = (PBLong)lv_out[0];
+            if (ll_manual_max > ll_position)
+            {
+                ll_position = ll_manual_max;
+            }
             ll_position = ll_position + 10;
         }
         else

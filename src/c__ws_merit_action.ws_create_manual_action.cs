@@ -20,6 +20,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
         PBLong lslongrows = PBLong.DefaultValue;
         PBLong v_position_no = PBLong.DefaultValue;
         PBLong v_max_position_no = PBLong.DefaultValue;
+        PBLong v_manual_max_no = PBLong.DefaultValue;
         PBLong v_responsible_no = PBLong.DefaultValue;
         PBLong lslongpos = PBLong.DefaultValue;
 
@@ -153,13 +154,22 @@ public partial class c__ws_merit_action : PBNonVisualObject {
             }
 
             // The new action's position sits 10 after the current highest position. With reopen
-            // false it is measured against the request profile template; with reopen true, against
-            // positions already assigned to this request. For example, a maximum of 40 gives
-            // position 50.
+            // false it is measured against the request profile template and the manual actions
+            // already added to this request; with reopen true, against positions already assigned
+            // to this request. For example, a maximum of 40 gives position 50.
             if (reopen == false) {
                 outputs = new IPBValue[]{v_max_position_no};
                 PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select max (position_no) " + "   from sr_req_profile " + "   where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{req_service, req_code, function_reportee_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{req_service, req_code, function_reportee_type}, outputs, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
                 v_max_position_no = (PBLong)outputs[0];
+
+                // Manual actions already added to this request sit after the template, so the new
+                // one goes after the highest of them.
+                outputs = new IPBValue[]{v_manual_max_no};
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select max (position_no) " + "   from sr_req_manual_act " + "   where request_id = ", " "}, new IPBValue[]{request_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{request_id}, outputs, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+                v_manual_max_no = (PBLong)outputs[0];
+                if (v_manual_max_no > v_max_position_no) {
+                    v_max_position_no = v_manual_max_no;
+                }
 
                 v_responsible_no = v_max_position_no + (PBLong)new PBInt(10);
             } else {

@@ -116,6 +116,15 @@ insert into sr_req_profile (service_code, request_code, function_code, position_
     }
 
     [Fact]
+    public void J57_later_manual_actions_keep_the_earlier_ones()
+    {
+        Run("ws_merit_action", "ws_create_manual_action", "ann", "secret", "10", "INSP", "ANN", "2024-04-01", "N", "first", "false");
+        Run("ws_merit_action", "ws_create_manual_action_v5", "ann", "secret", "10", "INSP", "ANN", "2024-04-02", "N", "second", "false", "Y");
+        Run("ws_merit_action", "ws_create_manual_action", "ann", "secret", "10", "INSP", "ANN", "2024-04-03", "N", "third", "false");
+        Assert.Equal("500|20,501|30,502|40", Sql("select group_concat(action_id||'|'||position_no) from (select * from sr_req_manual_act order by action_id)"));
+    }
+
+    [Fact]
     public void J57_finalised_request_takes_no_manual_action()
     {
         Sql("update sr_requests set finalised_ind = 'Y'");
