@@ -86,6 +86,12 @@ public partial class c__ws_merit_action : PBNonVisualObject
             "    from sr_responsible" + "\r\n" + 
             "    where responsible_code = " + PBDatabaseFunctions.SQLSanitizeString(action_officer,GetApplication().sqlca) + " " + "\r\n" 
             , out ls_terminate_ind, out ls_status_ind, out ls_div_code, out ls_dep_code, out ls_surname, out ls_given_names, GetApplication().sqlca);
+        // An officer code with no sr_responsible row is rejected before any write.
+        if(GetApplication().sqlca.SQLCode!=0)
+        {
+            ls_ret_message = "Error - Action Officer " + action_officer + " not found";
+            return ls_ret_message;
+        }
 
         if(PBSystemFunctions.IsNull(ls_surname))
         {
@@ -98,8 +104,8 @@ public partial class c__ws_merit_action : PBNonVisualObject
         // Nulls were blanked above, so a missing part only leaves a stray space; given "Ann" with
         // a null surname yields "Ann ".
         ls_officer_name = ls_given_names + " " + ls_surname;
-        // Only an exact "Y" or "N" blocks the reopen; any other value, including null from an
-        // unknown officer code, passes both checks.
+        // Only an exact "Y" or "N" blocks the reopen; any other value, including null, passes
+        // both checks.
         if(ls_terminate_ind==PBString.MakeString("Y", 0))
         {
             ls_ret_message = "Error - Action Officer " + ls_officer_name + " is terminated";

@@ -8,8 +8,8 @@ public partial class c__ws_merit_action : PBNonVisualObject
 {
   /// <summary>
   /// Reopens a closed action and reassigns it to action_officer. Steps run in this order: check the
-  /// login, check that the new officer is neither terminated nor unavailable, create the REOPEN
-  /// status if it is missing, update the action, then reopen the request if it was finalised.
+  /// login, check that the new officer exists and is neither terminated nor unavailable, create the
+  /// REOPEN status if it is missing, update the action, then reopen the request if it was finalised.
   /// Returns "SUCCESS" or a message beginning "Error -", or the login message when the login check
   /// fails.
   /// </summary>
@@ -134,6 +134,12 @@ public partial class c__ws_merit_action : PBNonVisualObject
       dep_code = (PBString) responsible_out[3];
       surname = (PBString) responsible_out[4];
       given_names = (PBString) responsible_out[5];
+      // An officer code with no sr_responsible row is rejected before any write.
+      if (c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) new PBInt(0))
+      {
+        result = new PBString("Error - Action Officer ") + action_officer + new PBString(" not found");
+        return result;
+      }
       // A null name part is replaced with an empty string, so the joined name is never null. For
       // example, given "Ann" and a null surname give "Ann ".
       if (PBSystemFunctions.IsNull((PBAny) surname))

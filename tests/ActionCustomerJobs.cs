@@ -333,6 +333,15 @@ insert into sr_assigned_to (request_id, action_id, position_no, responsible_code
     }
 
     [Fact]
+    public void J60_action_is_not_reopened_for_an_unknown_officer()
+    {
+        Sql("update sr_assigned_to set finalised_ind = 'Y', outcome_code = 'DONE', status_code = 'CLOSED'");
+        Assert.Equal("ws_reopen_action = Error - Action Officer BOB not found", Run("ws_merit_action", "ws_reopen_action", "ann", "secret", "10", "100", "BOB", "again"));
+        Assert.Equal("ws_reopen_action_v5 = Error - Action Officer BOB not found", Run("ws_merit_action", "ws_reopen_action_v5", "ann", "secret", "10", "100", "BOB", "again"));
+        Assert.Equal("ANN|Y", Sql("select responsible_code||'|'||finalised_ind from sr_assigned_to where action_id = 100"));
+    }
+
+    [Fact]
     public void J61_comment_is_stored_and_logged_against_the_action()
     {
         Assert.Equal("ws_add_action_comment = Success", Run("ws_merit_action", "ws_add_action_comment", "ann", "secret", "Called the customer", "100", "10", "N", "N", "N", "INSP", "N"));
