@@ -174,11 +174,16 @@ public class c__f_rs_act_new_timer : PBFunction_Object
     esc5_over_hrs = (PBInt) escOutputs[15];
     esc5_esc_ind = (PBString) escOutputs[16];
     sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-    // Any nonzero SQLCODE, including "no row", runs the same select a second time with the same
-    // keys. Only a second failure shows the setup message. The function carries on either way, so
-    // the timers are built from whatever values the select left behind.
+    // Any nonzero SQLCODE, including "no row", runs the same select a second time with the blank
+    // function code for the DBMS type, as above. Only a second failure shows the setup message. The
+    // function carries on either way, so the timers are built from whatever values the select left
+    // behind.
     if ((bool)(sqlcode != (PBLong) new PBInt(0)))
     {
+      if ((bool)(a_dbms_type == new PBString("O")))
+        function_code = new PBString(" ");
+      else
+        function_code = new PBString("");
       IPBValue[] retryOutputs = new IPBValue[]
       {
         if_over_days, if_over_hrs, if_under_days, if_under_hrs, escalation_ind,

@@ -169,10 +169,14 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
         ls_esc5 = (PBString)(object)lv_out[16];
         ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         // Any non-zero SQLCode, including no row found, triggers a retry against the row keyed by
-        // an empty function code.
+        // the blank function code, a single space when gstr_dbms is "O" and empty otherwise.
         if ((bool)(ll_sqlcode != (PBLong)new PBInt(0))) {
-            ls_blank_function = new PBString("");
-            // retry the same select with an empty function code
+            if ((bool)(gstr_dbms == new PBString("O"))) {
+                ls_blank_function = new PBString(" ");
+            } else {
+                ls_blank_function = new PBString("");
+            }
+            // retry the same select with the blank function code
             lv_out = new IPBValue[] {
                 (IPBValue)(object)li_over_days,
                 (IPBValue)(object)li_over_hrs,
