@@ -183,14 +183,7 @@ public partial class c__ws_merit_request:PBNonVisualObject
 							{
 								l_attach_file = (PBString)((PBArray)(l_file_attach))[i];
 							}
-							if (PBSystemFunctions.UpperBound(l_attachment) > new PBInt(0))
-							{
-								l_attach_file = l_nvo_notes.uo_note_attachment(l_request_id, l_action_id, l_attachment, l_attach_description, l_notify_text, l_resp_code, l_comment_id);
-							}
-							else
-							{
-								l_rc = c__f_rs_set_comment.f_rs_set_comment(l_resp_desc, new PBString("R"), new PBString("General"), l_notify_text, l_resp_code);
-							}
+							l_rc = l_comment_id;
 							if (l_rc >= new PBInt(0))
 							{
 								l_ws_result.ws_message = new PBString("Success - Request comment successfully added to Request ") + PBSystemFunctions.String((PBAny)(l_request_id));

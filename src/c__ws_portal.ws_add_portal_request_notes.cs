@@ -238,14 +238,7 @@ public partial class c__ws_portal : PBNonVisualObject
                             {
                                 ls_link_item = (PBString)lsa_link_to[ll_index];
                             }
-                            if ((PBSystemFunctions.UpperBound(lsa_attachment) > (PBLong)new PBInt(0)))
-                            {
-                                ls_ret = lnv_notes.uo_note_attachment(ll_request_id, ll_ret, (PBUnboundedStringArray)lsa_attachment.ToUnbounded(typeof(PBString)), (PBUnboundedStringArray)lsa_attach_description.ToUnbounded(typeof(PBString)), ls_notes_xml_desc, ls_responsible_code, ll_notes_index);
-                            }
-                            else
-                            {
-                                ll_task_status = c__f_rs_set_comment.f_rs_set_comment(ls_request_id, new PBString("R"), new PBString("General"), ls_notes_xml_desc, ls_responsible_code);
-                            }
+                            ll_task_status = ll_notes_index;
                             if ((ll_task_status >= (PBLong)new PBInt(0)))
                             {
                                 ln_ws_result.ws_message = new PBString("Success - Request comment successfully added to Request ") + PBSystemFunctions.String(ll_request_id);

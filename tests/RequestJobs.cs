@@ -333,7 +333,16 @@ insert into sr_name_addrs (name_id, address_id) values (200, 300);");
         Create();
         Assert.Contains("ws_add_request_notes.ws_message = Success - Request comment successfully added to Request 100", Run("ws_merit_request", "ws_add_request_notes", "ann", "secret",
             "request_id=100;action_id=500;comment=Q2FsbGVkIGJhY2s=;note_type=X;notify_to=ann@x.org;notify_name_type=A;notify_name_code=ANN;notify_name=Ann Smith;mobile_no= ;notify_attach= ;email_type=T"));
-        Assert.Equal("Called back", Sql("select comment_txt from sr_comments where key_code = '100' and key_class = 'R'"));
+        Assert.Equal("500|A|Called back", Sql("select group_concat(key_code||'|'||key_class||'|'||comment_txt) from sr_comments"));
+    }
+
+    [Fact]
+    public void J35_note_of_type_x_with_an_attachment_records_it_once()
+    {
+        Create();
+        Assert.Contains("ws_add_request_notes.ws_status = 0", Run("ws_merit_request", "ws_add_request_notes", "ann", "secret",
+            "request_id=100;comment=Q2FsbGVkIGJhY2s=;note_type=X;notify_to=ann@x.org;notify_name_type=A;notify_name_code=ANN;notify_name=Ann Smith;mobile_no= ;notify_attach= ;email_type=T;attachment=photo.jpg;attach_description=Photo"));
+        Assert.Equal("photo.jpg|900", Sql("select group_concat(doc_name||'|'||comment_id) from sr_new_attach"));
     }
 
     [Fact]
@@ -415,7 +424,7 @@ insert into sr_portal_srf (trigger_type, entry_type, active_ind, task_reqd, time
             "request_id=100;comment=Tm90ZSBmcm9tIEpv;note_type=X;notify_to= ;notify_name_type= ;notify_name_code= ;notify_name= ;mobile_no= ;notify_attach= ;email_type=T");
         Assert.Contains("ws_add_portal_request_notes.ws_status = 0", result);
         Assert.Contains("ws_add_portal_request_notes.ws_message = Success - Request comment successfully added to Request 100", result);
-        Assert.Equal("Note from Jo", Sql("select comment_txt from sr_comments where key_code = '100' and key_class = 'R'"));
+        Assert.Equal("501|A|Note from Jo", Sql("select group_concat(key_code||'|'||key_class||'|'||comment_txt) from sr_comments"));
     }
 
     [Fact]
