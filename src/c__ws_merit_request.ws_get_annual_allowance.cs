@@ -366,6 +366,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, transaction);
+			this.DestroyObject(transaction);
 		}
 		return ws_get_annual_allowance;
 	}

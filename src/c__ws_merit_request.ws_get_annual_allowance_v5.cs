@@ -376,6 +376,7 @@
                  PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
              }
              PBSQL.Stop(PBSession.CurrentSession.rtthis, pbTransaction);
+             this.DestroyObject(pbTransaction);
          }
          return annual_allowance_details;
      }
