@@ -1695,6 +1695,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 				lstr_login.show_address_udf = new Sybase.PowerBuilder.PBString("Y");
 			}
 			Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ltr_trans);
+			base.DestroyObject(ltr_trans);
 		}
 		ll_udf_count = new Sybase.PowerBuilder.PBLong(0);
 		lv_out = new Sybase.PowerBuilder.IPBValue[] { ll_udf_count };

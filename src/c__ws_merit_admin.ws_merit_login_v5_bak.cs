@@ -2292,6 +2292,7 @@ using Sybase.PowerBuilder.DB;
 					lsrt_merit_login.show_address_udf = "Y";
 				}
 				Sybase.PowerBuilder.DB.PBSQL.Stop(of_bak_rtthis(), PrpTransObj);
+				base.DestroyObject(PrpTransObj);
 			}
 			ll_chk = (PBLong)0;
 			
