@@ -96,7 +96,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 "from sr_cd_list_det "+
 "left join sr_cd_category on sr_cd_list_det.cd_ldet_guid = sr_cd_category.cd_ldet_guid "+
 "left join sr_cd_kword_det on sr_cd_list_det.cd_ldet_guid = sr_cd_kword_det.cd_ldet_guid "+
-"left join sr_cd_keywords on sr_cd_category.category_code = sr_cd_keywords.category_code ";
+"left join sr_cd_keywords on sr_cd_kword_det.cdkword_guid = sr_cd_keywords.cdkword_guid ";
 		lstr_sql+=lstr_Where;
 		c1=new DBCursor("__DBVARPrefix_c1",c__traveller.GetCurrentApplication().sqlsa);
 		// The statement is prepared on the application's shared transaction, not the local one

@@ -609,6 +609,19 @@ insert into sr_cd_category (cd_cat_guid, cd_ldet_guid, category_code) values ('C
     }
 
     [Fact]
+    public void J82_community_search_by_keyword_finds_only_listings_with_that_keyword()
+    {
+        PortalUser("jo@home.net", "pw1", 501, "P-JO");
+        Sql(@"insert into sr_cd_list_det (cd_ldet_guid, organise_name, cd_status) values ('CD1', 'Central Park Bowls', 'A'), ('CD2', 'Park Tennis', 'A');
+insert into sr_cd_category (cd_cat_guid, cd_ldet_guid, category_code) values ('C1', 'CD1', 'SPORT'), ('C2', 'CD2', 'SPORT');
+insert into sr_cd_keywords (cdkword_guid, category_code, keyword) values ('K1', 'SPORT', 'Bowls'), ('K2', 'SPORT', 'Tennis');
+insert into sr_cd_kword_det (sr_cd_kw_guid, cd_ldet_guid, cdkword_guid) values ('KD1', 'CD1', 'K1'), ('KD2', 'CD2', 'K2');");
+        string result = Run("ws_portal", "ws_community_dir_srch", "jo@home.net", "pw1", "community_name=ALL;suburb=ALL;community_category=SPORT;community_keyword=tennis");
+        Assert.Contains("com_dir_dets[1].com_dir_guid = CD2", result);
+        Assert.DoesNotContain("com_dir_dets[2]", result);   // not the bowls club, whose keyword is Bowls
+    }
+
+    [Fact]
     public void J83_new_community_entry_waits_for_approval_on_the_users_list()
     {
         PortalUser("jo@home.net", "pw1", 501, "P-JO");
