@@ -458,6 +458,17 @@ public class RequestManagementJobs : JobTest
     }
 
     [Fact]
+    public void J52_workflow_json_escapes_quotes_and_backslashes_in_an_action_name()
+    {
+        Roads();
+        Sql(@"update sr_requests set booked_date = '2026-01-20 00:00:00' where request_id = 1;
+              insert into sr_req_profile (service_code, request_code, function_code, position_no, after_pos_no, assign_code, responsible_code, response_days) values ('RD', 'POT', '', 1, 0, 'INSP', 'ANN', 2);
+              insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name) values ('RD', 'POT', '', 'INSP', 'Inspect ""north"" kerb\gutter');");
+        Assert.Contains("\"item_title2\":\"Inspect \\\"north\\\" kerb\\\\gutter\"",
+            Run("ws_merit_request", "ws_get_workflow_v5", "ann", "pw", "RD", "POT", "", "1"));
+    }
+
+    [Fact]
     public void J53_notifications_sent_for_a_request_are_listed()
     {
         Roads();
