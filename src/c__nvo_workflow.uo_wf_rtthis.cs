@@ -958,6 +958,9 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
                 ls_json_intime = new PBString("Intime");
              }
              ls_json_due = new PBString("");
+             ls_json_detail = new PBString("");
+             ls_status = lstr_det.current_status;
+             ll_value = lstr_det.action_count;
              ls_text = lstr_det.action_format;
           } else {
              ls_json_name = lstr_det.action_name;

@@ -469,6 +469,20 @@ public class RequestManagementJobs : JobTest
     }
 
     [Fact]
+    public void J52_workflow_node_of_a_step_with_two_actions_shows_its_status_and_count()
+    {
+        Roads();
+        Sql(@"update sr_requests set booked_date = '2026-01-20 00:00:00' where request_id = 1;
+              insert into sr_req_profile (service_code, request_code, function_code, position_no, after_pos_no, assign_code, responsible_code, response_days) values ('RD', 'POT', '', 1, 0, 'INSP', 'ANN', 2);
+              insert into sr_status_types (status_code, status_name) values ('ACT', 'Active');
+              insert into sr_assigned_to (action_id, request_id, reason_assigned, responsible_code, finalised_ind, in_time_ind, position_no, assign_time, booked_time, status_code) values
+                (10, 1, 'INSP', 'ANN', 'Y', 'Y', 1, '2026-01-11 09:00:00', '2026-01-13 09:00:00', 'ACT'), (11, 1, 'INSP', 'ANN', 'N', 'Y', 1, '2026-01-12 09:00:00', '2026-01-14 09:00:00', 'ACT');");
+        string result = Run("ws_merit_request", "ws_get_workflow_v5", "ann", "pw", "RD", "POT", "", "1");
+        Assert.Contains("\"item_title\":\"ID: 1  (2)\"", result);
+        Assert.Contains("\"item_status\":\"Open - Intime\", \"item_count\":\"2\"", result);   // not the status name Active, nor count 0
+    }
+
+    [Fact]
     public void J53_notifications_sent_for_a_request_are_listed()
     {
         Roads();
