@@ -251,6 +251,8 @@ public partial class c__nvo_workflow: PBNonVisualObject {
         // 4 hours from the base. A level whose indicator is not "Y" adds nothing and leaves its
         // deadline unset.
         dt_base = booked_time;
+        dt_check = PBSystemFunctions.DateTime(PBSystemFunctions.Today(), PBSystemFunctions.Now());
+        dt_from = booked_time;
         if ((bool)(s_escalation_ind == new PBString("Y"))) {
             l_om += (PBLong)i_om;
             l_oh += (PBLong)i_oh;

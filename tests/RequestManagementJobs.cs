@@ -442,9 +442,22 @@ public class RequestManagementJobs : JobTest
         Roads();
         Sql(@"insert into sr_req_profile (service_code, request_code, function_code, position_no, after_pos_no, assign_code, responsible_code, response_days) values ('RD', 'POT', '', 1, 0, 'INSP', 'ANN', 2);
               insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name, escalation_ind, if_over_days, if_over_hrs, over_res_off) values ('RD', 'POT', '', 'INSP', 'Inspect', 'Y', 1, 0, 'Y');
-              insert into sr_assigned_to (action_id, request_id, reason_assigned, responsible_code, finalised_ind, position_no, booked_time) values (10, 1, 'INSP', 'ANN', 'N', 1, '2026-02-03 10:00:00');");
+              insert into sr_assigned_to (action_id, request_id, reason_assigned, responsible_code, finalised_ind, position_no, booked_time) values (10, 1, 'INSP', 'ANN', 'N', 1, '2099-02-03 10:00:00');");
         string result = Run("ws_merit_request", "ws_get_workflow_v5", "ann", "pw", "RD", "POT", "", "1");
-        Assert.Contains("action_dets[1].escalation_datetime = 2026-02-04 10:00:00", result);   // a day after the action's due time
+        Assert.Contains("action_dets[1].escalation_datetime = 2099-02-04 10:00:00", result);   // a day after the action's due time
+    }
+
+    [Fact]
+    public void J52_escalation_past_the_first_level_names_the_second_levels_officer()
+    {
+        Roads();
+        Bob();
+        Sql(@"insert into sr_req_profile (service_code, request_code, function_code, position_no, after_pos_no, assign_code, responsible_code, response_days) values ('RD', 'POT', '', 1, 0, 'INSP', 'ANN', 2);
+              insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name, escalation_ind, if_over_days, if_over_hrs, over_res_off, esc2_log, esc2_esc_ind, esc2_over_days, esc2_oth_off)
+                values ('RD', 'POT', '', 'INSP', 'Inspect', 'Y', 1, 0, 'Y', 'Y', 'Y', 30000, 'BOB');
+              insert into sr_assigned_to (action_id, request_id, reason_assigned, responsible_code, finalised_ind, position_no, booked_time) values (10, 1, 'INSP', 'ANN', 'N', 1, '2020-01-06 10:00:00');");
+        string result = Run("ws_merit_request", "ws_get_workflow_v5", "ann", "pw", "RD", "POT", "", "1");
+        Assert.Contains("action_dets[1].escalation_officer = Bob Jones", result);   // level 1 ended on 2020-01-07; level 2 runs 30000 days
     }
 
     [Fact]
