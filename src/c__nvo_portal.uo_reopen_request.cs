@@ -61,6 +61,8 @@ public partial class c__nvo_portal : Sybase.PowerBuilder.PBNonVisualObject
 			// or update stops the later steps.
 			ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			if (ll_sqlcode != new Sybase.PowerBuilder.PBLong(0)) {
+				l_result.ws_status = new Sybase.PowerBuilder.PBLong(-1);
+				l_result.ws_message = new Sybase.PowerBuilder.PBString(@"Error - ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 				return l_result;
 			}
 		}
@@ -104,6 +106,8 @@ public partial class c__nvo_portal : Sybase.PowerBuilder.PBNonVisualObject
 		}
 		ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		if (ll_sqlcode != new Sybase.PowerBuilder.PBLong(0)) {
+			l_result.ws_status = new Sybase.PowerBuilder.PBLong(-1);
+			l_result.ws_message = new Sybase.PowerBuilder.PBString(@"Error - ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 			PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(true);
 			lnv_request.uf_stats_req_new(request_id);
@@ -188,7 +192,9 @@ public partial class c__nvo_portal : Sybase.PowerBuilder.PBNonVisualObject
 			lstr_notify_ret.s_sender_code = ls_portal_user;
 			c__f_rs_write_notify_entry.f_rs_write_notify_entry(ref lstr_notify_ret);
 		}
-		// The result is returned as created, with no status set on it by this method.
+		// The result carries status 0 and the message SUCCESS; a failed select or update gives -1.
+		l_result.ws_status = new Sybase.PowerBuilder.PBLong(0);
+		l_result.ws_message = ls_success;
 		return l_result;
 	}
 	[Sybase.PowerBuilder.PBEventAttribute("create")]
