@@ -194,6 +194,7 @@ public partial class c__nvo_address_search : PBNonVisualObject {
 				if ((bool)PBSystemFunctions.IsNull((PBAny)ls_streetname)) {
 					ls_streetname = new PBString("");
 				}
+				ls_streettype = new PBString("");
 				la_streettype = new IPBValue[1];
 				la_streettype[0] = ls_streettype;
 				PBSQL.Select(PBSession.CurrentSession.rtthis

@@ -479,6 +479,19 @@ insert into localities (council, id, locality, postcode) values (1, 1, 'SPRINGFI
     }
 
     [Fact]
+    public void J64_lynx_address_search_gives_a_street_without_a_type_no_type_of_the_property_before()
+    {
+        Sql("update sr_parameters set sys_property = 'L'");
+        PropSql(@"insert into propertys (property, streetid, streetnofrom, streetnoto) values (101, 1, '12', ''), (103, 3, '5', '');
+insert into streets (id, locality, name, type) values (1, 1, 'MAIN', 1), (3, 1, 'MAINWAY', null);
+insert into streettype (id, type) values (1, 'ST');
+insert into localities (council, id, locality, postcode) values (1, 1, 'SPRINGFIELD', '3000');");
+        string result = Run("ws_traveller", "ws_address_search", "ann", "secret", "street_name=Main");
+        Assert.Contains("address_list[2].street_name = Mainway\n", result);
+        Assert.Contains("address_list[2].street_type = \n", result);
+    }
+
+    [Fact]
     public void J64_lynx_address_lookup_keeps_the_street_number_of_a_mailing_address_without_a_unit()
     {
         Sql("update sr_parameters set sys_property = 'L'");
