@@ -304,8 +304,8 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 		DBCursor __dbcursor2 = null ;
 		IPBValue[] la_fetch = null ;
 		// A separate transaction is connected with the application's login settings, so these
-		// cursors do not share state with the application transaction. It is not disconnected in
-		// this method.
+		// cursors do not share state with the application transaction. It is disconnected and
+		// destroyed after the last cursor closes.
 		sqlca = (PBTransaction)CreateInstance( typeof( PBTransaction ) );
 		sqlca.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 		sqlca.Database = c__traveller.GetCurrentApplication().sqlca.Database;
@@ -513,6 +513,8 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 			}
 		}
 		PBSQL.Close( PBSession.CurrentSession.rtthis , __dbcursor2  ) ;
+		PBSQL.Stop( PBSession.CurrentSession.rtthis , sqlca ) ;
+		this.DestroyObject( sqlca ) ;
 		return l_annual_allowance_details;
 	}
 	[ PBEvent( "create" )]
