@@ -1403,5 +1403,6 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
             lst_update_sue_param.s_return = new PBString("Failed - ") + ls_err_msg;
         }
         PBSQL.Stop(SessionHandle, transx);
+        DestroyObject(transx);
     }
 }
